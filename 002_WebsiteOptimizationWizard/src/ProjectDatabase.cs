@@ -1,0 +1,579 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DevComponents.DotNetBar;
+using System.Data.SQLite;
+using System.Windows.Forms;
+using DevComponents.DotNetBar.SuperGrid;
+using System.Drawing;
+using System.IO;
+using WebsiteOptimizationWizard;
+using Properties = WebsiteOptimizationWizard.Properties;
+
+/// <summary>
+/// Every method opens its own short-lived connection to the project's database file and reports
+/// errors through a message box instead of throwing.
+/// </summary>
+class ProjectDatabase
+{
+    public static List<String> GetProjectNames()
+    {
+        List<String> res = new List<string>();
+        // Project names come from the files in the "Text data" folder, but each project's database
+        // sits in its own folder under DataFolder. A name only works with the other methods if
+        // such a folder exists.
+        string[] files = Directory.GetFiles(AppHost.DataFolder + @"\Text data\", "*.data");
+        foreach (string filePath in files)
+        {
+            string file = Path.GetFileName(filePath);
+            // Drops the last six characters, which are the ".data" extension, so "shop.data"
+            // yields the project name "shop".
+            res.Add(file.Substring(0,file.Length - 6));                 
+        }
+
+        return res;
+    }
+    public static bool ContainsWithSuffix(List<String> list, String value,String suffix)
+    {
+        // An empty suffix leaves value unchanged, so the check becomes a plain exact match.
+        if (suffix != "")
+        {
+            String st = value + suffix;
+            value = st;
+        }
+        // The comparison is ordinal and case-sensitive, so "Site" does not match "site".
+        for (int i = 0; i <= list.Count - 1; i++)
+        {
+            if (list[i] == value)
+            {
+                return true;
+            }
+        }
+        
+        return false;
+    }              
+    public static bool CreateProject(string domain, string projectName)
+    {
+        try
+        {
+            string dbPath = AppHost.DataFolder + @"\" + projectName + @"\appName.db";
+            // The template database is copied over any existing file, so creating a project under
+            // an existing name replaces that project's data.
+            File.Copy(AppHost.AppFolder + "template.db", dbPath, true);
+            try
+            {
+                using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
+                {
+                    Con.Open();
+                    SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.ac, Con);
+                    cmd.Parameters.Add(new SQLiteParameter("@URL", domain));
+                    // The new project record starts with an empty keyword.
+                    cmd.Parameters.Add(new SQLiteParameter("@KEYW", ""));
+                    // Convert.ToDateTime on a DateTime returns the same value. The creation time
+                    // is the local clock time.
+                    cmd.Parameters.Add(new SQLiteParameter("@AT", Convert.ToDateTime(DateTime.Now)));
+                    cmd.ExecuteNonQuery();
+                    Con.Close();
+                }
+            }
+            catch (System.Exception w)
+            {
+                MessageBoxEx.Show(w.Message.ToString());                    
+            }
+            // Returns true once the template copy succeeds, even if inserting the first record
+            // failed. That failure is only shown to the user.
+            return true;
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089,  MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
+        }
+    }
+    public static bool SaveProjectValue(string keyword, string url)
+    {
+        // Writes to the database of the currently loaded project, not to one chosen by the caller.
+        string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";
+        try
+        {
+            using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
+            {
+                Con.Open();
+                SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.bg, Con);
+                cmd.Parameters.Add(new SQLiteParameter("@KEYW", keyword));
+                cmd.Parameters.Add(new SQLiteParameter("@URL", url));
+                cmd.ExecuteNonQuery();
+                Con.Close();
+            }
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(St.Message.ToString());
+            return false;
+        }
+        return true;
+    }
+    public static bool LoadProject(string projectName)
+    {
+        string dbPath = AppHost.DataFolder + @"\" + projectName + @"\appName.db";
+        try
+        {
+            using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
+            {
+                Con.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.cg, Con))
+                {
+                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    {
+                        // Every row overwrites the same state, so the last row read wins. If there
+                        // are no rows, the state is left unchanged but true is still returned.
+                        while (SR.Read())
+                        {
+                            AppHost.State.Domain = SR["DMN"].ToString();
+                            // ProjectName is set only when a row is read. The other methods build
+                            // their database path from it, so after loading a project with no rows
+                            // they still use the previous project.
+                            AppHost.State.ProjectName = projectName;
+                            AppHost.State.Description = SR["CD"].ToString();
+                            // Convert.ToDateTime throws on a null AT value. That lands in the
+                            // catch block, and the method returns false after some fields have
+                            // already been set.
+                            AppHost.State.AddedAt= Convert.ToDateTime(SR["AT"]);
+                        }
+                    }
+                }
+                Con.Close();
+                return true;
+            }
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(St.Message.ToString());
+            return false;
+        }
+    }
+    public static int RefreshResultsGrid(DevComponents.DotNetBar.SuperGrid.GridContainer grid)
+    {            
+        string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";
+
+        string URL_TEMP = "";
+        string KY = "";
+        bool IND_T1 = true;
+        bool IND_T2 = true;
+        int i = 0;
+        try
+        {
+            // The rows are cleared before the database is opened. If the read fails, the grid
+            // stays empty, or holds only the rows added before the error.
+            grid.Rows.Clear();
+            using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
+            {
+                Con.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.cp, Con))
+                {
+                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    {
+                        while (SR.Read())
+                        {
+                            IND_T1 = true;
+                            IND_T2 = true;
+                            URL_TEMP = SR["C"].ToString();
+                            // An empty C column is shown with placeholder text in red, so the cell
+                            // is never blank.
+                            if (URL_TEMP == "")
+                            {
+                                URL_TEMP = Properties.Resources.LocalizedText244;
+                                IND_T1 = false;
+                            }
+                            // A STAT of -1 gets the placeholder text in red and marks the row. Any
+                            // other STAT must be a key in PageNamesById, or the lookup throws and
+                            // the whole refresh reports -1.
+                            if (Convert.ToInt32(SR["STAT"]) == -1) {
+                                KY = Properties.Resources.LocalizedText241;
+                                IND_T2 = false;
+                            }
+                            else
+                            {
+                                KY = AppHost.PageNamesById[Convert.ToInt32(SR["STAT"])];
+                            }                                
+                            GridRow row = new GridRow(Convert.ToInt32(SR["U"]), SR["URL"].ToString(), URL_TEMP, KY, Convert.ToDouble(SR["PL"]), SR["DOWN"].ToString(), Convert.ToInt32(SR["STAT"]));
+                            row.Cells[1].CellStyles.Default.SymbolDef.Symbol = "<font face='wst_pageloadtime' size='11' color='#077BDB'>A</font>";
+                            if (IND_T1 == false)
+                            {
+                                row.Cells[2].CellStyles.Default.TextColor = Color.Red;
+                                // A Tag of -1 marks a row with a missing C value or a STAT of -1.
+                                // Rows without a problem keep a null Tag.
+                                row.Tag= Convert.ToInt32(-1);
+                            }
+                            if (IND_T2 == false)
+                            {
+                                row.Cells[3].CellStyles.Default.TextColor = Color.Red;
+                                row.Tag = Convert.ToInt32(-1);
+                            }
+                            grid.Rows.Add(row);
+                            i++;
+                        }
+                    }
+                }
+                Con.Close();
+            }
+            // i is never negative here, so this returns 1 after any successful read, including
+            // when there are no rows. -1 means an error.
+            return i >= 0 ? 1 : 0;
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(St.Message.ToString());
+            return -1;
+        }
+
+    }
+    public static void PopulatePageGrid(DevComponents.DotNetBar.SuperGrid.GridContainer grid, int referenceId)
+    {
+        string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";
+        
+        int i = 0;
+        try
+        {
+            grid.Rows.Clear();
+            using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
+            {
+                Con.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.cba, Con))
+                {
+                    // @REF limits the rows to those of one reference. Only address, C, PL and DOWN
+                    // are filled in, and the middle columns stay blank.
+                    cmd.Parameters.Add(new SQLiteParameter("@REF", referenceId));                    
+
+                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    {
+                        while (SR.Read())
+                        {                                
+                              // PL is shown with the general format, so a value of 1.5 appears as
+                              // "1.5" in the current culture.
+                              GridRow row = new GridRow(Convert.ToInt32(SR["U"]), SR["URL"].ToString(), SR["C"].ToString(), "", "", "", "", "", "", "", "", string.Format("{0:G}", SR["PL"]), SR["DOWN"].ToString());
+                              row.Cells[1].CellStyles.Default.SymbolDef.Symbol = "<font face='wst_pageloadtime' size='11' color='#929292'>A</font>";
+                              grid.Rows.Add(row);
+                              i++;                                
+                        }
+                    }
+                }
+                Con.Close();
+            }
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(St.Message.ToString());
+            
+        }
+
+    }
+    public static List<AnalyzeProjectURLData> LoadAnalyzedUrls()
+            {
+        List<AnalyzeProjectURLData> data = new List<AnalyzeProjectURLData>();
+        string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";
+        try
+        {
+            using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
+            {
+                Con.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.pr, Con))
+                {
+                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    {
+                        while (SR.Read())
+                        {
+                            AnalyzeProjectURLData Record = new AnalyzeProjectURLData();
+                            Record.URLID = Convert.ToInt32(SR["ID"]);
+                            Record.URL = SR["URL"].ToString();
+                            Record.Keyword = SR["KEYW"].ToString();
+                            Record.MetaTitle = SR["MT"].ToString();
+                            Record.MetaDescription = SR["MD"].ToString();
+                            // HF is split by AppHost.SplitStrings with an empty separator
+                            // argument. The resulting format depends on that helper.
+                            Record.H1 = AppHost.SplitStrings(SR["HF"].ToString(), "");
+                            Record.Text = SR["CONT"].ToString();
+                            Record.Canonical = SR["LC"].ToString();
+                            // Shingles is filled with an empty array instead of being left null,
+                            // so callers can enumerate it without a null check.
+                            Record.Shingles = new string[] { };
+                            Record.PageLoadTime = Convert.ToDouble(SR["PL"]);
+                            data.Add(Record);
+                        }
+                    }
+                }
+                Con.Close();
+                return data;
+            }
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(St.Message.ToString());
+            // Returns null on failure but an empty list when there are simply no rows. Callers
+            // must tell the two apart.
+            return null;
+        }
+    }
+    public static bool ImportUrls(List<string> urls, int reportId, bool allowExisting)
+    {
+        List<String> existing = new List<string>();
+        string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";            
+        try
+        {
+            using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
+            {
+                Con.Open();
+                using (var cmd = new SQLiteCommand(Properties.Resources.ae, Con))
+                {                        
+                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    {
+                        while (SR.Read())
+                        {
+                            existing.Add(SR["URL"].ToString());
+                        }
+                    }
+                }
+                Con.Close();
+            }
+        }
+        catch (System.Exception St)
+        {
+            // If reading the stored addresses fails, the import still runs with an empty list, so
+            // every entry counts as new.
+            MessageBoxEx.Show(St.Message.ToString());
+        }
+
+        // The stored addresses are read before any insert. Duplicates inside the same urls list
+        // are therefore not detected and are all inserted.
+        string AZ = "";
+        bool TC = true;
+
+        try
+        {
+            try
+            {
+                using (SQLiteConnection Con = new SQLiteConnection("Data Source=" + dbPath))
+                {
+                    Con.Open();
+                    SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.nl, Con);
+                    for (int i = 0; i <= urls.Count - 1; i++)
+                    {
+                        TC = true;
+                        // Each entry is "address" or "address|value". Only the part before the
+                        // first bar is checked against stored addresses.
+                        var tmass = urls[i].Split('|');
+                        // If the address is already stored, it is re-inserted only when
+                        // allowExisting is true. A new address is always inserted.
+                        if (existing.Contains(tmass[0]) & allowExisting == true)
+                        {
+                            TC = true;
+                        }
+                        else if (existing.Contains(tmass[0]) & allowExisting == false)
+                        {
+                            TC = false;
+                        }
+                        else if (existing.Contains(tmass[0]) != true)
+                        {
+                            TC = true;
+                        }
+
+                        // The second part becomes @C only when there is exactly one bar. With no
+                        // bar, or with more than one, @C is empty.
+                        if (tmass.Count() == 2)
+                        {
+                            AZ = tmass[1];
+                        }
+                        else
+                        {
+                            AZ = "";
+                        }
+                        
+                        if (TC)
+                        {
+                            cmd.Parameters.Add(new SQLiteParameter("@URL", tmass[0]));
+                            cmd.Parameters.Add(new SQLiteParameter("@REP", Convert.ToInt32(reportId)));
+                            cmd.Parameters.Add(new SQLiteParameter("@C", AZ));
+                            cmd.Parameters.Add(new SQLiteParameter("@PL", Convert.ToInt32(0)));
+                            cmd.Parameters.Add(new SQLiteParameter("@QUA", Convert.ToInt32(-1)));
+                            cmd.Parameters.Add(new SQLiteParameter("@DOWN", Convert.ToInt32(0)));
+                            cmd.Parameters.Add(new SQLiteParameter("@AT", Convert.ToDateTime(DateTime.Now)));
+                            cmd.ExecuteNonQuery();
+                        }                                                                      
+                    }
+                    Con.Close();
+                }
+            }
+            catch (System.Exception St)
+            {
+                MessageBoxEx.Show(St.Message.ToString());
+            }
+
+            // Returns true even if the insert loop failed part way. Rows written before the
+            // failure stay in the database.
+            return true;
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
+        }
+    }
+    public static bool ImportUrlsWithSource(List<string> urls, int referenceId, string TYP_U)
+    {
+        List<String> existing = new List<string>();
+        string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";            
+        try
+        {
+            using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
+            {
+                Con.Open();
+                using (var cmd = new SQLiteCommand(Properties.Resources.af, Con))
+                {
+                    // The stored addresses are read only for this referenceId, so the same address
+                    // under another reference is not treated as a duplicate.
+                    cmd.Parameters.Add(new SQLiteParameter("@REF", Convert.ToInt32(referenceId)));
+                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    {
+                        while (SR.Read())
+                        {
+                            existing.Add(SR["URL"].ToString());
+                        }
+                    }
+                }
+                Con.Close();
+            }
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(St.Message.ToString());
+        }
+
+        bool TC = true;
+                    
+        try
+        {
+            try
+            {
+                using (SQLiteConnection Con = new SQLiteConnection("Data Source=" + dbPath))
+                {
+                    Con.Open();
+                    SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.nl, Con);
+                    for (int i = 0; i <= urls.Count - 1; i++)
+                    {
+                        TC = true;
+                        var tmass = urls[i].Split('|');
+
+                        if (existing.Contains(tmass[0]))
+                        {
+                            TC = false;
+                        }
+
+                        if (TC)
+                        {
+                            // Unlike ImportUrls, the whole entry, bars included, is stored as the
+                            // address. Only the part before the first bar is compared with the
+                            // stored addresses for this referenceId.
+                            cmd.Parameters.Add(new SQLiteParameter("@URL", urls[i].ToString()));
+                            // Rows imported here always carry -1 as @REP and link to the source
+                            // through @UR instead.
+                            cmd.Parameters.Add(new SQLiteParameter("@REP", Convert.ToInt32(-1)));
+                            cmd.Parameters.Add(new SQLiteParameter("@C", TYP_U));
+                            cmd.Parameters.Add(new SQLiteParameter("@UR", Convert.ToInt32(referenceId)));
+                            cmd.Parameters.Add(new SQLiteParameter("@PL", Convert.ToInt32(0)));
+                            cmd.Parameters.Add(new SQLiteParameter("@DOWN", Convert.ToInt32(0)));
+                            cmd.Parameters.Add(new SQLiteParameter("@AT", Convert.ToDateTime(DateTime.Now)));
+                            cmd.ExecuteNonQuery();
+                        }
+                    }
+                    Con.Close();
+                }
+            }
+            catch (System.Exception St)
+            {
+                MessageBoxEx.Show(St.Message.ToString());
+            }
+
+            return true;
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            return false;
+        }
+    }        
+    public static string BuildReportText(int referenceId)
+    {
+        string report = "";
+        string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";
+        try
+        {
+            using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
+            {
+                Con.Open();
+                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.cu, Con))
+                {
+                    cmd.Parameters.Add(new SQLiteParameter("@REF", Convert.ToInt32(referenceId)));
+                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    {
+                        while (SR.Read())
+                        {
+                             double V1 = Convert.ToDouble(SR["PL"]);
+                             string URL = string.Format("{0:G}", SR["URL"]);                                 
+                             // The C format uses the current culture's currency pattern with four
+                             // decimals, so the text varies by locale.
+                             var loadTimeText = (string.Format("<html><Font=\"Arial\"><left>{0:C4}", V1)).Replace("1.", "0.");
+                             // Each page adds one line made of three resource fragments around the
+                             // address and the formatted time. With no rows, an empty string is
+                             // returned, the same as on error.
+                             report = report + Properties.Resources.de + URL + Properties.Resources.dk + loadTimeText + Properties.Resources.bs + Environment.NewLine;
+
+                        }
+                    }
+                }
+                Con.Close();
+            }
+            return report;
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(St.Message.ToString());
+            // An empty string is returned both on error and when there are no rows.
+            return "";
+        }
+    }
+    public static void CreateSchema()
+    {
+        try
+        {
+            string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";
+
+            try
+            {
+                using (SQLiteConnection Con = new SQLiteConnection("Data Source=" + dbPath))
+                {
+                    Con.Open();
+                    // Runs bx first and then ay on the same connection. Both are resource scripts,
+                    // and the order is kept as written.
+                    SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.bx, Con);
+                    cmd.ExecuteNonQuery();
+
+                    using (SQLiteCommand command = Con.CreateCommand())
+                    {
+                        command.CommandText = Properties.Resources.ay;
+                        command.ExecuteNonQuery();
+                    }
+
+                    Con.Close();
+                }
+            }
+            catch (System.Exception St)
+            {
+                MessageBoxEx.Show(St.Message.ToString());
+            }
+        }
+        catch (System.Exception St)
+        {
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+    }
+}

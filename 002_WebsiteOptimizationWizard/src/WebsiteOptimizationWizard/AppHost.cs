@@ -1,0 +1,427 @@
+using DevComponents.DotNetBar;
+using DevComponents.DotNetBar.SuperGrid;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.Diagnostics.Eventing.Reader;
+using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Reflection;
+using System.Security.Principal;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using WebsiteOptimizationWizard;
+using NLog;
+using NLog.Config;
+using NLog.Targets;
+using static System.Runtime.CompilerServices.RuntimeHelpers;
+
+internal class AppHost
+{
+    // Public Class
+    //Random number
+    public static Random RandomSource;
+    public static bool IsStarted = false;
+    public static AppState State = new AppState();
+    //WOW configuration
+    public static WOWConfiguration Configuration = new WOWConfiguration();
+    public static Dictionary<int,string> PageNamesById = new Dictionary<int,string>();
+    // NLog
+    public static NLog.Logger AppLog = NLog.LogManager.GetLogger("Website Optimization Wizard");
+    //Application data
+    public static string DataFolder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + StringLookup.apw(6249);
+    //Common application data
+    public static string SharedDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + StringLookup.apw(6249);
+    //Working directory
+    public static string AppFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Substring(6) + StringLookup.apw(6220);
+
+    //Load the configuration and the data of the application
+    public static void Initialize()
+    {
+        // set random object
+        DateTime tempTime = DateTime.Now;
+        // The seed is the current tick count reduced modulo int.MaxValue, so it always fits in an
+        // Int32 and Convert never overflows.
+        RandomSource = new Random(Convert.ToInt32(tempTime.Ticks % int.MaxValue));
+
+        // is there an existing config file
+        if (File.Exists(DataFolder + @"\config.ini"))
+        {
+            //YES, deserialize it
+            var loadedConfiguration = WOWConfiguration.Deserialize(DataFolder + @"\config.ini");
+            //use it
+            Configuration = loadedConfiguration;
+        }
+        else
+        {
+            //No, so we need a new one
+            WOWConfiguration.Serialize(DataFolder + @"\config.ini", Configuration);
+        }
+        //Check if directories exist
+        if (!Directory.Exists(DataFolder))
+            MessageBoxEx.Show("Directory not found!");
+
+        //check if start application for the first time
+        if (Configuration.FirstStart == true)
+        {
+            //show language selection window
+            frmLanguage firstLanguageSelection = new frmLanguage();
+            // The dialog is modal, so the configuration is saved with FirstStart false only after
+            // the language window closes.
+            firstLanguageSelection.ShowDialog();
+            //Set FirstStart value to false, because it is the first start no more
+            Configuration.FirstStart = false;
+            //Serialize the configuration file
+            WOWConfiguration.Serialize(DataFolder + @"\config.ini", Configuration);
+        }
+        //Is the browser emulation set
+        if (BrowserEmulation.IsEmulationEnabled()==false)
+        {
+            //NO, apply the default emulation
+            BrowserEmulation.ApplyDefaultEmulation();
+        }
+        //Load language dictionary to memory
+        LoadPageSettings();
+        //Load tooltip dictionary to memory
+        LoadPageNames();
+    }
+
+    // NLog
+    public static void ConfigureLogging()
+    {
+        // Step 1. Create configuration object
+        NLog.Config.LoggingConfiguration config = new NLog.Config.LoggingConfiguration();
+
+        // Step 2. Create targets
+        var logfile = new NLog.Targets.FileTarget() { FileName = DataFolder + @"\WOWlogfile.log",};
+        
+        // Step 3. Define rules
+        var rule1 = new NLog.Config.LoggingRule("WebsiteOptimizationWizard", LogLevel.Debug, logfile);
+        // The rule matches loggers named "WebsiteOptimizationWizard". AppLog is requested under
+        // "Website Optimization Wizard", with spaces, so its name differs from this pattern.
+        config.LoggingRules.Add(rule1);
+
+        // Step 4. Set configuration
+        NLog.LogManager.Configuration = config;
+
+        // The target is configured either way. This flag only switches NLog output on or off
+        // globally at startup.
+        if (Configuration.EnableLogging == true)
+            NLog.LogManager.EnableLogging();
+        else
+            NLog.LogManager.DisableLogging();
+    }
+    public static void WriteLog(LogLevel e, string m)
+    {
+        // The flag is checked again on every call, so changing EnableLogging after startup takes
+        // effect here without reconfiguring NLog.
+        if (Configuration.EnableLogging == true)
+            AppLog.Log(e, m);
+    }
+
+    //Get Language from database and store it in the special variable
+    public static void LoadPageSettings()
+    {
+        string language = AppFolder + "Language.lng";
+        //Clear the language dictionary
+        ReportBuilder.Templates.Clear();
+        //Variable for holding the strings
+        string result = "";
+        //get special message from database
+        try
+        {
+            string cs = @"Data Source=" + language;
+            using (var con = new SQLiteConnection(cs))
+            {
+                con.Open();
+                // Only rows with Index1 = 0 are loaded, so every key added to Templates is "0". A
+                // second such row makes Add throw a duplicate key error, which the catch shows as
+                // a message box.
+                using (var cmd = new SQLiteCommand("SELECT Index1,Index2 FROM Language where Index1 = 0;", con))
+                using (var rdr = cmd.ExecuteReader())
+                {
+                    while (rdr.Read())
+                    {
+                        result = rdr["Index2"].ToString();
+                        // Every "$PATH$" in a template becomes AppFolder minus its last character,
+                        // plus the suffix from StringLookup. The last character is dropped because
+                        // AppFolder is built with a trailing separator.
+                        result = result.Replace("$PATH$", AppFolder.Substring(0, AppFolder.Length - 1) + StringLookup.apw(7088));
+                        ReportBuilder.Templates.Add(rdr["Index1"].ToString(), result);
+
+                    }
+                }
+                con.Close();
+            }
+
+        }
+        catch (Exception e)
+        {
+            // Errors are only shown, not rethrown, so startup goes on with whatever templates were
+            // loaded before the failure.
+            MessageBoxEx.Show(e.Message.ToString());
+        }
+    }
+
+    //Get Language from database and store it in the special variable
+    public static void LoadPageNames()
+    {
+        string language = AppFolder + "Language.lng";
+        //Clear the language dictionary
+        PageNamesById.Clear();
+        //get special message from database
+        try
+        {
+            string cs = @"Data Source=" + language;
+            using (var con = new SQLiteConnection(cs))
+            {
+                con.Open();
+                using (var cmd = new SQLiteCommand("SELECT * FROM Tooltips;", con))
+                using (var rdr = cmd.ExecuteReader())
+                {
+                    while (rdr.Read())
+                    {
+                        // Add throws on a repeated ID. Rows read before that stay in PageNamesById
+                        // and the rest are skipped.
+                        PageNamesById.Add(Convert.ToInt32(rdr["ID"]), rdr["Content"].ToString());
+                    }
+                }
+                con.Close();
+            }
+
+        }
+        catch (Exception e)
+        {
+            MessageBoxEx.Show(e.Message.ToString());
+        }
+    }
+
+    // Return a list to a string for readability
+    public static string JoinImageData(List<string> a, string e)
+    {
+        string c1 = "";
+        // Empty entries are skipped. Every kept entry is followed by the separator, so
+        // ["a","","b"] with "," gives "a,b,".
+        for (int c2 = 0; c2 <= a.Count() - 1; c2++)
+        {
+            if (a[c2] != "")
+                c1 += a[c2] + e;
+        }
+        return c1;
+    }
+
+    // Return a string to a list
+    public static List<string> SplitStrings(string s, string e)
+    {
+        List<string> c1 = new List<string>();
+
+        // The separator is used as a regex pattern, so characters like "|" or "." in it act as
+        // regex operators unless escaped.
+        string[] c2 = Regex.Split(s, e);
+
+        for (int c3 = 0; c3 <= c2.Count() - 1; c3++)
+        {
+            // Empty pieces are dropped, which removes the trailing blank produced by the joiner's
+            // final separator.
+            if (c2[c3] != "")
+                c1.Add(c2[c3]);
+        }
+        return c1;
+    }
+
+    // Return a list to a string for readability
+    public static string JoinImageData(List<StringIntResult> a, string e)
+    {
+        string c1 = "";
+        for (int c2 = 0; c2 <= a.Count() - 1; c2++)
+        {
+            // Each entry is written as Element;Value followed by the separator, so ("x",3) with
+            // "#" gives "x;3#".
+            c1 += a[c2].Element + ";" + a[c2].Value.ToString() + e;
+        }
+        return c1;
+    }
+    
+    // Return a string to a list
+    public static List<StringIntResult> ParseStringIntResults(string s, string e)
+    {
+        List<StringIntResult> r = new List<StringIntResult>();
+
+        string[] l = Regex.Split(s, e);
+
+        for (int c = 0; c <= l.Count() - 1; c++)
+        {
+            if (l[c] != "")
+            {
+                // Each piece is split on '|' and needs at least two parts with an integer second
+                // part. Otherwise indexing or Convert throws, and that exception is not caught
+                // here.
+                string[] tempStrings = l[c].Split('|');
+                StringIntResult temp = new StringIntResult();
+                temp.Element = tempStrings[0];
+                temp.Value = Convert.ToInt32(tempStrings[1]);
+                r.Add(temp);
+            }
+        }
+        return r;
+    }
+
+    // Return a list to a string for readability
+    public static string JoinImageData(List<URLElements> a, string e)
+    {
+        string c1 = "";
+        for (int c2 = 0; c2 <= a.Count() - 1; c2++)
+        {
+            // Each entry is wrapped in ';' on both sides, with the separator between the three
+            // URLs.
+            c1 += ";" + a[c2].Url + e + a[c2].Url1 + e + a[c2].Url2 + ";";
+        }
+        return c1;
+    }
+    
+    // Return a string to a list
+    public static List<URLElements> ParseUrlElements(string s, string e)
+    {
+        List<URLElements> l = new List<URLElements>();
+        // Input is split on '|' and fields on "::" whatever the separator argument e is. Entries
+        // without exactly three fields are silently skipped.
+        string[] v = s.Split('|');
+
+        try
+        {
+            for (int c = 0; c <= v.Count() - 1; c++)
+            {
+                if (v[c] != "")
+                {
+                    string[] x = Regex.Split(v[c], "::");
+                    URLElements u = new URLElements();
+                    if (x.Length == 3)
+                    {
+                        u.Url = x[0];
+                        u.Url1 = x[1];
+                        u.Url2 = x[2];
+                        l.Add(u);
+                    }
+                }
+            }
+            return l;
+        }
+        catch (Exception)
+        {
+            // On any exception the partly built list is emptied, so callers get all entries or
+            // none.
+            l.Clear();
+            return l;
+        }
+    }
+
+    // Return a list to a string for readability
+    public static string JoinImageData(List<ImageData> a, string e)
+    {
+        string c1 = "";
+        for (int c2 = 0; c2 <= a.Count() - 1; c2++)
+        {
+            // Each image is written as ;source e alt e width e height; with ';' wrapping each
+            // entry.
+            c1 += ";" + a[c2].ImageSource + e + a[c2].AltDescription + e + a[c2].Width.ToString() + e + a[c2].Height.ToString() + ";";
+        }
+        return c1;
+    }
+    
+    // Return a string to a list
+    public static List<ImageData> ParseImageData(string s, string e)
+    {
+        List<ImageData> l = new List<ImageData>();
+        string[] v = s.Split('|');
+
+        try
+        {
+            for (int c = 0; c <= v.Count() - 1; c++)
+            {
+                if (v[c] != "")
+                {
+                    // Fewer than four "::" fields, or a non-numeric width or height, throws. The
+                    // catch then empties the whole list.
+                    string[] x = Regex.Split(v[c], "::");
+                    ImageData u = new ImageData();
+                    u.ImageSource = x[0];
+                    u.AltDescription = x[1];
+                    u.Width = Convert.ToInt32(x[2]);
+                    u.Height = Convert.ToInt32(x[3]);
+                    l.Add(u);
+                }
+            }
+            return l;
+        }
+        catch (Exception)
+        {
+            l.Clear();
+            return l;
+        }
+    }
+
+    //Show the online information page
+    public static void ShowBrowser(int g)
+    {
+        // Opens a non-modal window. The page is chosen by the GUI language and by g.
+        frmBrowser browser = new frmBrowser("Website Optimization Wizard", "https://info.sitehelper.example/index.php?langid=" + Configuration.GUILanguage + "&rd=true&v=" + g.ToString() + "&a=1");
+        browser.Show();
+    }
+
+    // Set the headers of the grid columns
+    public static void SetGridHeaders(SuperGridControl d)
+    {
+        // Assumes the grid has at least six columns; indexes 3 to 5 are renamed with looked-up
+        // texts.
+        GridColumn tempColumn = d.PrimaryGrid.Columns[3];
+        string tempString = StringLookup.apw(6205);
+        tempColumn.HeaderText = tempString;
+
+        d.PrimaryGrid.Columns[4].HeaderText = StringLookup.apw(6199);
+        d.PrimaryGrid.Columns[5].HeaderText = StringLookup.apw(6147);
+    }
+
+    // Check if the current user has administrative rights.
+    public static bool IsAdministrator()
+    {
+        WindowsIdentity identity = System.Security.Principal.WindowsIdentity.GetCurrent();
+        WindowsPrincipal principal = new WindowsPrincipal(identity);
+        // Under UAC this reflects the current token, so an unelevated admin usually reports false.
+        return principal.IsInRole(System.Security.Principal.WindowsBuiltInRole.Administrator);
+    }
+}
+
+namespace WebsiteOptimizationWizard
+{
+    // Public Classes
+    public static class StringExt
+    {
+        public static string Truncate(this string value, int maxLength)
+        {
+            // Null and empty input are returned unchanged. A negative maxLength on a non-empty
+            // string makes Substring throw.
+            if (string.IsNullOrEmpty(value)) return value;
+            return value.Length <= maxLength ? value : value.Substring(0, maxLength);
+        }
+
+        public static string[] GetWordArray(this string strToSplit)
+        {
+            List<string> arrywords = new List<string>();
+            // Use Regex class to construct a regex pattern
+            // that matches any Unicode letter or number.
+            // See http://msdn.microsoft.com/library/20bw873z.aspx
+
+
+            // Get the collection returned by using the Matches method.
+            foreach (Match m in Regex.Matches(strToSplit,
+                                             // Pattern to match words that start with a letter.
+                                             @"\b(?<word>\p{L}[\p{L}\p{Nd}'-]*)\b"))
+                arrywords.Add(m.ToString());
+
+            return arrywords.ToArray();
+        }
+    }
+}
