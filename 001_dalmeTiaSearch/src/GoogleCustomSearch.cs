@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -18,6 +19,11 @@ namespace dalmeTia.Search
         public Authenticator AuthToken { get; private set; }
         public SearchEngine SearchEngine { get; private set; }
         public bool EnforceGooglePageRestriction { get; private set; }
+
+        /// <summary>
+        /// The address of the Custom Search JSON service that every client sends its requests to.
+        /// </summary>
+        public static string ServiceUrl { get; set; } = "https://www.googleapis.com/customsearch/v1";
 
         /// <summary>
         /// A single serializer instance is shared by every client and by every thread that runs a
@@ -53,8 +59,9 @@ namespace dalmeTia.Search
             {
                 // With the restriction on, any page size above 10 is lowered to 10 before the URL
                 // is built; for example, 25 becomes 10. Smaller sizes pass through unchanged. The
-                // change is written back into the caller's query object.
-                if (query.Page.PageSize > 10)
+                // change is written back into the caller's query object. A query without a page
+                // is left as it is.
+                if (query.Page != null && query.Page.PageSize > 10)
                 {
                     query.Page.PageSize = 10;
                 }
@@ -174,11 +181,8 @@ namespace dalmeTia.Search
             var queryString = string.Join(('&').ToString(CultureInfo.InvariantCulture), queryInput);
 
             // build the final URL
-            var searchUrl = new UriBuilder
+            var searchUrl = new UriBuilder(ServiceUrl)
             {
-                Scheme = Uri.UriSchemeHttps,
-                Host = "www.googleapis.com",
-                Path = "customsearch/v1",
                 Query = queryString
             };
 
@@ -193,10 +197,10 @@ namespace dalmeTia.Search
             // get the real items
             if (items.Length > 0)
             {
-                // The dictionary holds only one "items" key, so Single sees one array. Each
-                // element is cast to a dictionary; a null element becomes a null entry in the
-                // returned list.
-                var castedItems = items.Select(x => x.Value).Cast<object[]>().Single().Select(x => (IDictionary<string, object>)x).ToArray();
+                // The dictionary holds only one "items" key, so Single sees one array (object[] on
+                // .NET, ArrayList on Mono, so it is read as IList). Each element is cast to a
+                // dictionary; a null element becomes a null entry in the returned list.
+                var castedItems = items.Select(x => x.Value).Cast<IList>().Single().Cast<object>().Select(x => (IDictionary<string, object>)x).ToArray();
                 return castedItems.Select(x =>
                 {
                     if (x == null)
@@ -234,8 +238,8 @@ namespace dalmeTia.Search
                 }).ToArray();
             }
 
-            // return null as the default
-            return null;
+            // return an empty list as the default
+            return new List<SearchItem>();
         }
 
         private PageMap GetPageMap(IDictionary<string, object> item)
@@ -244,9 +248,9 @@ namespace dalmeTia.Search
             var pageMap = (IDictionary<string, object>)item["pagemap"];
             // Only the first entry of each pagemap array (cse_image, cse_thumbnail, metatags) is
             // read; any further entries are ignored.
-            var image = pageMap.ContainsKey("cse_image") ? (IDictionary<string, object>)((object[])pageMap["cse_image"])[0] : null;
-            var thumbnail = pageMap.ContainsKey("cse_thumbnail") ? (IDictionary<string, object>)((object[])pageMap["cse_thumbnail"])[0] : null;
-            var metaTags = pageMap.ContainsKey("metatags") ? (IDictionary<string, object>)((object[])pageMap["metatags"])[0] : null;
+            var image = pageMap.ContainsKey("cse_image") ? (IDictionary<string, object>)((IList)pageMap["cse_image"])[0] : null;
+            var thumbnail = pageMap.ContainsKey("cse_thumbnail") ? (IDictionary<string, object>)((IList)pageMap["cse_thumbnail"])[0] : null;
+            var metaTags = pageMap.ContainsKey("metatags") ? (IDictionary<string, object>)((IList)pageMap["metatags"])[0] : null;
 
             // create the page map object
             return new PageMap

@@ -142,16 +142,10 @@ namespace dalmeTia.Search
         /// <summary>
         /// Deletes previously defined <see cref="SearchQuery.ExactExcludeSearchTerms" /> values of this <see cref="GoogleFluentCustomSearch" />-object.
         /// </summary>
-        /// <remarks>
-        /// Because there is no additional property for excluding exact search terms within the query, it deletes the previously set <see cref="SearchQuery.ExactIncludeSearchTerms" /> too just like the
-        /// call by toggle <see cref="ClearExactIncludeSearchTerms" />.
-        /// </remarks>
         /// <returns>This <see cref="GoogleFluentCustomSearch" />-object.</returns>
         public GoogleFluentCustomSearch ClearExactExcludeSearchTerms()
         {
-            // This clears ExactIncludeSearchTerms, not ExactExcludeSearchTerms, as the remarks
-            // describe; ExactExcludeSearchTerms keeps its value.
-            m_query.ExactIncludeSearchTerms = null;
+            m_query.ExactExcludeSearchTerms = null;
             return this;
         }
 

@@ -134,7 +134,7 @@ namespace dalmeTia.Search
         }
         
         /// <summary>
-        /// Clamped at zero: page 0 stays 0 and page 2 gives 1. Like NextPageQuery, it needs
+        /// Clamped at the first page: page 1 stays 1 and page 2 gives 1. Like NextPageQuery, it needs
         /// SearchQuery and Page to be non-null.
         /// </summary>
         public SearchQuery PreviousPageQuery
@@ -142,7 +142,7 @@ namespace dalmeTia.Search
             get
             {
                 var searchQuery = SearchQuery.Clone();
-                searchQuery.Page.PageNumber = searchQuery.Page.PageNumber > 0 ? searchQuery.Page.PageNumber - 1 : 0;
+                searchQuery.Page.PageNumber = searchQuery.Page.PageNumber > 1 ? searchQuery.Page.PageNumber - 1 : 1;
 
                 return searchQuery;
             }

@@ -586,7 +586,7 @@ namespace dalmeTia.Search
 
             // search type
 
-            if (SearchType != null && SearchType != Types.SearchType.Default)
+            if (SearchType != null && SearchType != Types.SearchType.WebPages)
             {
                 // A null or Default search type adds no argument.
                 var searchKey =

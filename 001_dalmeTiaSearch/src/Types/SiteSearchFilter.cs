@@ -75,9 +75,9 @@ namespace dalmeTia.Search.Types
 
             var siteArgument = SearchArgument.GetSearchArgument(siteConversion, siteStatement, '=');
 
-            // Unlike SearchRange, the two arguments are joined with a comma, and the
-            // include/exclude part always comes before the site.
-            const char separator = ',';
+            // Like SearchRange, the two arguments are joined with '&', and the include/exclude
+            // part always comes before the site.
+            const char separator = '&';
 
             // Both parts are always emitted, even when SiteUrl is null or empty.
             return string.Join(separator.ToString(), new[] { includeExcludeArgument, siteArgument });
