@@ -33,14 +33,15 @@ namespace DevComponents.DotNetBar.SuperGrid
 
         public new int Add(GridElement item) { base.Add(item); return Count - 1; }
 
-        void Changed() { GridPanel p = owner.Panel; if (p != null) p.RowsChanged(); }
+        /// <summary>Tells the grid: a row was inserted at index (+1), removed there (-1), or all changed (0).</summary>
+        void Changed(int index, int change) { GridPanel p = owner.Panel; if (p != null) p.RowsChanged(index, change); }
 
         protected override void InsertItem(int index, GridElement item)
         {
             GridRow row = item as GridRow;
             if (row != null) { row.Container = owner; row.Cells.Pad(); }
             base.InsertItem(index, item);
-            Changed();
+            Changed(index, 1);
         }
 
         protected override void SetItem(int index, GridElement item)
@@ -48,7 +49,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             GridRow row = item as GridRow;
             if (row != null) { row.Container = owner; row.Cells.Pad(); }
             base.SetItem(index, item);
-            Changed();
+            Changed(index, 0);
         }
 
         protected override void RemoveItem(int index)
@@ -56,14 +57,14 @@ namespace DevComponents.DotNetBar.SuperGrid
             GridRow row = this[index] as GridRow;
             if (row != null) row.Container = null;
             base.RemoveItem(index);
-            Changed();
+            Changed(index, -1);
         }
 
         protected override void ClearItems()
         {
             foreach (GridElement e in this) { GridRow row = e as GridRow; if (row != null) row.Container = null; }
             base.ClearItems();
-            Changed();
+            Changed(0, 0);
         }
     }
 
@@ -112,10 +113,10 @@ namespace DevComponents.DotNetBar.SuperGrid
             }
         }
 
-        internal void RowsChanged()
+        internal void RowsChanged(int index, int change)
         {
             if (activeRow != null && !Rows.Contains(activeRow)) activeRow = null;
-            if (Control != null) Control.ShowRows();
+            if (Control != null) Control.ShowRows(index, change);
         }
 
         internal void ColumnsChanged()
@@ -156,7 +157,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public GridColumn() { }
         public GridColumn(string name) { this.name = name; }
 
-        void Changed() { if (Panel != null && Panel.Control != null) Panel.Control.ShowColumns(); }
+        void Changed() { if (Panel != null && Panel.Control != null) Panel.Control.ShowColumn(this); }
 
         public string Name { get { return name; } set { name = value; Changed(); } }
         public string HeaderText { get { return headerText; } set { headerText = value; Changed(); } }
@@ -361,6 +362,14 @@ namespace DevComponents.DotNetBar.SuperGrid
         {
             view.ReadOnly = !primaryGrid.AllowEdit;
             view.RowHeadersVisible = primaryGrid.ShowRowHeaders;
+            Font headerFont = primaryGrid.DefaultVisualStyles.ColumnHeaderStyles.Default.Font;
+            if (headerFont != null) view.ColumnHeadersDefaultCellStyle.Font = headerFont;
+        }
+
+        protected override void OnCreateControl()
+        {
+            ApplySettings();
+            base.OnCreateControl();
         }
 
         /// <summary>Rebuilds the view's columns (and rows) from the model.</summary>
@@ -371,49 +380,69 @@ namespace DevComponents.DotNetBar.SuperGrid
             {
                 view.Rows.Clear();
                 view.Columns.Clear();
-                Font headerFont = primaryGrid.DefaultVisualStyles.ColumnHeaderStyles.Default.Font;
-                if (headerFont != null) view.ColumnHeadersDefaultCellStyle.Font = headerFont;
                 foreach (GridColumn c in primaryGrid.Columns)
                 {
-                    DataGridViewTextBoxColumn vc = new DataGridViewTextBoxColumn();
-                    vc.Name = c.Name;
-                    vc.HeaderText = c.HeaderText;
-                    vc.SortMode = DataGridViewColumnSortMode.NotSortable;
-                    vc.MinimumWidth = Math.Max(2, c.MinimumWidth);
-                    vc.Width = Math.Max(vc.MinimumWidth, c.Width);
-                    vc.FillWeight = Math.Max(1, c.FillWeight);
-                    vc.AutoSizeMode = c.AutoSizeMode == ColumnAutoSizeMode.Fill ? DataGridViewAutoSizeColumnMode.Fill
-                        : c.AutoSizeMode == ColumnAutoSizeMode.DisplayedCells ? DataGridViewAutoSizeColumnMode.DisplayedCells
-                        : c.AutoSizeMode == ColumnAutoSizeMode.AllCells ? DataGridViewAutoSizeColumnMode.AllCells
-                        : DataGridViewAutoSizeColumnMode.None;
-                    vc.Visible = c.Visible;
+                    DataGridViewTextBoxColumn vc = new DataGridViewTextBoxColumn { SortMode = DataGridViewColumnSortMode.NotSortable };
+                    ApplyColumn(c, vc);
                     view.Columns.Add(vc);
                 }
             }
             finally { syncing = false; }
-            ShowRows();
+            ShowRows(0, 0);
         }
 
-        /// <summary>Rebuilds the view's rows from the model.</summary>
-        internal void ShowRows()
+        internal void ShowColumn(GridColumn c)
+        {
+            int i = primaryGrid.Columns.IndexOf(c);
+            if (i >= 0 && i < view.Columns.Count) ApplyColumn(c, view.Columns[i]);
+        }
+
+        static void ApplyColumn(GridColumn c, DataGridViewColumn vc)
+        {
+            vc.Name = c.Name;
+            vc.HeaderText = c.HeaderText;
+            vc.MinimumWidth = Math.Max(2, c.MinimumWidth);
+            vc.Width = Math.Max(vc.MinimumWidth, c.Width);
+            vc.FillWeight = Math.Max(1, c.FillWeight);
+            vc.AutoSizeMode = c.AutoSizeMode == ColumnAutoSizeMode.Fill ? DataGridViewAutoSizeColumnMode.Fill
+                : c.AutoSizeMode == ColumnAutoSizeMode.DisplayedCells ? DataGridViewAutoSizeColumnMode.DisplayedCells
+                : c.AutoSizeMode == ColumnAutoSizeMode.AllCells ? DataGridViewAutoSizeColumnMode.AllCells
+                : DataGridViewAutoSizeColumnMode.None;
+            vc.Visible = c.Visible;
+        }
+
+        /// <summary>Shows a row inserted at index (change +1), removed there (-1), or rebuilds all rows (0).</summary>
+        internal void ShowRows(int index, int change)
         {
             syncing = true;
             try
             {
-                view.Rows.Clear();
-                if (view.Columns.Count == 0) return;
-                foreach (GridElement e in primaryGrid.Rows)
+                if (view.Columns.Count == 0) view.Rows.Clear();
+                else if (change > 0)
                 {
-                    DataGridViewRow vr = view.Rows[view.Rows.Add()];
-                    GridRow row = e as GridRow;
-                    if (row == null) continue;
-                    for (int c = 0; c < view.Columns.Count && c < row.Cells.Count; c++) vr.Cells[c].Value = row.Cells[c].Value;
+                    view.Rows.Insert(index, 1);
+                    FillRow(index);
                 }
-                view.ClearSelection();
-                foreach (GridElement e in primaryGrid.Rows) { GridRow row = e as GridRow; if (row != null) ShowRowState(row); }
+                else if (change < 0) view.Rows.RemoveAt(index);
+                else
+                {
+                    view.Rows.Clear();
+                    if (primaryGrid.Rows.Count > 0) view.Rows.Add(primaryGrid.Rows.Count);
+                    for (int i = 0; i < primaryGrid.Rows.Count; i++) FillRow(i);
+                    TakeSelectionToView();
+                }
             }
             finally { syncing = false; }
             ShowActiveRow();
+        }
+
+        void FillRow(int index)
+        {
+            GridRow row = RowAt(index);
+            if (row == null) return;
+            DataGridViewRow vr = view.Rows[index];
+            for (int c = 0; c < view.Columns.Count && c < row.Cells.Count; c++) vr.Cells[c].Value = row.Cells[c].Value;
+            ShowRowState(row, index);
         }
 
         internal void ShowCell(GridCell cell)
@@ -426,9 +455,10 @@ namespace DevComponents.DotNetBar.SuperGrid
             }
         }
 
-        internal void ShowRowState(GridRow row)
+        internal void ShowRowState(GridRow row) { ShowRowState(row, row.Index); }
+
+        void ShowRowState(GridRow row, int r)
         {
-            int r = row.Index;
             if (r < 0 || r >= view.Rows.Count) return;
             bool was = syncing;
             syncing = true;
@@ -455,9 +485,17 @@ namespace DevComponents.DotNetBar.SuperGrid
             try
             {
                 if (r >= 0 && r < view.Rows.Count && c >= 0 && view.Rows[r].Visible) view.CurrentCell = view.Rows[r].Cells[c];
+                else if (row == null && view.CurrentCell != null) { view.CurrentCell = null; TakeSelectionToView(); }
             }
             catch (InvalidOperationException) { }
             finally { syncing = false; }
+        }
+
+        /// <summary>Makes the view's selected rows those the model marks IsSelected.</summary>
+        void TakeSelectionToView()
+        {
+            view.ClearSelection();
+            for (int i = 0; i < primaryGrid.Rows.Count; i++) { GridRow row = RowAt(i); if (row != null) ShowRowState(row, i); }
         }
 
         GridCell CellAt(int r, int c)
