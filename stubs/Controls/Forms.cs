@@ -51,7 +51,7 @@ namespace DevComponents.DotNetBar
     /// <summary>Window whose TitleText is its caption.</summary>
     public class OfficeForm : Form
     {
-        public string TitleText { get { return Text; } set { Text = value; } }
+        public string TitleText { get => Text; set { Text = value; } }
         public bool EnableGlass { get; set; }
     }
 
@@ -66,8 +66,7 @@ namespace DevComponents.DotNetBar
 
     public class LabelX : Label
     {
-        readonly ElementStyle backgroundStyle = new ElementStyle();
-        public ElementStyle BackgroundStyle { get { return backgroundStyle; } }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public Color SingleLineColor { get; set; }
         public eDotNetBarStyle Style { get; set; }
 
@@ -105,8 +104,7 @@ namespace DevComponents.DotNetBar.Controls
 {
     public class TextBoxX : TextBox
     {
-        readonly ElementStyle border = new ElementStyle();
-        public ElementStyle Border { get { return border; } }
+        public ElementStyle Border { get; } = new ElementStyle();
         public Color DisabledBackColor { get; set; }
 
         /// <summary>When set, Enter in a single-line box is swallowed instead of beeping.</summary>
@@ -121,8 +119,7 @@ namespace DevComponents.DotNetBar.Controls
 
     public class CheckBoxX : CheckBox
     {
-        readonly ElementStyle backgroundStyle = new ElementStyle();
-        public ElementStyle BackgroundStyle { get { return backgroundStyle; } }
+        public ElementStyle BackgroundStyle { get; } = new ElementStyle();
         public bool FocusCuesEnabled { get; set; }
         public eDotNetBarStyle Style { get; set; }
     }
@@ -130,14 +127,13 @@ namespace DevComponents.DotNetBar.Controls
     /// <summary>A titled frame around other controls.</summary>
     public class GroupPanel : GroupBox
     {
-        readonly ElementStyle style = new ElementStyle(), styleMouseDown = new ElementStyle(), styleMouseOver = new ElementStyle();
         public Color CanvasColor { get; set; }
         public eDotNetBarStyle ColorSchemeStyle { get; set; }
         public Color DisabledBackColor { get; set; }
         public bool DrawTitleBox { get; set; }
-        public ElementStyle Style { get { return style; } }
-        public ElementStyle StyleMouseDown { get { return styleMouseDown; } }
-        public ElementStyle StyleMouseOver { get { return styleMouseOver; } }
+        public ElementStyle Style { get; } = new ElementStyle();
+        public ElementStyle StyleMouseDown { get; } = new ElementStyle();
+        public ElementStyle StyleMouseOver { get; } = new ElementStyle();
     }
 
     /// <summary>A horizontal separator line across the middle of its bounds.</summary>
@@ -168,9 +164,6 @@ namespace DevComponents.Editors
     /// <summary>Whole-number input; values outside MinValue..MaxValue are clamped.</summary>
     public class IntegerInput : NumericUpDown
     {
-        readonly DevComponents.DotNetBar.ElementStyle backgroundStyle = new DevComponents.DotNetBar.ElementStyle();
-        readonly InputButtonSettings buttonFreeText = new InputButtonSettings();
-
         public IntegerInput()
         {
             Minimum = int.MinValue;
@@ -184,10 +177,10 @@ namespace DevComponents.Editors
             set { base.Value = Math.Max(Minimum, Math.Min(Maximum, value)); }
         }
 
-        public int MinValue { get { return (int)Minimum; } set { Minimum = value; } }
-        public int MaxValue { get { return (int)Maximum; } set { Maximum = value; } }
+        public int MinValue { get => (int)Minimum; set { Minimum = value; } }
+        public int MaxValue { get => (int)Maximum; set { Maximum = value; } }
         public bool ShowUpDown { get; set; }
-        public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get { return backgroundStyle; } }
-        public InputButtonSettings ButtonFreeText { get { return buttonFreeText; } }
+        public DevComponents.DotNetBar.ElementStyle BackgroundStyle { get; } = new DevComponents.DotNetBar.ElementStyle();
+        public InputButtonSettings ButtonFreeText { get; } = new InputButtonSettings();
     }
 }

@@ -25,10 +25,10 @@ namespace DevComponents.DotNetBar
         public event EventHandler Click;
         protected virtual void OnClick(EventArgs e) { if (Click != null) Click(this, e); }
 
-        public string Name { get { return View.Name; } set { View.Name = value; } }
-        public virtual string Text { get { return View.Text; } set { View.Text = value; } }
+        public string Name { get => View.Name; set { View.Name = value; } }
+        public virtual string Text { get => View.Text; set { View.Text = value; } }
         public object Tag { get; set; }
-        public bool Enabled { get { return View.Enabled; } set { View.Enabled = value; } }
+        public bool Enabled { get => View.Enabled; set { View.Enabled = value; } }
 
         public virtual bool Visible
         {
@@ -36,7 +36,7 @@ namespace DevComponents.DotNetBar
             set { View.Available = value; if (Owner != null) Owner.Changed(); }
         }
 
-        public int Width { get { return View.Width; } set { View.AutoSize = false; View.Width = value; } }
+        public int Width { get => View.Width; set { View.AutoSize = false; View.Width = value; } }
 
         /// <summary>Shows a separator before this item.</summary>
         public bool BeginGroup
@@ -118,9 +118,7 @@ namespace DevComponents.DotNetBar
             subItems = new SubItemsCollection(() => subItems.Fill(((ToolStripMenuItem)View).DropDownItems));
         }
 
-        public ButtonItem(string name, string text) : this() { Name = name; Text = text; }
-
-        public SubItemsCollection SubItems { get { return subItems; } }
+        public SubItemsCollection SubItems => subItems;
         public string Symbol { get; set; }
         public float SymbolSize { get; set; }
         public eButtonStyle ButtonStyle { get; set; }
@@ -160,12 +158,12 @@ namespace DevComponents.DotNetBar
             }
         }
 
-        public int Minimum { get { return minimum; } set { minimum = value; View.Invalidate(); } }
-        public int Maximum { get { return maximum; } set { maximum = value; View.Invalidate(); } }
-        public override string Text { get { return base.Text; } set { base.Text = value; View.Invalidate(); } }
+        public int Minimum { get => minimum; set { minimum = value; View.Invalidate(); } }
+        public int Maximum { get => maximum; set { maximum = value; View.Invalidate(); } }
+        public override string Text { get => base.Text; set { base.Text = value; View.Invalidate(); } }
         public bool TextVisible { get; set; }
         public eProgressItemType ProgressType { get; set; }
-        public ElementStyle BackStyle { get { return backStyle; } }
+        public ElementStyle BackStyle => backStyle;
         public Color ChunkColor2 { get; set; }
         public float ChunkGradientAngle { get; set; }
         public eMenuVisibility MenuVisibility { get; set; }
@@ -203,7 +201,7 @@ namespace DevComponents.DotNetBar
             GripStyle = ToolStripGripStyle.Hidden;
         }
 
-        public new SubItemsCollection Items { get { return items; } }
+        public new SubItemsCollection Items => items;
 
         /// <summary>A status bar docks at the bottom, the others at the top.</summary>
         public eBarType BarType

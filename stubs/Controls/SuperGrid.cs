@@ -21,8 +21,8 @@ namespace DevComponents.DotNetBar.SuperGrid
     {
         readonly GridItemsCollection rows;
         internal GridContainer() { rows = new GridItemsCollection(this); }
-        public GridItemsCollection Rows { get { return rows; } }
-        internal virtual GridPanel Panel { get { return null; } }
+        public GridItemsCollection Rows => rows;
+        internal virtual GridPanel Panel => null;
     }
 
     /// <summary>The rows of a grid in order; changes are shown by the grid's view.</summary>
@@ -36,21 +36,15 @@ namespace DevComponents.DotNetBar.SuperGrid
         /// <summary>Tells the grid: a row was inserted at index (+1), removed there (-1), or all changed (0).</summary>
         void Changed(int index, int change) { GridPanel p = owner.Panel; if (p != null) p.RowsChanged(index, change); }
 
-        protected override void InsertItem(int index, GridElement item)
+        GridElement Attach(GridElement item)
         {
             GridRow row = item as GridRow;
             if (row != null) { row.Container = owner; row.Cells.Pad(); }
-            base.InsertItem(index, item);
-            Changed(index, 1);
+            return item;
         }
 
-        protected override void SetItem(int index, GridElement item)
-        {
-            GridRow row = item as GridRow;
-            if (row != null) { row.Container = owner; row.Cells.Pad(); }
-            base.SetItem(index, item);
-            Changed(index, 0);
-        }
+        protected override void InsertItem(int index, GridElement item) { base.InsertItem(index, Attach(item)); Changed(index, 1); }
+        protected override void SetItem(int index, GridElement item) { base.SetItem(index, Attach(item)); Changed(index, 0); }
 
         protected override void RemoveItem(int index)
         {
@@ -72,28 +66,27 @@ namespace DevComponents.DotNetBar.SuperGrid
     public class GridPanel : GridContainer
     {
         readonly GridColumnCollection columns;
-        readonly GridPanelVisualStyle defaultVisualStyles = new GridPanelVisualStyle();
         internal SuperGridControl Control;
         GridElement activeRow;
         bool allowEdit = true, showRowHeaders = true;
 
         internal GridPanel(SuperGridControl control) { Control = control; columns = new GridColumnCollection(this); }
-        internal override GridPanel Panel { get { return this; } }
+        internal override GridPanel Panel => this;
 
-        public GridColumnCollection Columns { get { return columns; } }
-        public GridPanelVisualStyle DefaultVisualStyles { get { return defaultVisualStyles; } }
+        public GridColumnCollection Columns => columns;
+        public GridPanelVisualStyle DefaultVisualStyles { get; } = new GridPanelVisualStyle();
 
         /// <summary>The row the user last made current (or set here).</summary>
         public GridElement ActiveRow
         {
             get { return activeRow; }
-            set { activeRow = value; if (Control != null) Control.ShowActiveRow(); }
+            set { activeRow = value; Control.ShowActiveRow(); }
         }
 
         internal void SetActiveFromView(GridElement row) { activeRow = row; }
 
-        public bool AllowEdit { get { return allowEdit; } set { allowEdit = value; if (Control != null) Control.ApplySettings(); } }
-        public bool ShowRowHeaders { get { return showRowHeaders; } set { showRowHeaders = value; if (Control != null) Control.ApplySettings(); } }
+        public bool AllowEdit { get => allowEdit; set { allowEdit = value; Control.ApplySettings(); } }
+        public bool ShowRowHeaders { get => showRowHeaders; set { showRowHeaders = value; Control.ApplySettings(); } }
         public bool FocusCuesEnabled { get; set; }
         public RelativeRow InitialActiveRow { get; set; }
         public RelativeSelection InitialSelection { get; set; }
@@ -116,13 +109,13 @@ namespace DevComponents.DotNetBar.SuperGrid
         internal void RowsChanged(int index, int change)
         {
             if (activeRow != null && !Rows.Contains(activeRow)) activeRow = null;
-            if (Control != null) Control.ShowRows(index, change);
+            Control.ShowRows(index, change);
         }
 
         internal void ColumnsChanged()
         {
             foreach (GridElement e in Rows) { GridRow row = e as GridRow; if (row != null) row.Cells.Pad(); }
-            if (Control != null) Control.ShowColumns();
+            Control.ShowColumns();
         }
     }
 
@@ -154,21 +147,18 @@ namespace DevComponents.DotNetBar.SuperGrid
         ColumnAutoSizeMode autoSizeMode;
         Type editorType;
 
-        public GridColumn() { }
-        public GridColumn(string name) { this.name = name; }
+        void Changed() { if (Panel != null) Panel.Control.ShowColumn(this); }
 
-        void Changed() { if (Panel != null && Panel.Control != null) Panel.Control.ShowColumn(this); }
-
-        public string Name { get { return name; } set { name = value; Changed(); } }
-        public string HeaderText { get { return headerText; } set { headerText = value; Changed(); } }
-        public bool Visible { get { return visible; } set { visible = value; Changed(); } }
-        public int Width { get { return width; } set { width = value; Changed(); } }
-        public int MinimumWidth { get { return minimumWidth; } set { minimumWidth = value; Changed(); } }
-        public int FillWeight { get { return fillWeight; } set { fillWeight = value; Changed(); } }
-        public ColumnAutoSizeMode AutoSizeMode { get { return autoSizeMode; } set { autoSizeMode = value; Changed(); } }
+        public string Name { get => name; set { name = value; Changed(); } }
+        public string HeaderText { get => headerText; set { headerText = value; Changed(); } }
+        public bool Visible { get => visible; set { visible = value; Changed(); } }
+        public int Width { get => width; set { width = value; Changed(); } }
+        public int MinimumWidth { get => minimumWidth; set { minimumWidth = value; Changed(); } }
+        public int FillWeight { get => fillWeight; set { fillWeight = value; Changed(); } }
+        public ColumnAutoSizeMode AutoSizeMode { get => autoSizeMode; set { autoSizeMode = value; Changed(); } }
 
         /// <summary>Cell control type; a GridProgressBarXEditControl type draws the cells as progress bars.</summary>
-        public Type EditorType { get { return editorType; } set { editorType = value; Editor = null; Changed(); } }
+        public Type EditorType { get => editorType; set { editorType = value; Editor = null; Changed(); } }
         public Type RenderType { get; set; }
 
         internal GridProgressBarXEditControl Editor;
@@ -187,22 +177,22 @@ namespace DevComponents.DotNetBar.SuperGrid
             if (values != null) foreach (object v in values) cells.Add(new GridCell(v));
         }
 
-        public GridCellCollection Cells { get { return cells; } }
+        public GridCellCollection Cells => cells;
 
-        internal GridPanel Panel { get { return Container == null ? null : Container.Panel; } }
-        internal int Index { get { return Container == null ? -1 : Container.Rows.IndexOf(this); } }
+        internal GridPanel Panel => Container == null ? null : Container.Panel;
+        internal int Index => Container == null ? -1 : Container.Rows.IndexOf(this);
 
         public bool IsSelected
         {
             get { return isSelected; }
-            set { isSelected = value; GridPanel p = Panel; if (p != null && p.Control != null) p.Control.ShowRowState(this); }
+            set { isSelected = value; GridPanel p = Panel; if (p != null) p.Control.ShowRowState(this); }
         }
 
         /// <summary>A deleted row is hidden until PurgeDeletedRows removes it.</summary>
         public bool IsDeleted
         {
             get { return isDeleted; }
-            set { isDeleted = value; GridPanel p = Panel; if (p != null && p.Control != null) p.Control.ShowRowState(this); }
+            set { isDeleted = value; GridPanel p = Panel; if (p != null) p.Control.ShowRowState(this); }
         }
 
         internal void SetSelectedFromView(bool value) { isSelected = value; }
@@ -226,16 +216,13 @@ namespace DevComponents.DotNetBar.SuperGrid
 
     public class GridCell : GridElement
     {
-        readonly CellVisualStyles cellStyles = new CellVisualStyles();
         object value;
         internal GridRow Row;
 
-        public GridCell() { }
         public GridCell(object value) { this.value = value; }
 
-        public CellVisualStyles CellStyles { get { return cellStyles; } }
-        public GridRow GridRow { get { return Row; } }
-        public int ColumnIndex { get { return Row == null ? -1 : Row.Cells.IndexOf(this); } }
+        public CellVisualStyles CellStyles { get; } = new CellVisualStyles();
+        internal int ColumnIndex => Row == null ? -1 : Row.Cells.IndexOf(this);
 
         public object Value
         {
@@ -244,27 +231,24 @@ namespace DevComponents.DotNetBar.SuperGrid
             {
                 this.value = value;
                 GridPanel p = Row == null ? null : Row.Panel;
-                if (p != null && p.Control != null) p.Control.ShowCell(this);
+                if (p != null) p.Control.ShowCell(this);
             }
         }
     }
 
     public class CellVisualStyles
     {
-        readonly CellVisualStyle defaultStyle = new CellVisualStyle();
-        public CellVisualStyle Default { get { return defaultStyle; } }
+        public CellVisualStyle Default { get; } = new CellVisualStyle();
     }
 
     public class GridPanelVisualStyle
     {
-        readonly ColumnHeaderVisualStyles columnHeaderStyles = new ColumnHeaderVisualStyles();
-        public ColumnHeaderVisualStyles ColumnHeaderStyles { get { return columnHeaderStyles; } }
+        public ColumnHeaderVisualStyles ColumnHeaderStyles { get; } = new ColumnHeaderVisualStyles();
     }
 
     public class ColumnHeaderVisualStyles
     {
-        readonly ColumnHeaderVisualStyle defaultStyle = new ColumnHeaderVisualStyle();
-        public ColumnHeaderVisualStyle Default { get { return defaultStyle; } }
+        public ColumnHeaderVisualStyle Default { get; } = new ColumnHeaderVisualStyle();
     }
 
     public class ColumnHeaderVisualStyle
@@ -315,7 +299,6 @@ namespace DevComponents.DotNetBar.SuperGrid
     {
         readonly GridPanel primaryGrid;
         readonly DataGridView view = new DataGridView();
-        readonly FilterColorTable filterExprColors = new FilterColorTable();
         bool syncing;
 
         public SuperGridControl()
@@ -339,8 +322,8 @@ namespace DevComponents.DotNetBar.SuperGrid
             ApplySettings();
         }
 
-        public GridPanel PrimaryGrid { get { return primaryGrid; } }
-        public FilterColorTable FilterExprColors { get { return filterExprColors; } }
+        public GridPanel PrimaryGrid => primaryGrid;
+        public FilterColorTable FilterExprColors { get; } = new FilterColorTable();
         public string LicenseKey { get; set; }
 
         public event EventHandler<GridRowClickEventArgs> RowClick;
@@ -544,10 +527,8 @@ namespace DevComponents.DotNetBar.SuperGrid.Style
 {
     public class CellVisualStyle
     {
-        readonly Background background = new Background();
-        readonly SymbolDef symbolDef = new SymbolDef();
-        public Background Background { get { return background; } }
-        public SymbolDef SymbolDef { get { return symbolDef; } }
+        public Background Background { get; } = new Background();
+        public SymbolDef SymbolDef { get; } = new SymbolDef();
         public Color TextColor { get; set; }
     }
 

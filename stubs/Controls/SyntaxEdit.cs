@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace Alternet.Common
 {
-    public enum EditBorderStyle { None, Fixed3D, FixedSingle }
+    public enum EditBorderStyle { None, FixedSingle, Fixed3D } // same values as System.Windows.Forms.BorderStyle
 }
 
 namespace Alternet.Editor
@@ -21,7 +21,6 @@ namespace Alternet.Editor
     /// <summary>A multi-line text editor; Text and Lines hold its content.</summary>
     public class SyntaxEdit : TextBox
     {
-        readonly GutterSettings gutter = new GutterSettings();
 
         public SyntaxEdit()
         {
@@ -34,12 +33,12 @@ namespace Alternet.Editor
 
         public SyntaxEdit(IContainer container) : this() { if (container != null) container.Add(this); }
 
-        public GutterSettings Gutter { get { return gutter; } }
+        public GutterSettings Gutter { get; } = new GutterSettings();
 
         public new Alternet.Common.EditBorderStyle BorderStyle
         {
-            get { return base.BorderStyle == System.Windows.Forms.BorderStyle.None ? Common.EditBorderStyle.None : base.BorderStyle == System.Windows.Forms.BorderStyle.FixedSingle ? Common.EditBorderStyle.FixedSingle : Common.EditBorderStyle.Fixed3D; }
-            set { base.BorderStyle = value == Common.EditBorderStyle.None ? System.Windows.Forms.BorderStyle.None : value == Common.EditBorderStyle.FixedSingle ? System.Windows.Forms.BorderStyle.FixedSingle : System.Windows.Forms.BorderStyle.Fixed3D; }
+            get => (Alternet.Common.EditBorderStyle)base.BorderStyle;
+            set { base.BorderStyle = (System.Windows.Forms.BorderStyle)value; }
         }
     }
 }

@@ -15,7 +15,6 @@ namespace DevComponents.DotNetBar
     {
         readonly ToolStrip strip = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.None, CanOverflow = true };
         readonly SubItemsCollection tabs;
-        readonly SuperTabControlBox controlBox = new SuperTabControlBox();
         SuperTabItem selected;
         int wantedIndex;
 
@@ -25,13 +24,11 @@ namespace DevComponents.DotNetBar
             Controls.Add(strip);
         }
 
-        public SubItemsCollection Tabs { get { return tabs; } }
-        public SuperTabControlBox ControlBox { get { return controlBox; } }
+        public SubItemsCollection Tabs => tabs;
+        public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
         public bool CloseButtonOnTabsVisible { get; set; }
         public bool ReorderTabsEnabled { get; set; }
         public eSuperTabStyle TabStyle { get; set; }
-
-        public event EventHandler SelectedTabChanged;
 
         public SuperTabItem SelectedTab
         {
@@ -39,11 +36,9 @@ namespace DevComponents.DotNetBar
             set
             {
                 if (value != null && !tabs.Contains(value)) return;
-                bool changed = selected != value;
                 selected = value;
                 if (value != null) wantedIndex = tabs.IndexOf(value);
                 ShowSelected();
-                if (changed && SelectedTabChanged != null) SelectedTabChanged(this, EventArgs.Empty);
             }
         }
 
@@ -123,14 +118,14 @@ namespace DevComponents.DotNetBar
             set { attachedControl = value; SuperTabControl c = TabControl; if (c != null) c.ShowSelected(); }
         }
 
-        public string Tooltip { get { return View.ToolTipText; } set { View.ToolTipText = value; } }
+        public string Tooltip { get => View.ToolTipText; set { View.ToolTipText = value; } }
         public bool CloseButtonVisible { get; set; }
         public string Symbol { get; set; }
         public eSymbolSet SymbolSet { get; set; }
         public SuperTabItemColorTable TabColor { get; set; }
         public bool GlobalItem { get; set; }
 
-        internal SuperTabControl TabControl { get { return View.Owner == null ? null : View.Owner.Parent as SuperTabControl; } }
+        internal SuperTabControl TabControl => View.Owner == null ? null : View.Owner.Parent as SuperTabControl;
 
         /// <summary>Removes the tab from its control and disposes its attached panel.</summary>
         public void Close()
@@ -158,7 +153,7 @@ namespace DevComponents.DotNetBar
                 get { SuperTabControl c = Item.TabControl; return Item.CloseButtonVisible && c != null && c.CloseButtonOnTabsVisible; }
             }
 
-            Rectangle CloseBox { get { return new Rectangle(Width - 16, (Height - 12) / 2, 12, 12); } }
+            Rectangle CloseBox => new Rectangle(Width - 16, (Height - 12) / 2, 12, 12);
 
             public override Size GetPreferredSize(Size constrainingSize)
             {
@@ -193,14 +188,11 @@ namespace DevComponents.DotNetBar
     /// <summary>The menu and close boxes at the end of a tab strip; kept, not shown.</summary>
     public class SuperTabControlBox : BaseItem
     {
-        readonly SubItemsCollection subItems = new SubItemsCollection(null);
-        readonly ButtonItem menuBox = new ButtonItem(), closeBox = new ButtonItem();
-
         public SuperTabControlBox() : base(new ToolStripLabel()) { }
 
-        public BaseItem MenuBox { get { return menuBox; } }
-        public BaseItem CloseBox { get { return closeBox; } }
-        public SubItemsCollection SubItems { get { return subItems; } }
+        public BaseItem MenuBox { get; } = new ButtonItem();
+        public BaseItem CloseBox { get; } = new ButtonItem();
+        public SubItemsCollection SubItems { get; } = new SubItemsCollection(null);
     }
 }
 
@@ -208,18 +200,15 @@ namespace DevComponents.DotNetBar.Rendering
 {
     public class SuperTabItemColorTable
     {
-        readonly SuperTabColorStates defaultStates = new SuperTabColorStates();
-        public SuperTabColorStates Default { get { return defaultStates; } }
+        public SuperTabColorStates Default { get; } = new SuperTabColorStates();
     }
 
     public class SuperTabColorStates
     {
-        readonly SuperTabItemStateColorTable selected = new SuperTabItemStateColorTable(), selectedMouseOver = new SuperTabItemStateColorTable(),
-            normal = new SuperTabItemStateColorTable(), mouseOver = new SuperTabItemStateColorTable();
-        public SuperTabItemStateColorTable Selected { get { return selected; } }
-        public SuperTabItemStateColorTable SelectedMouseOver { get { return selectedMouseOver; } }
-        public SuperTabItemStateColorTable Normal { get { return normal; } }
-        public SuperTabItemStateColorTable MouseOver { get { return mouseOver; } }
+        public SuperTabItemStateColorTable Selected { get; } = new SuperTabItemStateColorTable();
+        public SuperTabItemStateColorTable SelectedMouseOver { get; } = new SuperTabItemStateColorTable();
+        public SuperTabItemStateColorTable Normal { get; } = new SuperTabItemStateColorTable();
+        public SuperTabItemStateColorTable MouseOver { get; } = new SuperTabItemStateColorTable();
     }
 
     public class SuperTabItemStateColorTable
