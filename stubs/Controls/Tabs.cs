@@ -148,6 +148,8 @@ namespace DevComponents.DotNetBar
             internal SuperTabItem Item;
             Point down;
 
+            public TabButton() { TextAlign = ContentAlignment.MiddleLeft; }
+
             bool HasClose
             {
                 get { SuperTabControl c = Item.TabControl; return Item.CloseButtonVisible && c != null && c.CloseButtonOnTabsVisible; }
@@ -161,7 +163,12 @@ namespace DevComponents.DotNetBar
                 return HasClose ? new Size(s.Width + 16, s.Height) : s;
             }
 
-            protected override void OnMouseDown(MouseEventArgs e) { down = e.Location; base.OnMouseDown(e); }
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                down = Owner.PointToClient(Control.MousePosition); // event coordinates differ between runtimes
+                down.Offset(-Bounds.X, -Bounds.Y);
+                base.OnMouseDown(e);
+            }
 
             protected override void OnClick(EventArgs e)
             {
