@@ -9,7 +9,8 @@ internal class AppState
     //Variable 
     private string title = "";
     private string description = "";
-    private string keywords = "";
+    // The project folder's name under DataFolder.
+    private string projectName = "";
     /// <summary>
     /// Defaults to DateTime.MinValue until it is set.
     /// </summary>
@@ -25,14 +26,51 @@ internal class AppState
         get { return description; }
         set { description = value; }
     }
+    // Keywords and Description are one value, the project's keyword column.
     public string Keywords
     {
-        get { return keywords; }
-        set { keywords = value; }
+        get { return description; }
+        set { description = value; }
     }
     public DateTime LastUpdated
     {
         get { return lastUpdated; }
         set { lastUpdated = value; }
+    }
+    // The project's URL, kept in Title.
+    public string Domain
+    {
+        get { return title; }
+        set { title = value; }
+    }
+    public DateTime AddedAt
+    {
+        get { return lastUpdated; }
+        set { lastUpdated = value; }
+    }
+    public string ProjectName
+    {
+        get { return projectName; }
+        set { projectName = value; }
+    }
+    public string asg
+    {
+        get { return projectName; }
+        set { projectName = value; }
+    }
+    public string ash
+    {
+        get { return projectName; }
+        set { projectName = value; }
+    }
+    public string asi
+    {
+        get { return description; }
+        set { description = value; }
+    }
+    // The project's database file without its extension, relative to DataFolder.
+    public string ProjectDataBaseFilename
+    {
+        get { return projectName + @"\appName"; }
     }
 }

@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using System.Data.SQLite;
 using System.Net;
 using System.Windows.Forms;
-using dalmeTiaWebRequests;
 
 namespace WebsiteOptimizationWizard
 {

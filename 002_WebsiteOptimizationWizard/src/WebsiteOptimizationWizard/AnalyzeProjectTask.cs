@@ -23,6 +23,8 @@ namespace WebsiteOptimizationWizard
             get { return HTMLDocumentExport; }
         }
     }
+
+    public delegate void AnalyzeProjectTaskDoneEventHandler(object sender, AnalyzeProjectTaskDoneEventArgs e);
 }
 
 /// <summary>

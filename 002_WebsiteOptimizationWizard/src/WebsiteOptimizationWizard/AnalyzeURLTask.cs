@@ -31,6 +31,13 @@ namespace WebsiteOptimizationWizard
             set { InGUID = value; }
         }
     }
+
+    public delegate void AnalyzeURLTaskDoneEventHandler(object sender, AnalyzeURLTaskDoneEventArgs e);
+
+    /// <summary>
+    /// Own-site row or competitor row.
+    /// </summary>
+    public enum URLType { Own, Competition }
 }
 
 /// <summary>

@@ -36,7 +36,7 @@ internal class AppHost
     //Common application data
     public static string SharedDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + StringLookup.apw(6249);
     //Working directory
-    public static string AppFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Substring(6) + StringLookup.apw(6220);
+    public static string AppFolder = AppDomain.CurrentDomain.BaseDirectory + StringLookup.apw(6220);
 
     //Load the configuration and the data of the application
     public static void Initialize()

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Alternet.Editor;
-using g = WebsiteOptimizationWizard.AppHost;
+using g = global::AppHost;
 
 namespace WebsiteOptimizationWizard
 {

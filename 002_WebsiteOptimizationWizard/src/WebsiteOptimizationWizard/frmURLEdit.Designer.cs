@@ -5,7 +5,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Alternet.Editor;
-using g = WebsiteOptimizationWizard.AppHost;
+using g = global::AppHost;
 
 namespace WebsiteOptimizationWizard
 {

@@ -142,6 +142,8 @@ namespace WebsiteOptimizationWizard.Core
         }
     }
 
+    public delegate void InitializationUpdateHandler(object sender, InitializationUpdateArgs e);
+
     public class InitializationUpdateArgs : EventArgs
     {
         private int _value;

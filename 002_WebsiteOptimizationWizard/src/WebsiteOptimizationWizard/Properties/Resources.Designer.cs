@@ -1606,5 +1606,95 @@ namespace WebsiteOptimizationWizard.Properties {
                 return Manager.GetString(StringDecoder.Decode(24961), resourceCulture);
             }
         }
+        
+        internal static string ac {
+            get {
+                return Manager.GetString("ac", resourceCulture);
+            }
+        }
+        
+        internal static string ae {
+            get {
+                return Manager.GetString("ae", resourceCulture);
+            }
+        }
+        
+        internal static string af {
+            get {
+                return Manager.GetString("af", resourceCulture);
+            }
+        }
+        
+        internal static string ay {
+            get {
+                return Manager.GetString("ay", resourceCulture);
+            }
+        }
+        
+        internal static string bg {
+            get {
+                return Manager.GetString("bg", resourceCulture);
+            }
+        }
+        
+        internal static string bs {
+            get {
+                return Manager.GetString("bs", resourceCulture);
+            }
+        }
+        
+        internal static string bx {
+            get {
+                return Manager.GetString("bx", resourceCulture);
+            }
+        }
+        
+        internal static string cba {
+            get {
+                return Manager.GetString("cba", resourceCulture);
+            }
+        }
+        
+        internal static string cg {
+            get {
+                return Manager.GetString("cg", resourceCulture);
+            }
+        }
+        
+        internal static string cp {
+            get {
+                return Manager.GetString("cp", resourceCulture);
+            }
+        }
+        
+        internal static string cu {
+            get {
+                return Manager.GetString("cu", resourceCulture);
+            }
+        }
+        
+        internal static string de {
+            get {
+                return Manager.GetString("de", resourceCulture);
+            }
+        }
+        
+        internal static string dk {
+            get {
+                return Manager.GetString("dk", resourceCulture);
+            }
+        }
+        
+        internal static string nl {
+            get {
+                return Manager.GetString("nl", resourceCulture);
+            }
+        }
+        
+        internal static string pr {
+            get {
+                return Manager.GetString("pr", resourceCulture);
+            }
+        }
     }
 }

@@ -12,5 +12,14 @@ namespace WebsiteOptimizationWizard.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("\u001f")]
+        public string ElementDelimeter {
+            get {
+                return ((string)(this["ElementDelimeter"]));
+            }
+        }
     }
 }
