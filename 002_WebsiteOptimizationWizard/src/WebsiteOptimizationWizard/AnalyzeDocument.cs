@@ -459,14 +459,14 @@ namespace WebsiteOptimizationWizard
         {
             try
             {
-                string XPATHSyntax = "//h1/text() | //h2/text() | //h3/text() | //h4/text() | //h5/text() | //h6/text()";
+                string XPATHSyntax = "//h1 | //h2 | //h3 | //h4 | //h5 | //h6";
 
                 // SelectNodes returns null when nothing matches, so a page without headings throws
                 // into the catch and all heading lists stay empty.
                 foreach (HtmlAgilityPack.HtmlNode crNode in srcHTMLDoc.DocumentNode.SelectNodes(XPATHSyntax))
                 {
-                    // Each text() node has the name "#text", so none of these tests matches and
-                    // the heading lists stay empty.
+                    // Each heading element's whole text, nested tags included, goes into the
+                    // list of its level.
                     if (crNode.Name == "h1")
                     {
                         aH1.Add(crNode.InnerText);
@@ -526,8 +526,7 @@ namespace WebsiteOptimizationWizard
 
             HtmlAgilityPack.HtmlNodeCollection srcNodes3;
 
-            // Text from <label> elements is stored in the bold list.
-            srcNodes3 = srcHTMLDoc.DocumentNode.SelectNodes("//label/text()");
+            srcNodes3 = srcHTMLDoc.DocumentNode.SelectNodes("//b/text()");
 
             if (srcNodes3 != null)
             {
@@ -642,7 +641,8 @@ namespace WebsiteOptimizationWizard
 
                 srcDocumentText = srcDocumentText.Replace("\t", "");
                 srcDocumentText = srcDocumentText.Replace("\r", "");
-                // Every "\r" is already gone at this point, so this Replace never matches.
+                // Every "\r" is already gone at this point, so this Replace never matches; the
+                // "\n" Replace below still turns each line break into a space.
                 srcDocumentText = srcDocumentText.Replace("\r\n", " ");
                 srcDocumentText = srcDocumentText.Replace("  ", " ");
                 srcDocumentText = srcDocumentText.Replace("\n", " ");

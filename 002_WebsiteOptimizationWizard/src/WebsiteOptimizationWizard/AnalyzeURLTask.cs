@@ -91,6 +91,13 @@ internal class UrlRowAnalyzer
         Worker.ReportProgress(10);
         dalmeTiaWebRequests.RequestResult result = wRequest.GetURLDocument(URL);
 
+        // A stop pressed while the page was loading leaves it unanalyzed and unsaved.
+        if (Worker.CancellationPending)
+        {
+            e.Cancel = true;
+            return;
+        }
+
         // 92 means the document was RSS and 93 means it was neither RSS nor HTML. Neither is
         // analyzed or saved.
         if (wRequest.DocumentIsRSS(result))

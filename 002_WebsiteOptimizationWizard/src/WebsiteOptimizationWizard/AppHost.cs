@@ -256,10 +256,10 @@ internal class AppHost
         {
             if (l[c] != "")
             {
-                // Each piece is split on '|' and needs at least two parts with an integer second
-                // part. Otherwise indexing or Convert throws, and that exception is not caught
-                // here.
-                string[] tempStrings = l[c].Split('|');
+                // Each piece is split on ';' as the joiner wrote it and needs at least two parts
+                // with an integer second part. Otherwise indexing or Convert throws, and that
+                // exception is not caught here.
+                string[] tempStrings = l[c].Split(';');
                 StringIntResult temp = new StringIntResult();
                 temp.Element = tempStrings[0];
                 temp.Value = Convert.ToInt32(tempStrings[1]);
@@ -275,9 +275,8 @@ internal class AppHost
         string c1 = "";
         for (int c2 = 0; c2 <= a.Count() - 1; c2++)
         {
-            // Each entry is wrapped in ';' on both sides, with the separator between the three
-            // URLs.
-            c1 += ";" + a[c2].Url + e + a[c2].Url1 + e + a[c2].Url2 + ";";
+            // Each entry is url::rel::text followed by the separator, as ParseUrlElements reads it.
+            c1 += a[c2].Url + "::" + a[c2].Url1 + "::" + a[c2].Url2 + e;
         }
         return c1;
     }
@@ -286,9 +285,9 @@ internal class AppHost
     public static List<URLElements> ParseUrlElements(string s, string e)
     {
         List<URLElements> l = new List<URLElements>();
-        // Input is split on '|' and fields on "::" whatever the separator argument e is. Entries
-        // without exactly three fields are silently skipped.
-        string[] v = s.Split('|');
+        // Input is split on the separator e and fields on "::". Entries without exactly three
+        // fields are silently skipped.
+        string[] v = Regex.Split(s, e);
 
         try
         {
@@ -324,9 +323,9 @@ internal class AppHost
         string c1 = "";
         for (int c2 = 0; c2 <= a.Count() - 1; c2++)
         {
-            // Each image is written as ;source e alt e width e height; with ';' wrapping each
-            // entry.
-            c1 += ";" + a[c2].ImageSource + e + a[c2].AltDescription + e + a[c2].Width.ToString() + e + a[c2].Height.ToString() + ";";
+            // Each image is written as source::alt::width::height followed by the separator, as
+            // ParseImageData reads it.
+            c1 += a[c2].ImageSource + "::" + a[c2].AltDescription + "::" + a[c2].Width.ToString() + "::" + a[c2].Height.ToString() + e;
         }
         return c1;
     }
@@ -335,7 +334,7 @@ internal class AppHost
     public static List<ImageData> ParseImageData(string s, string e)
     {
         List<ImageData> l = new List<ImageData>();
-        string[] v = s.Split('|');
+        string[] v = Regex.Split(s, e);
 
         try
         {
