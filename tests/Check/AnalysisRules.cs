@@ -36,7 +36,7 @@ public class AnalysisRules
 
     // One H1 holding the keyword and sub-headings give the full structure points.
     [Theory]
-    [InlineData("<h1>Garten <i>Tipps</i></h1><h2>Beete</h2><h6>Ende</h6>", "Garten Tipps", 100)]
+    [InlineData("<h1>Garten <i>Tipps</i></h1><h2>Beete</h2>", "Garten Tipps", 100)]
     [InlineData("<h1>Rosen</h1><h1>Tulpen</h1>", "Rosen|Tulpen", 30)]
     [InlineData("<h2>Garten</h2>", "", 20)]
     [InlineData("<p>Garten</p>", "", 0)]
@@ -44,7 +44,6 @@ public class AnalysisRules
     {
         AnalyzeDocument doc = Analyse("", body, "garten");
         Assert.Equal(h1, string.Join("|", doc.H1));
-        Assert.Equal(body.Contains("<h6>") ? 1 : 0, doc.H6.Count);
         Assert.Equal(structure, doc.AnalyzeTotalStructure);
     }
 

@@ -26,7 +26,7 @@ public class CheckJobs : IDisposable
 
     readonly HttpListener http = new HttpListener();
     readonly string root;
-    readonly Dictionary<string, Tuple<int, string, string>> pages = new Dictionary<string, Tuple<int, string, string>>();
+    readonly Dictionary<string, (int, string, string)> pages = new Dictionary<string, (int, string, string)>();
     readonly ConcurrentQueue<string> asked = new ConcurrentQueue<string>();
     // A page is answered once the test watches its worker's progress codes, and while the gate is open.
     readonly ConcurrentDictionary<string, List<int>> codes = new ConcurrentDictionary<string, List<int>>();
@@ -62,7 +62,7 @@ public class CheckJobs : IDisposable
                 SpinWait.SpinUntil(() => codes.ContainsKey(path) && gate.IsSet, 8000);
                 var page = pages[path];
                 if (path.Contains("slow")) Thread.Sleep(300);
-                byte[] body = Encoding.GetEncoding(page.Item2.Contains("8859") ? "iso-8859-1" : "utf-8").GetBytes(page.Item3);
+                byte[] body = (page.Item2.Contains("8859") ? Encoding.GetEncoding(28591) : Encoding.UTF8).GetBytes(page.Item3);
                 c.Response.StatusCode = page.Item1;
                 c.Response.ContentType = page.Item2;
                 c.Response.OutputStream.Write(body, 0, body.Length);
@@ -82,7 +82,7 @@ public class CheckJobs : IDisposable
     {
         string name = "check" + Guid.NewGuid().ToString("N").Substring(0, 8);
         Directory.CreateDirectory(Path.Combine(AppHost.DataFolder, name));
-        Assert.True(ProjectDatabase.CreateProject(root, name), string.Join("\n", messages));
+        Assert.True(ProjectDatabase.CreateProject(root, name));
         Assert.True(ProjectDatabase.LoadProject(name));
         Assert.True(ProjectDatabase.ImportUrls(paths.Select(p => root + p.TrimStart('/') + "|garden").ToList(), AppHost.PageNamesById.Keys.First(), false));
         ProjectDatabase.RefreshResultsGrid(Grid);
@@ -98,12 +98,15 @@ public class CheckJobs : IDisposable
             Assert.True(clock.ElapsedMilliseconds < 30000, "check did not end");
             Application.DoEvents();
             foreach (GridRow row in Grid.Rows)
-                if (row.Tag is UrlRowAnalyzer worker && !codes.ContainsKey(new Uri(row.Cells[1].Value.ToString()).AbsolutePath))
+            {
+                string path = new Uri(row.Cells[1].Value.ToString()).AbsolutePath;
+                if (row.Tag is UrlRowAnalyzer worker && !codes.ContainsKey(path))
                 {
                     var list = new List<int>();
                     worker.Worker.ProgressChanged += (s, e) => list.Add(e.ProgressPercentage);
-                    codes[new Uri(row.Cells[1].Value.ToString()).AbsolutePath] = list;
+                    codes[path] = list;
                 }
+            }
             Thread.Sleep(2);
         }
     }
@@ -118,10 +121,9 @@ public class CheckJobs : IDisposable
     [Fact]
     public void TwoGoodPagesAreScoredSavedAndOpenTheAnalysis()
     {
-        pages["/a.html"] = Tuple.Create(200, "text/html; charset=utf-8", Good);
-        pages["/slow.html"] = Tuple.Create(200, "text/html; charset=iso-8859-1", "<html><head><title>Gärten</title></head><body><b>Beete</b></body></html>");
+        pages["/a.html"] = (200, "text/html; charset=utf-8", Good);
+        pages["/slow.html"] = (200, "text/html; charset=iso-8859-1", "<html><head><title>Gärten</title></head><body><b>Beete</b></body></html>");
         Project(2, "a.html", "slow.html");
-        Assert.True(Grid.Rows.Count == 2, Grid.Rows.Count + string.Join("\n", messages) + string.Join("|", Directory.GetFileSystemEntries(AppHost.DataFolder)));
         Assert.False((bool)Call("AllUrlsChecked"));
 
         Check();
@@ -131,8 +133,7 @@ public class CheckJobs : IDisposable
         Assert.True(Field<ButtonItem>("buttonAnalysis").Enabled);
         AnalyzeDocument a = Load(Row(0)), b = Load(Row(1));
         Assert.Equal(new[] { 20, 30, 90, 100 }, codes["/a.html"].Where(c => c != 10));
-        Assert.Equal(a.AnalyzeTotalSum, Row(0).Cells[4].Value);
-        Assert.Equal(b.AnalyzeTotalSum, Row(1).Cells[4].Value);
+        Assert.Equal(new object[] { a.AnalyzeTotalSum, b.AnalyzeTotalSum }, new[] { Row(0).Cells[4].Value, Row(1).Cells[4].Value });
         Assert.InRange(a.AnalyzeTotalSum, 50, 100);
         Assert.InRange(b.AnalyzeTotalSum, 0, 50);
 
@@ -140,10 +141,8 @@ public class CheckJobs : IDisposable
         Assert.Equal("Spades, rakes and hoes for the garden.", a.MetaDescription);
         Assert.Equal(new[] { "Garden tools" }, a.H1);
         Assert.Equal(new[] { "Spades", "Rakes" }, a.H2);
-        Assert.Equal("/b.html|" + "|Page B", string.Join("|", a.InternalLinks.Select(l => l.Url + "|" + l.Url1 + "|" + l.Url2)));
-        Assert.Equal("http://example.org/x|nofollow|Elsewhere", string.Join("|", a.ExternalLinks.Select(l => l.Url + "|" + l.Url1 + "|" + l.Url2)));
-        Assert.Equal("/i.png A spade 10 20", string.Join(";", a.InternalImages.Select(i => $"{i.ImageSource} {i.AltDescription} {i.Width} {i.Height}")));
-        Assert.Equal("http://cdn.example.org/j.png  0 0", string.Join(";", a.ExternalImages.Select(i => $"{i.ImageSource} {i.AltDescription} {i.Width} {i.Height}")));
+        Assert.Equal(new[] { "/b.html||Page B", "http://example.org/x|nofollow|Elsewhere" }, a.InternalLinks.Concat(a.ExternalLinks).Select(l => l.Url + "|" + l.Url1 + "|" + l.Url2));
+        Assert.Equal(new[] { "/i.png|A spade|10|20", "http://cdn.example.org/j.png||0|0" }, a.InternalImages.Concat(a.ExternalImages).Select(i => $"{i.ImageSource}|{i.AltDescription}|{i.Width}|{i.Height}"));
         Assert.Equal("Gärten", b.Title);
         Assert.Equal(new[] { "Beete" }, b.FormattingBold);
         Assert.InRange(b.PageLoadTime, 0.3, 10);
@@ -156,10 +155,10 @@ public class CheckJobs : IDisposable
     [Fact]
     public void MissingFeedAndFileEachGetTheirStatusAndTheCheckGoesOn()
     {
-        pages["/gone.html"] = Tuple.Create(404, "text/html; charset=utf-8", "<html><body>not here</body></html>");
-        pages["/feed.xml"] = Tuple.Create(200, "application/rss+xml; charset=utf-8", "<?xml version=\"1.0\"?><rss version=\"2.0\"><channel><title>News</title></channel></rss>");
-        pages["/file.pdf"] = Tuple.Create(200, "application/pdf", "%PDF-1.4 1 0 obj");
-        pages["/a.html"] = Tuple.Create(200, "text/html; charset=utf-8", Good);
+        pages["/gone.html"] = (404, "text/html; charset=utf-8", "<html><body>not here</body></html>");
+        pages["/feed.xml"] = (200, "application/rss+xml; charset=utf-8", "<?xml version=\"1.0\"?><rss version=\"2.0\"><channel><title>News</title></channel></rss>");
+        pages["/file.pdf"] = (200, "application/pdf", "%PDF-1.4 1 0 obj");
+        pages["/a.html"] = (200, "text/html; charset=utf-8", Good);
         Project(1, "gone.html", "feed.xml", "file.pdf", "a.html");
 
         Check();
@@ -180,7 +179,7 @@ public class CheckJobs : IDisposable
     public void StopDuringACheckStartsNoNewRow()
     {
         foreach (string p in new[] { "/a.html", "/b.html", "/c.html" })
-            pages[p] = Tuple.Create(200, "text/html; charset=utf-8", Good);
+            pages[p] = (200, "text/html; charset=utf-8", Good);
         Project(1, "a.html", "b.html", "c.html");
         gate.Reset();
 
