@@ -36,7 +36,8 @@ internal class AppHost
     //Common application data
     public static string SharedDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + StringLookup.apw(6249);
     //Working directory
-    public static string AppFolder = AppDomain.CurrentDomain.BaseDirectory + StringLookup.apw(6220);
+    // The program's folder with a trailing separator (hosts differ in whether BaseDirectory has one).
+    public static string AppFolder = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar + StringLookup.apw(6220);
 
     //Load the configuration and the data of the application
     public static void Initialize()
