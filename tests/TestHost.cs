@@ -36,6 +36,7 @@ internal static class TestHost
         Directory.CreateDirectory(DataFolder);
         Environment.SetEnvironmentVariable("HOME", home);
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", DataFolder);
+        AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { Directory.Delete(home, true); } catch (IOException) { } };
     }
 
     /// <summary>
