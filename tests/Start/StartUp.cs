@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using WebsiteOptimizationWizard;
 using WebsiteOptimizationWizard.API;
@@ -33,7 +34,7 @@ public class StartUp
     }
 
     [Fact]
-    public void WithoutLicenceTheCheckAsksForActionAndAllowsNoWindow()
+    public async Task WithoutLicenceTheCheckAsksForActionAndAllowsNoWindow()
     {
         AppHost.Configuration.FirstStart = false;
         var init = new Initialization();
@@ -47,7 +48,7 @@ public class StartUp
             code = TestHost.Find(f, "labelCode").Text;
             TestHost.Click(f, "btnClose");
         }))
-            Assert.True(init.DoInitialization().GetAwaiter().GetResult());
+            Assert.True(await init.DoInitialization());
 
         // No public key ships, so the check fails before it reads any licence file.
         Assert.StartsWith(Strings.Lic_ActivationProblem, text);
