@@ -86,6 +86,7 @@ public class CheckJobs : IDisposable
         Assert.True(ProjectDatabase.LoadProject(name));
         Assert.True(ProjectDatabase.ImportUrls(paths.Select(p => root + p.TrimStart('/') + "|garden").ToList(), AppHost.PageNamesById.Keys.First(), false));
         ProjectDatabase.RefreshResultsGrid(Grid);
+        Assert.Equal(paths.Length, Grid.Rows.Count);
         AppHost.Configuration.MaxConnections = maxConnections;
     }
 
