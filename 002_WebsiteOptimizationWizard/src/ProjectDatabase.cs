@@ -19,16 +19,16 @@ class ProjectDatabase
     public static List<String> GetProjectNames()
     {
         List<String> res = new List<string>();
-        // Project names come from the files in the "Text data" folder, but each project's database
-        // sits in its own folder under DataFolder. A name only works with the other methods if
-        // such a folder exists.
+        // Project names come from the files in the "Text data" folder; CreateProject writes one
+        // there for each project whose database it puts in its own folder under DataFolder.
+        Directory.CreateDirectory(AppHost.DataFolder + @"\Text data\");
         string[] files = Directory.GetFiles(AppHost.DataFolder + @"\Text data\", "*.data");
         foreach (string filePath in files)
         {
             string file = Path.GetFileName(filePath);
-            // Drops the last six characters, which are the ".data" extension, so "shop.data"
+            // Drops the last five characters, which are the ".data" extension, so "shop.data"
             // yields the project name "shop".
-            res.Add(file.Substring(0,file.Length - 6));                 
+            res.Add(file.Substring(0,file.Length - 5));                 
         }
 
         return res;
@@ -58,8 +58,10 @@ class ProjectDatabase
         {
             string dbPath = AppHost.DataFolder + @"\" + projectName + @"\appName.db";
             // The template database is copied over any existing file, so creating a project under
-            // an existing name replaces that project's data.
+            // an existing name replaces that project's data. The name's file in "Text data" lists it.
+            Directory.CreateDirectory(AppHost.DataFolder + @"\" + projectName);
             File.Copy(AppHost.AppFolder + "template.db", dbPath, true);
+            File.WriteAllText(AppHost.DataFolder + @"\Text data\" + projectName + ".data", "");
             try
             {
                 using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
@@ -217,9 +219,8 @@ class ProjectDatabase
                 }
                 Con.Close();
             }
-            // i is never negative here, so this returns 1 after any successful read, including
-            // when there are no rows. -1 means an error.
-            return i >= 0 ? 1 : 0;
+            // The number of rows read, 0 for a project without URLs. -1 means an error.
+            return i;
         }
         catch (System.Exception St)
         {
@@ -390,11 +391,14 @@ class ProjectDatabase
                         
                         if (TC)
                         {
+                            // Own URLs have no source row (@UR -1).
+                            cmd.Parameters.Clear();
                             cmd.Parameters.Add(new SQLiteParameter("@URL", tmass[0]));
                             cmd.Parameters.Add(new SQLiteParameter("@REP", Convert.ToInt32(reportId)));
                             cmd.Parameters.Add(new SQLiteParameter("@C", AZ));
                             cmd.Parameters.Add(new SQLiteParameter("@PL", Convert.ToInt32(0)));
                             cmd.Parameters.Add(new SQLiteParameter("@QUA", Convert.ToInt32(-1)));
+                            cmd.Parameters.Add(new SQLiteParameter("@UR", Convert.ToInt32(-1)));
                             cmd.Parameters.Add(new SQLiteParameter("@DOWN", Convert.ToInt32(0)));
                             cmd.Parameters.Add(new SQLiteParameter("@AT", Convert.ToDateTime(DateTime.Now)));
                             cmd.ExecuteNonQuery();
@@ -473,13 +477,15 @@ class ProjectDatabase
                             // Unlike ImportUrls, the whole entry, bars included, is stored as the
                             // address. Only the part before the first bar is compared with the
                             // stored addresses for this referenceId.
+                            cmd.Parameters.Clear();
                             cmd.Parameters.Add(new SQLiteParameter("@URL", urls[i].ToString()));
                             // Rows imported here always carry -1 as @REP and link to the source
-                            // through @UR instead.
+                            // through @UR instead; @QUA -1 marks them unchecked.
                             cmd.Parameters.Add(new SQLiteParameter("@REP", Convert.ToInt32(-1)));
                             cmd.Parameters.Add(new SQLiteParameter("@C", TYP_U));
                             cmd.Parameters.Add(new SQLiteParameter("@UR", Convert.ToInt32(referenceId)));
                             cmd.Parameters.Add(new SQLiteParameter("@PL", Convert.ToInt32(0)));
+                            cmd.Parameters.Add(new SQLiteParameter("@QUA", Convert.ToInt32(-1)));
                             cmd.Parameters.Add(new SQLiteParameter("@DOWN", Convert.ToInt32(0)));
                             cmd.Parameters.Add(new SQLiteParameter("@AT", Convert.ToDateTime(DateTime.Now)));
                             cmd.ExecuteNonQuery();

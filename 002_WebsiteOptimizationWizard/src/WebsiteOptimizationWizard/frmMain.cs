@@ -902,8 +902,7 @@ namespace WebsiteOptimizationWizard
     }
 
     /// <summary>
-    /// Same rules as closing the window: refuse while busy, run CreateSchema if a project is open,
-    /// then close.
+    /// Refuses while busy, then closes; closing the window runs CreateSchema if a project is open.
     /// </summary>
     private void QuitApplication()
     {
@@ -911,11 +910,6 @@ namespace WebsiteOptimizationWizard
       {
         MessageBoxEx.Show(Resources.LocalizedText228, Resources.LocalizedText227, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         return;
-      }
-
-      if (AppHost.State.asg != "")
-      {
-        ProjectDatabase.CreateSchema();
       }
 
       Close();

@@ -65,18 +65,20 @@ namespace WebsiteOptimizationWizard
 		{
 			// The open project's database must not be deleted; the match is on the exact name
 			// only.
-			if (databaseName == AppHost.State.Description)
+			if (databaseName == AppHost.State.ProjectName)
 			{
 				MessageBoxEx.Show(Resources.LocalizedText147, Resources.LocalizedText209, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
 			else if (MessageBoxEx.Show(string.Format(Resources.LocalizedText148, databaseName), Resources.LocalizedText209, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
-				// For a name "Shop", the file is DataFolder\Databases\Shop.sqlite.
-				string path = AppHost.DataFolder + "\\Databases\\" + databaseName + ".sqlite";
+				// For a name "shop", the files are DataFolder\shop\appName.db and its list entry
+				// DataFolder\Text data\shop.data.
+				string path = AppHost.DataFolder + "\\" + databaseName + "\\appName.db";
 
 				try
 				{
 					System.IO.File.Delete(path);
+					System.IO.File.Delete(AppHost.DataFolder + "\\Text data\\" + databaseName + ".data");
 				}
 				catch (Exception ex)
 				{

@@ -53,7 +53,7 @@ namespace WebsiteOptimizationWizard
             state.Title = title;
             AppHost.State.Keywords = boxProjectName.Text.Trim();
 
-            if (!ProjectDatabase.SaveProjectValue(AppHost.State.Title, AppHost.State.Keywords))
+            if (!ProjectDatabase.SaveProjectValue(AppHost.State.Keywords, AppHost.State.Title))
             {
                 // On failure the form still closes through the button's OK result.
                 MessageBoxEx.Show(Resources.LocalizedText151, "");
