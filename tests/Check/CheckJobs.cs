@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -38,6 +37,8 @@ public class CheckJobs : IDisposable
     {
         MessageBoxEx.AutoAnswer = (t, c, b) => { lock (messages) messages.Add(t); return DialogResult.OK; };
         form = TestHost.MainForm();
+        IntPtr handle = form.Handle;
+        SynchronizationContext.SetSynchronizationContext(new FormContext(form));
         var free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
         root = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
@@ -47,7 +48,16 @@ public class CheckJobs : IDisposable
         new Thread(Serve) { IsBackground = true }.Start();
     }
 
-    public void Dispose() { MessageBoxEx.AutoAnswer = null; http.Close(); form.Dispose(); }
+    public void Dispose() { MessageBoxEx.AutoAnswer = null; SynchronizationContext.SetSynchronizationContext(null); http.Close(); form.Dispose(); }
+
+    // Mono's WindowsFormsSynchronizationContext posts to the thread that first used Windows Forms, not
+    // always this test's: the workers' reports are posted to the form, as on the program's UI thread.
+    sealed class FormContext : SynchronizationContext
+    {
+        readonly Control form;
+        public FormContext(Control form) { this.form = form; }
+        public override void Post(SendOrPostCallback d, object state) => form.BeginInvoke(d, state);
+    }
 
     void Serve()
     {
@@ -81,7 +91,7 @@ public class CheckJobs : IDisposable
     void Project(int maxConnections, params string[] paths)
     {
         string name = "check" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        Directory.CreateDirectory(Path.Combine(AppHost.DataFolder, name));
+        ProjectDatabase.GetProjectNames(); // as the new-project dialog lists them before it creates one
         Assert.True(ProjectDatabase.CreateProject(root, name));
         Assert.True(ProjectDatabase.LoadProject(name));
         Assert.True(ProjectDatabase.ImportUrls(paths.Select(p => root + p.TrimStart('/') + "|garden").ToList(), AppHost.PageNamesById.Keys.First(), false));
