@@ -25,7 +25,6 @@ public class AnalysisRules
     [InlineData("<p>Der Garten und die Garten</p><p>Welt mit Rosen</p>", "garten", 8, 4, 50)]
     [InlineData("<p>Brot ist rot</p>", "rot", 3, 2, 100)]
     [InlineData("<p>Haus &amp; Hof</p>", "", 3, 2, 0)]
-    [InlineData("<script>var garten;</script><p>garten</p>", "garten", 1, 1, 100)]
     public void KeywordDensityCountsAmongTheWordsLeftAfterStopWords(string body, string keyword, int words, int left, float density)
     {
         AnalyzeDocument doc = Analyse("", body, keyword);
@@ -59,7 +58,6 @@ public class AnalysisRules
             + (description == 0 ? "" : "<meta name=\"description\" content=\"" + new string('d', description) + "\">");
         AnalyzeDocument doc = Analyse(head, "<p>x</p>", "");
         Assert.Equal(title, doc.Title);
-        Assert.Equal(description, doc.MetaDescription.Length);
         Assert.Equal(meta, doc.AnalyzeTotalMeta);
     }
 

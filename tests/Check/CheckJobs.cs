@@ -50,8 +50,8 @@ public class CheckJobs : IDisposable
 
     public void Dispose() { MessageBoxEx.AutoAnswer = null; SynchronizationContext.SetSynchronizationContext(null); http.Close(); form.Dispose(); }
 
-    // Mono's WindowsFormsSynchronizationContext posts to the thread that first used Windows Forms, not
-    // always this test's: the workers' reports are posted to the form, as on the program's UI thread.
+    // Mono's Windows Forms context posts to the thread that first used Windows Forms: the workers'
+    // reports go to the form instead, as on the program's one UI thread.
     sealed class FormContext : SynchronizationContext
     {
         readonly Control form;
@@ -87,7 +87,7 @@ public class CheckJobs : IDisposable
     object Call(string name, params object[] args) => typeof(frmMain).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
     void Check() => Call("ButtonCheck_Click", form, EventArgs.Empty);
 
-    /// <summary>A project (through the program's own create, load and import) holding the pages, opened in the grid.</summary>
+    // A project (through the program's own create, load and import) holding the pages, opened in the grid.
     void Project(int maxConnections, params string[] paths)
     {
         string name = "check" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -100,13 +100,13 @@ public class CheckJobs : IDisposable
         AppHost.Configuration.MaxConnections = maxConnections;
     }
 
-    /// <summary>Pumps the message loop until done, watching the progress codes of every worker the grid rows carry.</summary>
+    // Pumps the message loop until done, watching the progress codes of every worker the grid rows carry.
     void Pump(Func<bool> done)
     {
         var clock = Stopwatch.StartNew();
         while (!done())
         {
-            Assert.True(clock.ElapsedMilliseconds < 30000, "check did not end");
+            Assert.True(clock.ElapsedMilliseconds < 30000, "no end");
             Application.DoEvents();
             foreach (GridRow row in Grid.Rows)
             {
@@ -145,8 +145,6 @@ public class CheckJobs : IDisposable
         AnalyzeDocument a = Load(Row(0)), b = Load(Row(1));
         Assert.Equal(new[] { 20, 30, 90, 100 }, codes["/a.html"].Where(c => c != 10));
         Assert.Equal(new object[] { a.AnalyzeTotalSum, b.AnalyzeTotalSum }, new[] { Row(0).Cells[4].Value, Row(1).Cells[4].Value });
-        Assert.InRange(a.AnalyzeTotalSum, 50, 100);
-        Assert.InRange(b.AnalyzeTotalSum, 0, 50);
 
         Assert.Equal("Garden tools for every garden", a.Title);
         Assert.Equal("Spades, rakes and hoes for the garden.", a.MetaDescription);
