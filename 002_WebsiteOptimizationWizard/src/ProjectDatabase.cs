@@ -289,9 +289,8 @@ class ProjectDatabase
                             Record.Keyword = SR["KEYW"].ToString();
                             Record.MetaTitle = SR["MT"].ToString();
                             Record.MetaDescription = SR["MD"].ToString();
-                            // HF is split by AppHost.SplitStrings with an empty separator
-                            // argument. The resulting format depends on that helper.
-                            Record.H1 = AppHost.SplitStrings(SR["HF"].ToString(), "");
+                            // HF is split on the separator the check joined the H1 list with.
+                            Record.H1 = AppHost.SplitStrings(SR["HF"].ToString(), Properties.Settings.Default.ElementDelimeter);
                             Record.Text = SR["CONT"].ToString();
                             Record.Canonical = SR["LC"].ToString();
                             // Shingles is filled with an empty array instead of being left null,

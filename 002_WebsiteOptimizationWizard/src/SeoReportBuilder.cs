@@ -371,15 +371,14 @@ internal class SeoReportBuilder
     }
 
     /// <summary>
-    /// Hashes every run of Count consecutive words into one shingle. The array holds max(n - Count,
-    /// 0) entries, so with 6 words and Count 4 there are 2 shingles, from the words at 0..3 and
-    /// 1..4. Fewer than Count + 1 words gives an empty array.
+    /// Hashes every run of Count consecutive words into one shingle. The array holds max(n - Count
+    /// + 1, 0) entries (the last window included), so with 6 words and Count 4 there are 3
+    /// shingles, from the words at 0..3, 1..4 and 2..5. Fewer than Count words gives an empty array.
     /// </summary>
     private static string[] GetShingles(string[] str, int Count)
     {
-        MD5CryptoServiceProvider x = new MD5CryptoServiceProvider();
-        string[] res = new string[Math.Max(str.Count() - Count, 0)];
-        for (int i = 0; i <= str.Count() - Count - 1; i++)
+        string[] res = new string[Math.Max(str.Count() - Count + 1, 0)];
+        for (int i = 0; i <= str.Count() - Count; i++)
         {
             string shing = "";
             for (var j = 0; j <= Count - 1; j++)
@@ -388,11 +387,9 @@ internal class SeoReportBuilder
                 // count toward a match.
                 shing = shing + str[i + j];
             }
-            byte[] bytes = Encoding.UTF8.GetBytes(shing.ToLower()); // Every word is lower case
-            byte[] hash = x.ComputeHash(bytes);
-            // Keeps the MD5 hash as hex text with the StringLookup separator removed, so shingles
-            // from different pages can be compared with string equality.
-            res[i] = BitConverter.ToString(hash).Replace(StringLookup.apw(5968), "");
+            // Every word is lower case. The MD5 hash is kept as hex text by the one MD5 hex helper
+            // (License.MakeMD5Hash), so shingles from different pages compare with string equality.
+            res[i] = WebsiteOptimizationWizard.Security.License.MakeMD5Hash(shing.ToLower());
         }
         return res;
     }

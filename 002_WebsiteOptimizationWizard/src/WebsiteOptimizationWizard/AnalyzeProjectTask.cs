@@ -83,16 +83,15 @@ internal class ProjectUrlAnalyzer
         // An empty result from a report builder is swapped for placeholder text, so every template
         // section gets some text.
         if (TitleDup == "") TitleDup = "keine Duplikate gefunden";
-        // Each dictionary key picks the report section the text lands in. The key is not always
-        // the same check that produced the text: here the empty-titles result is stored under a
-        // duplicate-keyword caption.
+        // Each dictionary key picks the report section the text lands in, named for the check
+        // that produced the text.
         DocContents.Add("Titel doppelt", TitleDup);
         Worker.ReportProgress(15);
 
         string TitleEmpty = "";
         TitleEmpty = SeoReportBuilder.BuildEmptyMetaTitlesReport(URLAnalysis);
         if (TitleEmpty == "") TitleEmpty = "keine Duplikate gefunden";
-        DocContents.Add("Keyword-Set doppelt", TitleEmpty);
+        DocContents.Add("Titel fehlt", TitleEmpty);
         Worker.ReportProgress(20);
 
         string DescriptionDup = "";
@@ -110,25 +109,26 @@ internal class ProjectUrlAnalyzer
         string CanonicalDup = "";
         CanonicalDup = SeoReportBuilder.BuildDuplicateCanonicalsReport(URLAnalysis);
         if (CanonicalDup == "") CanonicalDup = "keine Duplikate gefunden";
-        DocContents.Add("Keyword-Set fehlt", CanonicalDup);
+        DocContents.Add("Canonical doppelt", CanonicalDup);
         Worker.ReportProgress(40);
 
         string H1Dup = "";
         H1Dup = SeoReportBuilder.BuildDuplicateH1Report(URLAnalysis);
         if (H1Dup == "") H1Dup = "keine Duplikate gefunden";
-        DocContents.Add("Titel fehlt", H1Dup);
+        DocContents.Add("H1 doppelt", H1Dup);
         Worker.ReportProgress(45);
 
         string H1Missing = "";
-        H1Missing = SeoReportBuilder.BuildMissingH1ReportForKeyword(URLAnalysis, "titletoolong");
+        // The builder lists pages without an H1 only for its own header key, so that key is passed.
+        H1Missing = SeoReportBuilder.BuildMissingH1ReportForKeyword(URLAnalysis, StringLookup.apw(10932));
         if (H1Missing == "") H1Missing = "keine Duplikate gefunden";
-        DocContents.Add("Titel zu lang", H1Missing);
+        DocContents.Add("H1 fehlt", H1Missing);
         Worker.ReportProgress(50);
 
         string SlowPages = "";
         SlowPages = SeoReportBuilder.BuildSlowPagesReport(URLAnalysis);
         if (SlowPages == "") SlowPages = "(keine Duplikate gefunden)";
-        DocContents.Add("Beschreibung zu lang", SlowPages);
+        DocContents.Add("Ladezeit zu lang", SlowPages);
         Worker.ReportProgress(60);
 
         string DuplicatedContentMediumLevel = "";
