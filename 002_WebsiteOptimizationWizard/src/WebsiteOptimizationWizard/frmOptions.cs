@@ -66,9 +66,8 @@ namespace WebsiteOptimizationWizard
             AppHost.Configuration.EnableLogging = enableLogging;
             AppHost.Configuration.OpenLinksExternal = openLinksExternal;
             AppHost.Configuration.CriticalLevelDuplicateContent = this.iiScanningMaxLevelCriticalDuplicate.Value;
-            // The file name is appended to AppHost.DataFolder with no separator, so that folder
-            // path must already end with one.
-            WOWConfiguration.Serialize(AppHost.DataFolder + "settings.ini", AppHost.Configuration);
+            // Saved to the configuration file that AppHost.Initialize reads at the next start.
+            WOWConfiguration.Serialize(AppHost.DataFolder + @"\config.ini", AppHost.Configuration);
         }
 
         /// <summary>
