@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Data.SQLite;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -11,7 +9,7 @@ using HtmlAgilityPack;
 using WebsiteOptimizationWizard;
 using Xunit;
 
-// Issue 8: the site report. Pages are saved as the check saves them, read back by LoadAnalyzedUrls and
+// Issue 8: the site report. Pages are imported and saved as the check saves them, read back by LoadAnalyzedUrls and
 // analysed by ProjectUrlAnalyzer as frmMain's buttonResults starts it. ReportBuilder.FillTemplate then
 // needs its template by a hidden key, so the sections the worker computed (DocContents) are checked.
 public class ReportJobs
@@ -27,18 +25,12 @@ public class ReportJobs
         {
             string name = "report" + Guid.NewGuid().ToString("N");
             AppHost.State.ProjectName = name;
-            Directory.CreateDirectory(AppHost.DataFolder + @"\" + name);
+            ProjectDatabase.GetProjectNames(); // as frmProjektNew does before it creates one
             Assert.True(ProjectDatabase.CreateProject("http://site.test", name));
+            Assert.True(ProjectDatabase.ImportUrls(pages.Select((p, i) => "http://site.test/p" + i + "/|Home").ToList(), 1, false));
             for (int i = 0; i < pages.Length; i++)
             {
                 string url = "http://site.test/p" + i + "/";
-                using (var con = new SQLiteConnection("Data Source=" + AppHost.DataFolder + @"\" + name + @"\appName.db"))
-                {
-                    con.Open();
-                    var cmd = new SQLiteCommand("INSERT INTO urls (URL) VALUES (@URL)", con);
-                    cmd.Parameters.AddWithValue("@URL", url);
-                    cmd.ExecuteNonQuery();
-                }
                 var p = pages[i];
                 var doc = new AnalyzeDocument(new dalmeTiaWebRequests.RequestResult { RequestHTMLDoc = new HtmlDocument(), LoadTime = p.ms }, url, i + 1, "kw")
                 { Title = p.title, MetaDescription = p.desc, StrippedDocumentTextWithoutStopWords = p.text, H1 = p.h1 == "" ? new List<string>() : new List<string> { p.h1 } };
