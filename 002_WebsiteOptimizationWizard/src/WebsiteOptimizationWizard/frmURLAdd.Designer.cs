@@ -104,7 +104,7 @@ namespace WebsiteOptimizationWizard
         /// </summary>
         private void TextBoxX1TextChanged(object sender, EventArgs e)
         {
-            buttonX1.Enabled = (textBoxX2.Text != "" && textBoxX3.Text != "");
+            buttonX1.Enabled = (textBoxX2.Text != "" && (textBoxX3.Text != "" || URLID != -1));
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace WebsiteOptimizationWizard
         /// </summary>
         private void TextArea_TextChanged(object sender, EventArgs e)
         {
-            buttonX1.Enabled = (textBoxX2.Text != "" && textBoxX3.Text != "");
+            buttonX1.Enabled = (textBoxX2.Text != "" && (textBoxX3.Text != "" || URLID != -1));
         }        
         #endregion
 
