@@ -21,6 +21,7 @@ namespace WebsiteOptimizationWizard
         Guid taskId;
         int runningTasks;
         AnalyzeDocument ownDocument = new AnalyzeDocument();
+        AnalyzeDocument competitorDocument;
 
         public URLTabControl(int urlId, string url, string title)
         {
@@ -105,10 +106,10 @@ namespace WebsiteOptimizationWizard
 
         private void GridPages_RowDoubleClick(object sender, GridRowDoubleClickEventArgs e)
         {
-            AnalyzeDocument competitor = new AnalyzeDocument();
-            if (e.GridRow != null && competitor.LoadURLResultToAnalyzeDocument(Convert.ToInt32(e.GridRow.Cells[0].Value)))
+            competitorDocument = new AnalyzeDocument();
+            if (e.GridRow != null && competitorDocument.LoadURLResultToAnalyzeDocument(Convert.ToInt32(e.GridRow.Cells[0].Value)))
             {
-                ShowReport(delegate { return ReportBuilder.FillComparisonReport(ownDocument, competitor, ReportTemplateKey); });
+                ShowReport(delegate { return ReportBuilder.FillComparisonReport(ownDocument, competitorDocument, ReportTemplateKey); });
             }
         }
 
