@@ -47,7 +47,7 @@ public class UrlTabJobs : IDisposable
 
         main = TestHost.MainForm();
         string name = "tab" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        Directory.CreateDirectory(Path.Combine(AppHost.DataFolder, name));
+        ProjectDatabase.GetProjectNames(); // as the new-project dialog does first
         ProjectDatabase.CreateProject(own.BaseUrl, name);
         ProjectDatabase.LoadProject(name);
         ProjectDatabase.ImportUrls(new[] { own.BaseUrl + "own.html|garden tools" }.ToList(), AppHost.PageNamesById.Keys.First(), false);
