@@ -78,7 +78,24 @@ internal static class TestHost
         typeof(OfficeForm).GetConstructor(Type.EmptyTypes).Invoke(form, null);
         typeof(frmMain).GetField("taskId", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, Guid.NewGuid());
         typeof(frmMain).GetMethod("InitializeComponent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+        ReportTo(form);
         return form;
+    }
+
+    /// <summary>Background workers started from now on report to this window's thread.</summary>
+    public static void ReportTo(Control form)
+    {
+        IntPtr handle = form.Handle;
+        System.Threading.SynchronizationContext.SetSynchronizationContext(new FormContext(form));
+    }
+
+    // Mono's Windows Forms context posts to the thread that first used Windows Forms, which may be an
+    // earlier test's: the workers' reports go to the window instead, as on the program's one UI thread.
+    sealed class FormContext : System.Threading.SynchronizationContext
+    {
+        readonly Control form;
+        public FormContext(Control form) { this.form = form; }
+        public override void Post(System.Threading.SendOrPostCallback d, object state) => form.BeginInvoke(d, state);
     }
 
     sealed class Leave : IDisposable

@@ -37,8 +37,6 @@ public class CheckJobs : IDisposable
     {
         MessageBoxEx.AutoAnswer = (t, c, b) => { lock (messages) messages.Add(t); return DialogResult.OK; };
         form = TestHost.MainForm();
-        IntPtr handle = form.Handle;
-        SynchronizationContext.SetSynchronizationContext(new FormContext(form));
         var free = new TcpListener(IPAddress.Loopback, 0);
         free.Start();
         root = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
@@ -49,15 +47,6 @@ public class CheckJobs : IDisposable
     }
 
     public void Dispose() { MessageBoxEx.AutoAnswer = null; SynchronizationContext.SetSynchronizationContext(null); http.Close(); form.Dispose(); }
-
-    // Mono's Windows Forms context posts to the thread that first used Windows Forms: the workers'
-    // reports go to the form instead, as on the program's one UI thread.
-    sealed class FormContext : SynchronizationContext
-    {
-        readonly Control form;
-        public FormContext(Control form) { this.form = form; }
-        public override void Post(SendOrPostCallback d, object state) => form.BeginInvoke(d, state);
-    }
 
     void Serve()
     {

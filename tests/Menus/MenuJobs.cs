@@ -135,6 +135,8 @@ public class MenuJobs
     [Fact]
     public void CloseAllRemovesTheUrlTabsAndKeepsTheFixedTwo()
     {
+        // A URL tab reports that it has no stored result (no project is open) in a message box.
+        MessageBoxEx.AutoAnswer = (text, caption, buttons) => DialogResult.OK;
         using (frmMain main = TestHost.MainForm())
         {
             var tabs = Field<SuperTabControl>(main, "tabControlMain");
@@ -147,5 +149,6 @@ public class MenuJobs
             Assert.Equal(2, fixedTabs.Length);
             Assert.Equal(fixedTabs, tabs.Tabs.Cast<BaseItem>());
         }
+        MessageBoxEx.AutoAnswer = null;
     }
 }

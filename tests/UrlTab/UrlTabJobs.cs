@@ -138,6 +138,7 @@ public class UrlTabJobs : IDisposable
     public void CheckGivesEachCompetitorItsScoreAndShortAnalysis()
     {
         AddCompetitors("a.html", "b.html");
+        TestHost.ReportTo(main); // creating the tab's controls may have put Mono's own context back
         Do(tab, "ButtonCheck_Click");
         Assert.False(F<Button>(tab, "buttonCheck").Enabled);
         Pump(() => F<int>(tab, "runningTasks") == 0);
@@ -157,6 +158,7 @@ public class UrlTabJobs : IDisposable
     public void ComparisonLoadsTheCheckedCompetitor()
     {
         AddCompetitors("a.html", "b.html");
+        TestHost.ReportTo(main); // creating the tab's controls may have put Mono's own context back
         Do(tab, "ButtonCheck_Click");
         Pump(() => F<int>(tab, "runningTasks") == 0);
 
