@@ -16,9 +16,8 @@ using Xunit;
 [Collection("GoogleSearch")]
 public class UrlTabJobs : IDisposable
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-    static T F<T>(object o, string field) => (T)o.GetType().GetField(field, Any).GetValue(o);
-    static void Do(object o, string handler, EventArgs e = null) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, e ?? EventArgs.Empty });
+    static T F<T>(object o, string field) => Ui.F<T>(o, field);
+    static void Do(object o, string handler, EventArgs e = null) => Ui.Do(o, handler, e);
     static void Pump(Func<bool> done)
     {
         var clock = Stopwatch.StartNew();
