@@ -311,7 +311,7 @@ namespace DevComponents.DotNetBar.SuperGrid
             view.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             view.MultiSelect = false;
             view.BackgroundColor = SystemColors.Window;
-            view.CellClick += (s, e) => { if (e.RowIndex >= 0) { TakeSelection(); if (RowClick != null) RowClick(this, new GridRowClickEventArgs(RowAt(e.RowIndex))); } };
+            view.CellClick += (s, e) => { if (e.RowIndex >= 0) { SelectRow(e.RowIndex); if (RowClick != null) RowClick(this, new GridRowClickEventArgs(RowAt(e.RowIndex))); } };
             view.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0 && RowDoubleClick != null) RowDoubleClick(this, new GridRowDoubleClickEventArgs(RowAt(e.RowIndex))); };
             view.SelectionChanged += (s, e) => TakeSelection();
             view.CurrentCellChanged += (s, e) => { if (!syncing && view.CurrentCell != null) primaryGrid.SetActiveFromView(RowAt(view.CurrentCell.RowIndex)); };
@@ -330,6 +330,13 @@ namespace DevComponents.DotNetBar.SuperGrid
         public event EventHandler<GridRowDoubleClickEventArgs> RowDoubleClick;
 
         GridRow RowAt(int index) { return index >= 0 && index < primaryGrid.Rows.Count ? primaryGrid.Rows[index] as GridRow : null; }
+
+        /// <summary>Makes the clicked row the selected one now; Mono's view selects it only on mouse-up.</summary>
+        void SelectRow(int index)
+        {
+            if (!view.Rows[index].Selected) { view.ClearSelection(); view.Rows[index].Selected = true; }
+            TakeSelection();
+        }
 
         void TakeSelection()
         {

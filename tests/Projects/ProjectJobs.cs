@@ -13,7 +13,7 @@ using Xunit;
 /// <summary>frmMain's parts and dialogs reached as a user would: fields, handlers, message box answers.</summary>
 internal static class Ui
 {
-    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+    public const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     public static T F<T>(object o, string field) => (T)o.GetType().GetField(field, Any).GetValue(o);
     public static void Do(object o, string handler, EventArgs e = null) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { null, e ?? EventArgs.Empty });
     public static GridPanel Grid(frmMain main) => F<SuperGridControl>(main, "gridUrls").PrimaryGrid;

@@ -83,9 +83,9 @@ public class UrlJobs
         Ui.Do(main, "ButtonRefresh_Click");
         Assert.Equal(new[] { "http://www.refresh.example/" }, Urls(main));
 
-        GridRow row = (GridRow)Ui.Grid(main).Rows[0];
-        row.IsSelected = true;
-        Ui.Do(main, "GridUrls_RowClick", new GridRowClickEventArgs(row));
+        var view = (DataGridView)Ui.F<SuperGridControl>(main, "gridUrls").Controls[0];
+        view.ClearSelection();
+        typeof(DataGridView).GetMethod("OnCellClick", Ui.Any).Invoke(view, new object[] { new DataGridViewCellEventArgs(1, 0) });
         Assert.True(Ui.On(main, "buttonEditUrl") && Ui.On(main, "buttonDeleteUrl"));
     }
 
