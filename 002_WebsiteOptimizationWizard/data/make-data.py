@@ -19,6 +19,16 @@ TEMPLATE = """<!DOCTYPE html>
 <style>body { font-family: Arial, sans-serif; font-size: 10pt; } td { padding: 2px 6px; }</style>
 </head>
 <body>
+<div>Titel doppelt</div>
+<div>Titel fehlt</div>
+<div>Beschreibung doppelt</div>
+<div>Beschreibung fehlt</div>
+<div>Canonical doppelt</div>
+<div>H1 doppelt</div>
+<div>H1 fehlt</div>
+<div>Ladezeit zu lang</div>
+<div>Doppelter Inhalt (mittel)</div>
+<div>Doppelter Inhalt (kritisch)</div>
 </body>
 </html>"""
 

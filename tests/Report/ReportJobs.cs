@@ -9,7 +9,7 @@ using HtmlAgilityPack;
 using WebsiteOptimizationWizard;
 using Xunit;
 
-// Issue 8: the site report. Pages are imported and saved as the check saves them, read back by LoadAnalyzedUrls and
+// The site report. Pages are imported and saved as the check saves them, read back by LoadAnalyzedUrls and
 // analysed by ProjectUrlAnalyzer as frmMain's buttonResults starts it. ReportBuilder.FillTemplate then
 // needs its template by a hidden key, so the sections the worker computed (DocContents) are checked.
 public class ReportJobs
