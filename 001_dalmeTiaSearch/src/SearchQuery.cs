@@ -369,6 +369,7 @@ namespace dalmeTia.Search
                            ImageFileType = ImageFileType,
                            ImageSize = ImageSize,
                            ImageType = ImageType,
+                           License = License,
                            ImageColor = ImageColor,
                            DominantImageColor = DominantImageColor,
                            UserIpAddress =
@@ -407,10 +408,9 @@ namespace dalmeTia.Search
                 var searchKey = SimplifiedToTraditionalChineseTranslation.GetSearchKeyAttribute<SearchQuery>(
                         () => NameOf<SearchQuery>.Member(x => x.SimplifiedToTraditionalChineseTranslation));
 
-                // The enum member's SearchValue attribute supplies the text sent for the switch
-                // state.
+                // c2coff=1 turns the translation off, so the opposite state's SearchValue is sent.
                 var searchValue =
-                    SimplifiedToTraditionalChineseTranslation.GetSearchValueAttribute();
+                    (SimplifiedToTraditionalChineseTranslation == SwitchState.On ? SwitchState.Off : SwitchState.On).GetSearchValueAttribute();
 
                 var searchArgument =
                     SearchArgument.GetSearchArgument(searchKey, searchValue);

@@ -1,6 +1,8 @@
 using System;
 using System.Net;
 using dalmeTia.Search;
+using dalmeTia.Search.Authentication;
+using dalmeTia.Search.SearchEngines;
 using dalmeTia.Search.Types;
 using Xunit;
 
@@ -12,13 +14,13 @@ public class QueryRules
         var query = new SearchQuery
         {
             SimplifiedToTraditionalChineseTranslation = SwitchState.On, FilterDuplicateContent = SwitchState.Off,
-            InterfaceLanguage = InterfaceLanguage.German, BoostResultsForCountry = Country.Germany, AndSearchTerms = "a b",
+            InterfaceLanguage = InterfaceLanguage.Amharic, BoostResultsForCountry = Country.Germany, AndSearchTerms = "a b",
             SearchTerms = "seo tool", SafetyLevel = SafetyLevel.Medium, Country = Country.Germany, ExactIncludeSearchTerms = "c d",
             ExactExcludeSearchTerms = "e", LinkSiteUrl = "l.com", OrSearchTerms = "f", AdditionalSearchTerms = "g", RelatedSiteUrl = "r.com",
             ImageSize = ImageSize.Large, ImageType = ImageType.Photo, License = License.PublicDomain, ImageColor = ImageColor.GrayScale,
             DominantImageColor = DominantColor.Blue, UserIpAddress = IPAddress.Parse("10.0.0.1"), QuotaUser = "u 1", SearchDomain = Country.Germany,
         };
-        Assert.Equal("c2coff=0&filter=1&hl=de&gl=de&hq=a+b&q=seo+tool&safe=medium&cr=countryDE&as_epq=c+d&as_eq=e&as_lq=l.com&as_oq=f&as_q=g"
+        Assert.Equal("c2coff=0&filter=0&hl=am&gl=de&hq=a+b&q=seo+tool&safe=medium&cr=countryDE&as_epq=c+d&as_eq=e&as_lq=l.com&as_oq=f&as_q=g"
             + "&as_rq=r.com&imgsz=large&imgtype=photo&as_rights=cc_publicdomain&imgc=gray&imgcolor=blue&userip=10.0.0.1&quotaUser=u+1&googlehost=google.de",
             query.GetSearchArguments());
     }
@@ -59,8 +61,12 @@ public class QueryRules
     [Fact]
     public void Clone_is_equal_but_shares_no_page()
     {
-        var query = new SearchQuery { SearchTerms = "seo", Page = new Page(2, 10), HiLowRange = new SearchRange("1", "2"), UserIpAddress = IPAddress.Parse("10.0.0.1") };
+        var query = new SearchQuery { SearchTerms = "seo", Page = new Page(2, 10), HiLowRange = new SearchRange("1", "2"), UserIpAddress = IPAddress.Parse("10.0.0.1"),
+            License = License.PublicDomain, FileFilter = new FileFilter("pdf", IncludeExclude.Include).SetFileType("txt") };
         var clone = query.Clone();
+        Assert.Equal(query.GetSearchArguments(), clone.GetSearchArguments());
+        Assert.Contains("&+filetype:txt&", query.GetSearchArguments());
+        Assert.Contains("&as_rights=cc_publicdomain&", query.GetSearchArguments());
         Assert.Equal(query, clone);
         Assert.Equal(query.GetHashCode(), clone.GetHashCode());
         clone.Page.PageNumber = 3;
@@ -68,5 +74,17 @@ public class QueryRules
         Assert.Equal(2u, query.Page.PageNumber);
         Assert.Equal(new SearchQuery { SearchTerms = "seo", ResponseEncoding = null, SearchType = SearchType.WebPages }, new SearchQuery { SearchTerms = "seo" });
         Assert.False(query.Equals("seo"));
+    }
+
+    [Fact]
+    public void Authenticators_and_engines_are_equal_by_their_text_only()
+    {
+        Assert.Equal(new ApiKeyAuth("K"), new ApiKeyAuth("K"));
+        Assert.NotEqual(new ApiKeyAuth("K"), new ApiKeyAuth("L"));
+        Assert.False(new ApiKeyAuth("K").Equals(null));
+        Assert.False(new ApiKeyAuth("K").Equals((object)"K"));
+        Assert.Equal(new SearchEngineIdBased("C"), new SearchEngineIdBased("C"));
+        Assert.False(new SearchEngineIdBased("C").Equals((SearchEngine)null));
+        Assert.False(new SearchEngineIdBased("C").Equals((object)new ApiKeyAuth("C")));
     }
 }

@@ -15,10 +15,8 @@ namespace dalmeTia.Search.Authentication
         /// <returns>True if both objects are representing the same <i>key-value</i>-<c>provider</c> relationship; otherwise false.</returns>
         public bool Equals(Authenticator other)
         {
-            // Equality is decided by comparing hash codes of the ToString text, so two different
-            // strings with colliding hashes compare equal; a null other throws
-            // NullReferenceException.
-            return GetHashCode() == other.GetHashCode();
+            // Equality is decided by the ToString text; a null other is not equal.
+            return !ReferenceEquals(other, null) && ToString() == other.ToString();
         }
 
         /// <summary>
@@ -28,9 +26,8 @@ namespace dalmeTia.Search.Authentication
         /// <returns>True if both objects are representing the same <i>key-value</i>-<c>provider</c> relationship; otherwise false.</returns>
         public override bool Equals(object obj)
         {
-            // The cast throws InvalidCastException for an object that is not an Authenticator, and
-            // a null obj reaches Equals(Authenticator) and throws there.
-            return Equals((Authenticator)obj);
+            // An object that is not an Authenticator, or null, is not equal.
+            return Equals(obj as Authenticator);
         }
 
         /// <summary>

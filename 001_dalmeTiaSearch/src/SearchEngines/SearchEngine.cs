@@ -15,9 +15,8 @@ namespace dalmeTia.Search.SearchEngines
         /// <returns>True if both objects are representing the same <b>query</b> relationship; otherwise false.</returns>
         public bool Equals(SearchEngine other)
         {
-            // Compares ToString hash codes, so unequal engine strings with a hash collision
-            // compare equal, and a null other throws.
-            return GetHashCode() == other.GetHashCode();
+            // Compares the ToString texts; a null other is not equal.
+            return !ReferenceEquals(other, null) && ToString() == other.ToString();
         }
 
         /// <summary>
@@ -27,9 +26,8 @@ namespace dalmeTia.Search.SearchEngines
         /// <returns>True if both objects are representing the same <b>query</b> relationship; otherwise false.</returns>
         public override bool Equals(object obj)
         {
-            // Throws InvalidCastException for non-SearchEngine objects, and null fails inside
-            // Equals(SearchEngine).
-            return Equals((SearchEngine)obj);
+            // Objects that are not a SearchEngine, and null, are not equal.
+            return Equals(obj as SearchEngine);
         }
 
         /// <summary>

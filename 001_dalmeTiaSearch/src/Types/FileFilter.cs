@@ -11,7 +11,7 @@ namespace dalmeTia.Search.Types
     public class FileFilter : ICloneable<FileFilter>, ISearchArgument
     {
         /// <summary>
-        /// The extension is what is written into the search argument, not FileTypeRestriction.
+        /// The extension is written into the search argument until FileTypeRestriction is set.
         /// </summary>
         private readonly string m_fileExtension;
         private string m_fileTypeRestriction;
@@ -67,9 +67,8 @@ namespace dalmeTia.Search.Types
         /// </summary>
         public FileFilter Clone()
         {
-            // The clone copies only the extension and include option, so a FileTypeRestriction set
-            // earlier is lost in the copy.
-            return new FileFilter(m_fileExtension, IncludeOrExclude);
+            // The clone copies the extension, the include option and a FileTypeRestriction set earlier.
+            return new FileFilter(m_fileExtension, IncludeOrExclude) { m_fileTypeRestriction = m_fileTypeRestriction };
         }
 
         /// <summary>
@@ -125,9 +124,8 @@ namespace dalmeTia.Search.Types
             // fileType this gives "fileType".
             var searchKeyValue =
                 FileTypeRestriction.GetSearchKeyAttribute<FileFilter>(() => NameOf<FileFilter>.Member(x => x.FileTypeRestriction));
-            // The argument value comes from the constructor extension; FileTypeRestriction only
-            // supplies the key lookup.
-            var value = m_fileExtension;
+            // The argument value is the file type set later, else the constructor extension.
+            var value = FileTypeRestriction ?? m_fileExtension;
             // Include becomes a leading "+", every other option a leading "-".
             var includeExclude = IncludeOrExclude == IncludeExclude.Include ? "+" : "-";
 

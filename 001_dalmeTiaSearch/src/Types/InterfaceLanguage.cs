@@ -15,7 +15,7 @@ namespace dalmeTia.Search.Types
         Afrikaans,
         [LanguageCode("sq")]
         Albanian,
-        [LanguageCode("sm")]
+        [LanguageCode("am")]
         Amharic,
         [LanguageCode("ar")]
         Arabic,

@@ -9,12 +9,12 @@ namespace dalmeTia.Search.Types
     /// </summary>
     public enum SwitchState
     {
-        [SearchValue("1")]
+        [SearchValue("0")]
         [Description("Off")]
         Off,
 
         [Description("On")]
-        [SearchValue("0")]
+        [SearchValue("1")]
         On
     }
 }
