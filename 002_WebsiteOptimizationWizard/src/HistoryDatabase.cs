@@ -6,9 +6,8 @@ using WebsiteOptimizationWizard.Properties;
 internal class HistoryDatabase
 {
 	/// <summary>
-	/// Adds one history row through a parameterised command. Returns true even if the open or the
-	/// insert failed, because the inner catch only shows the message and then execution continues
-	/// to the true return.
+	/// Adds one history row through a parameterised command. Returns false after showing the
+	/// message if the open or the insert failed.
 	/// </summary>
 	public static bool InsertHistoryRecord(int id, string name, string data, int type)
 	{
@@ -34,6 +33,7 @@ internal class HistoryDatabase
 			catch (Exception ex)
 			{
 				MessageBoxEx.Show(ex.Message.ToString());
+				return false;
 			}
 			return true;
 		}

@@ -524,9 +524,8 @@ class ProjectDatabase
                         {
                              double V1 = Convert.ToDouble(SR["PL"]);
                              string URL = string.Format("{0:G}", SR["URL"]);                                 
-                             // The C format uses the current culture's currency pattern with four
-                             // decimals, so the text varies by locale.
-                             var loadTimeText = (string.Format("<html><Font=\"Arial\"><left>{0:C4}", V1)).Replace("1.", "0.");
+                             // The load time in seconds with four decimals.
+                             var loadTimeText = string.Format("<html><Font=\"Arial\"><left>{0:F4}", V1);
                              // Each page adds one line made of three resource fragments around the
                              // address and the formatted time. With no rows, an empty string is
                              // returned, the same as on error.

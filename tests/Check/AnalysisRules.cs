@@ -76,6 +76,15 @@ public class AnalysisRules
         Assert.InRange(poor.AnalyzeTotalSum, 0, 49.99);
     }
 
+    // An image without src or with a width in percent is listed too, and the images after it are kept.
+    [Fact]
+    public void EveryImageIsListedByItsHost()
+    {
+        AnalyzeDocument doc = Analyse("", "<img alt=\"Leer\"><img src=\"/a.png\" width=\"50%\" height=\"9\"><img src=\"http://cdn.example.org/b.png\">", "");
+        Assert.Equal(new[] { "|Leer|0|0", "/a.png||0|9", "http://cdn.example.org/b.png||0|0" },
+            doc.InternalImages.Concat(doc.ExternalImages).Select(i => $"{i.ImageSource}|{i.AltDescription}|{i.Width}|{i.Height}"));
+    }
+
     // Each element list is stored with the ElementDelimeter setting and must read back as written.
     [Fact]
     public void ElementListsReadBackAsWritten()

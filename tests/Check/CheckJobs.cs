@@ -173,19 +173,31 @@ public class CheckJobs : IDisposable
         Assert.False(Field<ButtonItem>("buttonAnalysis").Enabled);
     }
 
-    [Fact]
-    public void StopDuringACheckStartsNoNewRow()
+    // Three good pages checked one at a time, the first held back until the gate opens.
+    void CheckHeldAtTheFirstPage()
     {
         foreach (string p in new[] { "/a.html", "/b.html", "/c.html" })
             pages[p] = (200, "text/html; charset=utf-8", Good);
         Project(1, "a.html", "b.html", "c.html");
         gate.Reset();
-
         Check();
         Pump(() => asked.Count == 1);
+    }
+
+    [Fact]
+    public void StopDuringACheckStartsNoNewRow()
+    {
+        CheckHeldAtTheFirstPage();
+        // A double click on the row under analysis opens its tab; the report started meanwhile keeps the window busy.
+        int tabs = Field<SuperTabControl>("tabControlMain").Tabs.Count;
+        Call("GridUrls_RowDoubleClick", form, new GridRowDoubleClickEventArgs(Row(0)));
+        Assert.Equal(tabs + 1, Field<SuperTabControl>("tabControlMain").Tabs.Count);
+        TestHost.ReportTo(form); // creating the tab's controls may have put Mono's own context back
+        Call("ButtonResults_Click", form, EventArgs.Empty);
+        Assert.True(Field<bool>("isBusy"));
         Check();
         gate.Set();
-        Pump(() => Field<int>("runningTasks") == 0);
+        Pump(() => Field<int>("runningTasks") == 0 && !Field<bool>("isBusy"));
 
         Assert.Equal(new[] { "/a.html" }, asked);
         // The running worker honours the stop: its page is neither scored nor saved.
@@ -193,5 +205,38 @@ public class CheckJobs : IDisposable
         Assert.Equal(-1.0, Row(0).Cells[4].Value);
         Assert.Null(Load(Row(0)).Title);
         Assert.False(Row(1).Tag is UrlRowAnalyzer || Row(2).Tag is UrlRowAnalyzer);
+    }
+
+    [Fact]
+    public void CheckAgainAfterAStopRunsEveryRowAndEndsWithTheLast()
+    {
+        CheckHeldAtTheFirstPage();
+        Check();
+        Check(); // again, while the stopped worker still waits for its page
+        gate.Set();
+        Pump(() => Field<int>("runningTasks") == 0);
+
+        Assert.DoesNotContain(Grid.Rows.Cast<GridRow>(), r => r.Tag is UrlRowAnalyzer || (double)r.Cells[4].Value == -1.0);
+        Assert.False(Field<bool>("isBusy"));
+    }
+
+    [Fact]
+    public void ARowThatEndsWhileTheCheckStartsIsFollowedByTheNextRowOnly()
+    {
+        pages["/gone.html"] = (404, "text/html; charset=utf-8", "<html><body>not here</body></html>");
+        pages["/a.html"] = pages["/b.html"] = (200, "text/html; charset=utf-8", Good);
+        Project(2, "gone.html", "a.html", "b.html");
+        // The loop's first progress text, right after the first row's worker started, waits until that worker has ended.
+        var progress = Field<ProgressBarItem>("progressCheck");
+        progress.Text = "x";
+        bool first = true;
+        ((ToolStripItem)typeof(BaseItem).GetField("View", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(progress)).TextChanged +=
+            (s, e) => { if (first) { first = false; Pump(() => Row(0).Tag is int); } };
+
+        Check();
+        Pump(() => Field<int>("runningTasks") == 0);
+
+        Assert.False(first);
+        Assert.Equal(new[] { "/a.html", "/b.html", "/gone.html" }, asked.OrderBy(p => p));
     }
 }

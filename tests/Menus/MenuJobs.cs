@@ -45,6 +45,12 @@ public class MenuJobs
                 WOWConfiguration c = AppHost.Configuration;
                 Assert.Equal(new object[] { 4, true, true, "key-1", "engine-1", 40, 70, false },
                     new object[] { c.MaxConnections, c.EnableLogging, c.OpenLinksExternal, c.GoogleCustomSearchAPIKey, c.GoogleCustomSearchEngineID, c.MinLevelDuplicateContent, c.CriticalLevelDuplicateContent, c.FirstStart });
+                // With logging on, the program's log lines reach the log file.
+                AppHost.ConfigureLogging();
+                while (!NLog.LogManager.IsLoggingEnabled()) NLog.LogManager.EnableLogging(); // each earlier test's start switched it off once
+                AppHost.WriteLog(NLog.LogLevel.Info, "options saved");
+                NLog.LogManager.Flush();
+                Assert.Contains("options saved", File.ReadAllText(Path.Combine(TestHost.DataFolder, "WOWlogfile.log")));
             }
             finally
             {

@@ -49,7 +49,8 @@ public class ReportJobs
             Assert.True(done);
         }
         finally { MessageBoxEx.AutoAnswer = null; }
-        Assert.Empty(shown);
+        // The one message is the worker's error: FillTemplate finds no template under its hidden key.
+        Assert.Contains("key", Assert.Single(shown));
         return (Dictionary<string, string>)typeof(ProjectUrlAnalyzer).GetField("DocContents", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(analyzer);
     }
 

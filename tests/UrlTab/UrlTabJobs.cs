@@ -166,6 +166,7 @@ public class UrlTabJobs : IDisposable
         // The competitors' load-time lines that the URL's report takes in.
         string lines = ProjectDatabase.BuildReportText(Convert.ToInt32(ownRow.Cells[0].Value));
         Assert.Equal(2, lines.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries).Length);
-        Assert.Contains("<tr><td>" + web.BaseUrl + "a.html</td><td>", lines);
+        Assert.Contains("<tr><td>" + web.BaseUrl + "a.html</td><td><html><Font=\"Arial\"><left>"
+            + string.Format("{0:F4}", F<AnalyzeDocument>(tab, "competitorDocument").PageLoadTime) + "</td></tr>", lines);
     }
 }

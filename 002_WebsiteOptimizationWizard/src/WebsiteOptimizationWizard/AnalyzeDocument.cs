@@ -574,9 +574,9 @@ namespace WebsiteOptimizationWizard
                 {
                     ImageData Image = new ImageData();
 
-                    // An <img> without src, or with a non-numeric width or height, throws and
-                    // stops collecting all the images after it.
-                    Image.ImageSource = crNode.Attributes["src"].Value.ToString();
+                    // An <img> without src gets an empty source; a width or height that is not a
+                    // number counts as 0.
+                    Image.ImageSource = crNode.GetAttributeValue("src", "");
 
                     if (crNode.Attributes["alt"] != null)
                     {
@@ -589,8 +589,8 @@ namespace WebsiteOptimizationWizard
 
                     if (crNode.Attributes["width"] != null && crNode.Attributes["height"] != null)
                     {
-                        Image.Width = Convert.ToInt32(crNode.Attributes["width"].Value);
-                        Image.Height = Convert.ToInt32(crNode.Attributes["height"].Value);
+                        Image.Width = crNode.GetAttributeValue("width", 0);
+                        Image.Height = crNode.GetAttributeValue("height", 0);
                     }
 
                     string[] UrlItems = aPageURL.Split('/');
@@ -749,9 +749,9 @@ namespace WebsiteOptimizationWizard
                 {
                     AppHost.IsStarted = false;
                     MessageBoxEx.Show(ex.Message.ToString());
+                    return false;
                 }
 
-                // Returns true even when the inner catch reported a database error.
                 return true;
             }
             catch (Exception Ex)

@@ -157,6 +157,9 @@ internal class ProjectUrlAnalyzer
     }
     private void ProjectBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
+        // A builder or the template fill that threw is shown before the done event.
+        if (e.Error != null)
+            MessageBoxEx.Show(e.Error.Message);
         AnalyzeProjectTaskIsDone();
     }
     private void ProjectBackgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -227,8 +230,8 @@ internal class ProjectUrlAnalyzer
     }
 
     /// <summary>
-    /// Raises the done event with an empty string if DoWork threw before the report was built. The
-    /// worker's error in e.Error is never passed on.
+    /// Raises the done event with an empty string if DoWork threw before the report was built; the
+    /// worker's error has been shown by then.
     /// </summary>
     private void AnalyzeProjectTaskIsDone()
     {

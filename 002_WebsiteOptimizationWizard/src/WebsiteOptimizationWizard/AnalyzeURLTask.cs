@@ -134,6 +134,9 @@ internal class UrlRowAnalyzer
     }
     private void URLBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
     {
+        // A request, analysis or save that threw leaves its error in the row's status cell.
+        if (e.Error != null)
+            TargetRow.Cells[UrlKind == URLType.Own ? 5 : 12].Value = e.Error.Message;
         AnalyzeURLTaskIsDone();
     }
     private void URLBackgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)

@@ -100,9 +100,8 @@ internal class AppHost
         var logfile = new NLog.Targets.FileTarget() { FileName = DataFolder + @"\WOWlogfile.log",};
         
         // Step 3. Define rules
-        var rule1 = new NLog.Config.LoggingRule("WebsiteOptimizationWizard", LogLevel.Debug, logfile);
-        // The rule matches loggers named "WebsiteOptimizationWizard". AppLog is requested under
-        // "Website Optimization Wizard", with spaces, so its name differs from this pattern.
+        // The rule matches the logger AppLog is requested under.
+        var rule1 = new NLog.Config.LoggingRule(AppLog.Name, LogLevel.Debug, logfile);
         config.LoggingRules.Add(rule1);
 
         // Step 4. Set configuration

@@ -53,7 +53,7 @@ internal class HtmlReportBuilder
                 // "not found" status and only gets the green status when it contains the keyword.
                 if (elements[index].Element.ToLower().Contains(keyword.ToLower()))
                 {
-                    element = HighlightEncoded(elements[index].Element, keyword, RegexOptions.None);
+                    element = HighlightEncoded(elements[index].Element, keyword, RegexOptions.IgnoreCase);
                     status = "<D><B><Big><font color=\"green\">" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText260 + "</i></U></font></Big></B>";
                 }
                 else
@@ -243,7 +243,7 @@ internal class HtmlReportBuilder
         comparison = comparison + "NO : " + WebsiteOptimizationWizard.Properties.Resources.LocalizedText180 + " - " + WebUtility.HtmlEncode(first.MetaLanguage) + " - " + WebUtility.HtmlEncode(second.MetaLanguage) + "</br>";
         comparison = comparison + "NO : " + WebsiteOptimizationWizard.Properties.Resources.LocalizedText173 + " - " + WebUtility.HtmlEncode(first.MetaCanonical) + " - " + WebUtility.HtmlEncode(second.MetaCanonical) + "</br>";
         comparison = comparison + "NO : " + WebsiteOptimizationWizard.Properties.Resources.LocalizedText172 + " - " + WebUtility.HtmlEncode(first.MetaBaseTag) + " - " + WebUtility.HtmlEncode(second.MetaBaseTag) + "</br>";
-        comparison = comparison + "NO : " + WebsiteOptimizationWizard.Properties.Resources.LocalizedText181 + "- " + "<b>" + first.PageLoadTime.ToString() + " - " + second.PageLoadTime.ToString() + "</br>";
+        comparison = comparison + "NO : " + WebsiteOptimizationWizard.Properties.Resources.LocalizedText181 + "- " + "<b>" + first.PageLoadTime.ToString() + " - " + second.PageLoadTime.ToString() + "</b></br>";
         return comparison;
     }
     /// <summary>
@@ -273,9 +273,8 @@ internal class HtmlReportBuilder
     public static String HighlightMatches(string text, string keyword)
     {
 
-        // Case-insensitive variant. HighlightKeywordElements calls HighlightEncoded with
-        // RegexOptions.None because it has already decided on a match by comparing lower-cased
-        // strings.
+        // Case-insensitive, as HighlightKeywordElements, which decides on a match by comparing
+        // lower-cased strings.
         return HighlightEncoded(text, keyword, RegexOptions.IgnoreCase);
 
     }

@@ -109,16 +109,18 @@ namespace WebsiteOptimizationWizard
             writer.Close();
         }
         /// <summary>
-        /// Throws if the file is missing or is not valid XML for this type. The reader is not
-        /// closed on that path.
+        /// Throws if the file is missing or is not valid XML for this type; the reader is closed
+        /// on that path too.
         /// </summary>
         public static WOWConfiguration Deserialize(string file)
         {
             XmlSerializer xs = new XmlSerializer(typeof(WOWConfiguration));
-            StreamReader reader = File.OpenText(file);
-            WOWConfiguration c = (WOWConfiguration)xs.Deserialize(reader);
-            reader.Close();
-            return c;
+            using (StreamReader reader = File.OpenText(file))
+            {
+                WOWConfiguration c = (WOWConfiguration)xs.Deserialize(reader);
+                reader.Close();
+                return c;
+            }
         }
     }
 }

@@ -45,6 +45,8 @@ namespace WebsiteOptimizationWizard
 			// give title to form
 			this.Text = Title;
 			webBrowser1.Navigate(this.m_URLDocument);
+			// Loaded here, so no size change loads it again.
+			this.SizeChanged -= frmBrowser_SizeChanged;
 
 		}
 
@@ -65,14 +67,14 @@ namespace WebsiteOptimizationWizard
 			else
 				this.Text = "Document Preview";
 
-			// Non-maximized forms load only through the SizeChanged handler, which renders
-			// non-http strings as HTML and ignores http addresses when not local.
+			// Non-maximized forms get no size change when shown, so the SizeChanged handler loads
+			// them now: it navigates to http addresses and renders other strings as HTML.
 			if (FormState == System.Windows.Forms.FormWindowState.Maximized)
 			{
 				webBrowser1.Navigate(this.m_URLDocument);
 			}
 			else
-				return;
+				frmBrowser_SizeChanged(this, EventArgs.Empty);
 		}
 
 		private void webBrowser1_DocumentCompleted(object sender, System.Windows.Forms.WebBrowserDocumentCompletedEventArgs e)
@@ -95,8 +97,8 @@ namespace WebsiteOptimizationWizard
 
 		private void frmBrowser_SizeChanged(object sender, System.EventArgs e)
 		{
-			// Runs on every resize, so each resize reloads the page or re-renders the HTML and
-			// discards any navigation the user made.
+			// Loads the content once; later resizes keep any navigation the user made.
+			this.SizeChanged -= frmBrowser_SizeChanged;
 			if (m_LocalFile)
 			{
 				if (m_URLDocument.StartsWith("http"))
@@ -107,7 +109,7 @@ namespace WebsiteOptimizationWizard
 					this.webBrowser1.DocumentText = m_URLDocument;
 			}
 			else if ((!m_LocalFile) && m_URLDocument.StartsWith("http"))
-				return;
+				webBrowser1.Navigate(m_URLDocument);
 			else
 				this.webBrowser1.DocumentText = m_URLDocument;
 		}

@@ -77,7 +77,7 @@ namespace WebsiteOptimizationWizard
     string instanceMutexName = StringDecoder.apw(9593);
 
     /// <summary>
-    /// Identifies this form's checks. Completion events that carry another id are ignored.
+    /// Identifies the running check. Completion events that carry another id are ignored.
     /// </summary>
     Guid taskId = Guid.NewGuid();
 
@@ -90,6 +90,11 @@ namespace WebsiteOptimizationWizard
     /// While true, closing and quitting are refused.
     /// </summary>
     bool isBusy = false;
+
+    /// <summary>
+    /// True while the project report is built, which keeps isBusy set.
+    /// </summary>
+    bool reportRunning = false;
     #endregion
     #region CONSTRUCTORS
     public frmMain()
@@ -414,8 +419,8 @@ namespace WebsiteOptimizationWizard
         string title = row.Cells[2].Value.ToString();
 
         // Tag -1 marks a row whose URL is invalid. Such a row is offered for editing instead of
-        // being opened.
-        if (Convert.ToInt32(row.Tag) == -1)
+        // being opened. A row under analysis holds its analyzer in the Tag.
+        if ((row.Tag as int?) == -1)
         {
           if (MessageBoxEx.Show(Resources.LocalizedText242, Resources.LocalizedText243, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
           {
@@ -474,17 +479,20 @@ namespace WebsiteOptimizationWizard
 
       isBusy = true;
 
-      progressCheck.Maximum = gridUrls.PrimaryGrid.Rows.Count;
-      progressCheck.Minimum = 0;
-      progressCheck.Value = 0;
-
-      // Starting: every row's status cell is cleared, then up to MaxConnections workers start on
-      // the first rows.
+      // Starting: the progress bar and every row's status cell are cleared, then up to
+      // MaxConnections workers start on the first rows.
       if (!checkRunning)
       {
         #region Alle Websiten einlesen
 
+        progressCheck.Maximum = gridUrls.PrimaryGrid.Rows.Count;
+        progressCheck.Minimum = 0;
+        progressCheck.Value = 0;
+
         int taskCount;
+        // A new id for each check, so completions of workers that a stop left running are not
+        // counted in this one.
+        taskId = Guid.NewGuid();
 
         checkRunning = true;
         buttonCheck.Text = Resources.LocalizedText074;
@@ -505,6 +513,9 @@ namespace WebsiteOptimizationWizard
           taskCount = AppHost.Configuration.MaxConnections;
         }
         runningTasks = taskCount;
+        // The first rows are all handed out before any starts, so a worker that ends while this
+        // loop still runs starts the row after them, not one the loop starts too.
+        currentRowIndex = taskCount - 1;
 
         for (int index = 0; index <= taskCount - 1; index++)
         {
@@ -520,8 +531,7 @@ namespace WebsiteOptimizationWizard
           row.Tag = analyzer;
 
           analyzer.Worker.RunWorkerAsync();
-          currentRowIndex = index;
-          progressCheck.Text = string.Format(StringDecoder.apw(9660), (currentRowIndex + 1).ToString(), progressCheck.Maximum.ToString());
+          progressCheck.Text = string.Format(StringDecoder.apw(9660), (index + 1).ToString(), progressCheck.Maximum.ToString());
           // Keeps the grid and progress text repainting while workers are launched.
           Application.DoEvents();
         }
@@ -613,7 +623,7 @@ namespace WebsiteOptimizationWizard
           progressCheck.Text = Resources.LocalizedText253;
           checkRunning = false;
           buttonAnalysis.Enabled = AllUrlsChecked();
-          isBusy = false;
+          isBusy = reportRunning;
         }
       }
     }
@@ -635,6 +645,7 @@ namespace WebsiteOptimizationWizard
             gridUrls.PrimaryGrid.PurgeDeletedRows();
           }
 
+          buttonCheck.Enabled = AllUrlsValid() && gridUrls.PrimaryGrid.Rows.Count > 0;
           buttonAnalysis.Enabled = AllUrlsChecked();
         }
       }
@@ -689,7 +700,7 @@ namespace WebsiteOptimizationWizard
 
       for (int index = 0; index <= gridUrls.PrimaryGrid.Rows.Count - 1; index++)
       {
-        int state = Convert.ToInt32((gridUrls.PrimaryGrid.Rows[index] as GridRow).Tag);
+        int state = ((gridUrls.PrimaryGrid.Rows[index] as GridRow).Tag as int?) ?? 0;
 
         if (state == invalid)
         {
@@ -738,6 +749,7 @@ namespace WebsiteOptimizationWizard
 
         analyzer.AnalyzeProjectTaskDone += new AnalyzeProjectTaskDoneEventHandler(this.ProjectAnalyzer_AnalyzeProjectTaskDone);
 
+        reportRunning = true;
         analyzer.Worker.RunWorkerAsync();
       }
       else
@@ -745,12 +757,15 @@ namespace WebsiteOptimizationWizard
         MessageBoxEx.Show(Resources.LocalizedText073);
       }
 
-      isBusy = false;
+      // Busy while the report is built or a check still runs.
+      isBusy = reportRunning || runningTasks > 0;
     }
 
     private void ProjectAnalyzer_AnalyzeProjectTaskDone(object sender, AnalyzeProjectTaskDoneEventArgs e)
     {
       string document = e.HTML_Document_Export;
+      reportRunning = false;
+      isBusy = runningTasks > 0;
 
       // Setting DocumentText raises Navigating again. Addresses without the handled prefix pass
       // through, which lets the report itself load.

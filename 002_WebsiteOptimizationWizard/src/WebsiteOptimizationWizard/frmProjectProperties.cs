@@ -55,17 +55,17 @@ namespace WebsiteOptimizationWizard
 
             if (!ProjectDatabase.SaveProjectValue(AppHost.State.Keywords, AppHost.State.Title))
             {
-                // On failure the form still closes through the button's OK result.
+                // On failure the form stays open instead of closing through the button's OK result.
                 MessageBoxEx.Show(Resources.LocalizedText151, "");
+                DialogResult = DialogResult.None;
                 return;
             }
         }
 
         private bool CheckTextBox()
         {
-            // Only an empty title disables saving; a title of spaces passes here and is trimmed to
-            // empty on save.
-            if (boxDatabase.Text == "")
+            // An empty title, or one of spaces only, disables saving.
+            if (boxDatabase.Text.Trim() == "")
             {
                 return false;
             }

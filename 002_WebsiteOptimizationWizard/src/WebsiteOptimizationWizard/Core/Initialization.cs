@@ -34,6 +34,7 @@ namespace WebsiteOptimizationWizard.Core
             {
                 frmLanguage oniauth = new frmLanguage();
                 DialogResult rslt = oniauth.ShowDialog();
+                oniauth.Dispose();
                 AppHost.Configuration.FirstStart = false;
                 WOWConfiguration.Serialize(AppHost.DataFolder + Strings.Ban_Config, AppHost.Configuration);
             }
