@@ -79,7 +79,7 @@ internal class MessageBoxLocalizer
 			}
 			else if (e.Key == DevComponents.DotNetBar.LocalizationKeys.MessageBoxYesButton)
 			{
-				e.LocalizedValue = "&Sõ";
+				e.LocalizedValue = "&Sí";
 				e.Handled = true;
 				return;
 			}

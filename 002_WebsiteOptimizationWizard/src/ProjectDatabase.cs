@@ -67,7 +67,7 @@ class ProjectDatabase
                 using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
                 {
                     Con.Open();
-                    SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.ac, Con);
+                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.ac, Con);
                     cmd.Parameters.Add(new SQLiteParameter("@URL", domain));
                     // The new project record starts with an empty keyword.
                     cmd.Parameters.Add(new SQLiteParameter("@KEYW", ""));
@@ -81,9 +81,8 @@ class ProjectDatabase
             catch (System.Exception w)
             {
                 MessageBoxEx.Show(w.Message.ToString());                    
+                return false;
             }
-            // Returns true once the template copy succeeds, even if inserting the first record
-            // failed. That failure is only shown to the user.
             return true;
         }
         catch (System.Exception St)
@@ -101,7 +100,7 @@ class ProjectDatabase
             using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
             {
                 Con.Open();
-                SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.bg, Con);
+                using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.bg, Con);
                 cmd.Parameters.Add(new SQLiteParameter("@KEYW", keyword));
                 cmd.Parameters.Add(new SQLiteParameter("@URL", url));
                 cmd.ExecuteNonQuery();
@@ -355,7 +354,7 @@ class ProjectDatabase
                 using (SQLiteConnection Con = new SQLiteConnection("Data Source=" + dbPath))
                 {
                     Con.Open();
-                    SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.nl, Con);
+                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.nl, Con);
                     for (int i = 0; i <= urls.Count - 1; i++)
                     {
                         TC = true;
@@ -408,11 +407,11 @@ class ProjectDatabase
             }
             catch (System.Exception St)
             {
+                // Rows written before the failure stay in the database.
                 MessageBoxEx.Show(St.Message.ToString());
+                return false;
             }
 
-            // Returns true even if the insert loop failed part way. Rows written before the
-            // failure stay in the database.
             return true;
         }
         catch (System.Exception St)
@@ -460,7 +459,7 @@ class ProjectDatabase
                 using (SQLiteConnection Con = new SQLiteConnection("Data Source=" + dbPath))
                 {
                     Con.Open();
-                    SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.nl, Con);
+                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.nl, Con);
                     for (int i = 0; i <= urls.Count - 1; i++)
                     {
                         TC = true;
@@ -473,11 +472,11 @@ class ProjectDatabase
 
                         if (TC)
                         {
-                            // Unlike ImportUrls, the whole entry, bars included, is stored as the
-                            // address. Only the part before the first bar is compared with the
-                            // stored addresses for this referenceId.
+                            // As in ImportUrls, the part before the first bar is stored as the
+                            // address, the same part that is compared with the stored addresses
+                            // for this referenceId.
                             cmd.Parameters.Clear();
-                            cmd.Parameters.Add(new SQLiteParameter("@URL", urls[i].ToString()));
+                            cmd.Parameters.Add(new SQLiteParameter("@URL", tmass[0]));
                             // Rows imported here always carry -1 as @REP and link to the source
                             // through @UR instead; @QUA -1 marks them unchecked.
                             cmd.Parameters.Add(new SQLiteParameter("@REP", Convert.ToInt32(-1)));
@@ -496,6 +495,7 @@ class ProjectDatabase
             catch (System.Exception St)
             {
                 MessageBoxEx.Show(St.Message.ToString());
+                return false;
             }
 
             return true;
@@ -558,7 +558,7 @@ class ProjectDatabase
                     Con.Open();
                     // Runs bx first and then ay on the same connection. Both are resource scripts,
                     // and the order is kept as written.
-                    SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.bx, Con);
+                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.bx, Con);
                     cmd.ExecuteNonQuery();
 
                     using (SQLiteCommand command = Con.CreateCommand())

@@ -216,7 +216,7 @@ namespace WebsiteOptimizationWizard
             aWordCountText = 0;
             aWordCountTextWithoutStopWords = 0;
 
-            aKeyword = Keyword;
+            aKeyword = "";
             aKeywordDensity = 0;
 
             aTextCodeRatio = 0;
@@ -346,17 +346,14 @@ namespace WebsiteOptimizationWizard
             if (aServerCharset != "")
             {
                 // A server value such as "text/html; charset=UTF-8" is split at ';' and the part
-                // holding "charset" is kept. Only the word is removed, so "=UTF-8" keeps its
-                // equals sign, unlike the meta value.
+                // holding "charset" is kept without the word, in any case, and the equals sign.
                 string[] sCharsetList = aServerCharset.Split(';');
 
                 for (int i = 0; i <= sCharsetList.Count() - 1; i++)
                 {
-                    // The test ignores case but Replace does not, so "Charset=..." keeps its
-                    // prefix.
                     if (sCharsetList[i].ToLower().Contains("charset"))
                     {
-                        aServerCharset = sCharsetList[i].Replace("charset", "").Trim();
+                        aServerCharset = Regex.Replace(sCharsetList[i], "charset", "", RegexOptions.IgnoreCase).Replace("=", "").Trim();
                         break;
                     }
                 }
@@ -381,16 +378,15 @@ namespace WebsiteOptimizationWizard
                 srcNode = srcHTMLDoc.DocumentNode.SelectSingleNode("//meta[@name='description']");
                 if (srcNode != null)
                 {
-                    // A description meta without a content attribute throws here; the catch below
-                    // then skips every later meta field too.
-                    aMetaDescription = srcNode.Attributes["content"].Value.ToString();
+                    // A meta without a content attribute gives an empty value.
+                    aMetaDescription = srcNode.GetAttributeValue("content", "");
                 }
 
                 // Keywords -> //meta[@name='keywords']/@content
                 srcNode = srcHTMLDoc.DocumentNode.SelectSingleNode("//meta[@name='keywords']");
                 if (srcNode != null)
                 {
-                    aMetaKeywords = srcNode.Attributes["content"].Value.ToString();
+                    aMetaKeywords = srcNode.GetAttributeValue("content", "");
                 }
 
                 // charset -> //meta[@charset]/@charset
@@ -405,7 +401,7 @@ namespace WebsiteOptimizationWizard
                 srcNode = srcHTMLDoc.DocumentNode.SelectSingleNode("//meta[@http-equiv]");
                 if (srcNode != null)
                 {
-                    MetaLines = srcNode.Attributes["content"].Value.ToString();
+                    MetaLines = srcNode.GetAttributeValue("content", "");
 
                     string[] aMetaLines = MetaLines.Split(';');
 
@@ -439,7 +435,7 @@ namespace WebsiteOptimizationWizard
                 srcNode = srcHTMLDoc.DocumentNode.SelectSingleNode("//meta[@name='language']");
                 if (srcNode != null)
                 {
-                    aMetaLanguage = srcNode.Attributes["content"].Value.ToString();
+                    aMetaLanguage = srcNode.GetAttributeValue("content", "");
                 }
 
                 // BaseTag -> //head/base[@href]/@href
@@ -730,7 +726,7 @@ namespace WebsiteOptimizationWizard
 
                             cmd.ExecuteNonQuery();
 
-                            SQLiteCommand cmd2 = new SQLiteCommand(SQLQueries.UpdateURLTable, m_dbConnection);
+                            using SQLiteCommand cmd2 = new SQLiteCommand(SQLQueries.UpdateURLTable, m_dbConnection);
 
                             cmd2.Parameters.Add(new SQLiteParameter("URLID", URLID));
                             cmd2.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_SUM", Convert.ToDouble(AnalyzeTotalSum)));
@@ -1105,7 +1101,7 @@ namespace WebsiteOptimizationWizard
                                     URL.Url2 = "";
                                 }
 
-                                if ((URL.Url.StartsWith(tBaseURLString) || (URL.Url.StartsWith(tBaseURLString2)) || (!URL.Url.StartsWith("http"))))
+                                if ((URL.Url.StartsWith(tBaseURLString) || (URL.Url.StartsWith(tBaseURLString2)) || (!URL.Url.StartsWith("http") && !URL.Url.StartsWith("//"))))
                                 {
                                     aInternalLinks.Add(URL);
                                 }
