@@ -27,7 +27,7 @@ namespace dalmeTia.Search
 
         /// <summary>
         /// A single serializer instance is shared by every client and by every thread that runs a
-        /// search.
+        /// search; its instance members are not thread-safe, so each parse holds a lock on it.
         /// </summary>
         private static readonly JavaScriptSerializer JavaScriptSerializer = new JavaScriptSerializer();
 
@@ -94,7 +94,8 @@ namespace dalmeTia.Search
                 rawJson = client.DownloadString(searchUrl);
 
                 // parse the JSON response
-                results = JavaScriptSerializer.Deserialize<IDictionary<string, object>>(rawJson);
+                lock (JavaScriptSerializer)
+                    results = JavaScriptSerializer.Deserialize<IDictionary<string, object>>(rawJson);
             }
 
             // build the result set

@@ -269,10 +269,10 @@ namespace dalmeTia.Search
         /// <param name="other">An object to compare with this object.</param>
         public bool Equals(SearchQuery other)
         {
-            // Two queries are equal when the strings built by GetSearchArguments have the same
-            // hash code. Settings that produce no argument, such as an Iso8859_1 encoding or the
+            // Two queries are equal when GetSearchArguments builds the same string for both.
+            // Settings that produce no argument, such as an Iso8859_1 encoding or the
             // Default search type, have no effect on equality.
-            return other != null && other.GetHashCode() == GetHashCode();
+            return other != null && other.ToString() == ToString();
         }
 
         #endregion // IEquatable<SearchQuery> 
