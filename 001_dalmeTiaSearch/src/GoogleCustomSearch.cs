@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -179,7 +178,7 @@ namespace dalmeTia.Search
                                   };
 
             // build the query string
-            var queryString = string.Join(('&').ToString(CultureInfo.InvariantCulture), queryInput);
+            var queryString = string.Join(SearchArgument.ArgumentSeparator.ToString(), queryInput);
 
             // build the final URL
             var searchUrl = new UriBuilder(ServiceUrl)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using System.Globalization;
 using System.Net;
 using dalmeTia.Search.Descriptors;
 using dalmeTia.Search.Helpers;
@@ -869,7 +868,7 @@ namespace dalmeTia.Search
 
             // Entries are joined with '&' and no leading '?', so the caller must add the separator
             // before the query string.
-            return string.Join('&'.ToString(CultureInfo.InvariantCulture), arguments.ToArray());
+            return string.Join(SearchArgument.ArgumentSeparator.ToString(), arguments.ToArray());
         }
 
         #endregion // Interface: ISearchArgument 

@@ -1,7 +1,6 @@
 namespace dalmeTia.Search.Types
 {
     using System;
-    using System.Globalization;
     using Descriptors;
     using Helpers;
 
@@ -77,10 +76,8 @@ namespace dalmeTia.Search.Types
                 highRangeSearchArgument = SearchArgument.GetSearchArgument(hiRangeKey, hiRangeValue, '=');
             }
 
-            const char separator = '&';
-
             // Order is fixed: low bound first, then high bound.
-            return string.Join(separator.ToString(CultureInfo.InvariantCulture), new [] { lowRangeSearchArgument, highRangeSearchArgument });
+            return string.Join(SearchArgument.ArgumentSeparator.ToString(), new [] { lowRangeSearchArgument, highRangeSearchArgument });
         }
     }
 }

@@ -77,10 +77,8 @@ namespace dalmeTia.Search.Types
 
             // Like SearchRange, the two arguments are joined with '&', and the include/exclude
             // part always comes before the site.
-            const char separator = '&';
-
             // Both parts are always emitted, even when SiteUrl is null or empty.
-            return string.Join(separator.ToString(), new[] { includeExcludeArgument, siteArgument });
+            return string.Join(SearchArgument.ArgumentSeparator.ToString(), new[] { includeExcludeArgument, siteArgument });
         }
     }
 }
