@@ -130,7 +130,7 @@ namespace dalmeTia.Search.Types
             var includeExclude = IncludeOrExclude == IncludeExclude.Include ? "+" : "-";
 
             // Joined with a colon; extension pdf with Include gives "+fileType:pdf".
-            return includeExclude + SearchArgument.GetSearchArgument(searchKeyValue, value, ':');
+            return includeExclude + SearchArgument.GetSearchArgument(searchKeyValue, value, CombinationOperators.ValueSeparator);
         }
 
         #endregion
