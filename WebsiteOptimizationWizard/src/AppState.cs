@@ -53,21 +53,6 @@ internal class AppState
         get { return projectName; }
         set { projectName = value; }
     }
-    public string asg
-    {
-        get { return projectName; }
-        set { projectName = value; }
-    }
-    public string ash
-    {
-        get { return projectName; }
-        set { projectName = value; }
-    }
-    public string asi
-    {
-        get { return description; }
-        set { description = value; }
-    }
     // The project's database file without its extension, relative to DataFolder.
     public string ProjectDataBaseFilename
     {

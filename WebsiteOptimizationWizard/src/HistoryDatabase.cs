@@ -13,9 +13,9 @@ internal class HistoryDatabase
 	{
 		try
 		{
-			// The database path is the data folder plus the State.ash value between two fixed
+			// The database path is the data folder plus the State.ProjectName value between two fixed
 			// pieces, so the file location depends on that state value.
-			string connectionString = AppHost.DataFolder + StringLookup.apw(14435) + AppHost.State.ash + StringLookup.apw(14461);
+			string connectionString = AppHost.DataFolder + StringLookup.apw(14435) + AppHost.State.ProjectName + StringLookup.apw(14461);
 			try
 			{
 				using (SQLiteConnection sQLiteConnection = new SQLiteConnection(StringLookup.apw(14452) + connectionString))
@@ -53,7 +53,7 @@ internal class HistoryDatabase
 	{
 		try
 		{
-			string connectionString = AppHost.DataFolder + StringLookup.apw(14435) + AppHost.State.ash + StringLookup.apw(14461);
+			string connectionString = AppHost.DataFolder + StringLookup.apw(14435) + AppHost.State.ProjectName + StringLookup.apw(14461);
 			try
 			{
 				using (SQLiteConnection sQLiteConnection = new SQLiteConnection(StringLookup.apw(14452) + connectionString))

@@ -15,7 +15,7 @@ internal class ReportBuilder
 		// Fixed tokens are replaced before the caller's dictionary, so a caller entry cannot
 		// override them; any text they insert can itself be matched by a caller key.
 		text = text.Replace(StringLookup.apw(3075), Resources.LocalizedText210);
-		text = text.Replace(StringLookup.apw(3178), AppHost.State.asg);
+		text = text.Replace(StringLookup.apw(3178), AppHost.State.ProjectName);
 		text = text.Replace(StringLookup.apw(3197), Resources.LocalizedText100);
 		text = text.Replace(StringLookup.apw(3152), Resources.LocalizedText158);
 		text = text.Replace(StringLookup.apw(3260), Resources.LocalizedText099);

@@ -278,8 +278,8 @@ namespace WebsiteOptimizationWizard
 
     private void OpenProject()
     {
-      // An empty asg means that no project is open.
-      bool projectOpen = (AppHost.State.asg != "");
+      // An empty ProjectName means that no project is open.
+      bool projectOpen = (AppHost.State.ProjectName != "");
       if (projectOpen)
       {
 
@@ -310,8 +310,8 @@ namespace WebsiteOptimizationWizard
         {
           ProjectDatabase.LoadProject(openForm.databaseName);
 
-          labelStatus.Text = Resources.LocalizedText213 + StringDecoder.apw(9560) + AppHost.DataFolder + StringDecoder.apw(14435) + AppHost.State.ash + StringDecoder.apw(14461);
-          TitleText = StringDecoder.apw(9563) + AppHost.State.asg;
+          labelStatus.Text = Resources.LocalizedText213 + StringDecoder.apw(9560) + AppHost.DataFolder + StringDecoder.apw(14435) + AppHost.State.ProjectName + StringDecoder.apw(14461);
+          TitleText = StringDecoder.apw(9563) + AppHost.State.ProjectName;
           buttonAddUrl.Enabled = true;
           buttonImportUrls.Enabled = true;
         }
@@ -894,7 +894,7 @@ namespace WebsiteOptimizationWizard
 
         e.Cancel = true;
       }
-      else if (AppHost.State.asg != "")
+      else if (AppHost.State.ProjectName != "")
       {
         ProjectDatabase.CreateSchema();
       }
@@ -963,9 +963,8 @@ namespace WebsiteOptimizationWizard
         }
 
         //properties
-        AppHost.State.asg = "";
-        AppHost.State.ash = "";
-        AppHost.State.asi = "";
+        AppHost.State.ProjectName = "";
+        AppHost.State.Description = "";
 
         //reset productlist
         gridUrls.PrimaryGrid.Rows.Clear();
