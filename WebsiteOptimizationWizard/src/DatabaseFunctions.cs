@@ -4,5 +4,5 @@
 /// </summary>
 internal static class DatabaseFunctions
 {
-    public const string Extension_komBASCOWO = ".db";
+    public const string DatabaseExtension = ".db";
 }

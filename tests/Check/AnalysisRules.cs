@@ -92,12 +92,12 @@ public class AnalysisRules
         string e = WebsiteOptimizationWizard.Properties.Settings.Default.ElementDelimeter;
         var strings = new List<string> { "Eins", "Zwei | drei" };
         var phrases = new List<StringIntResult> { new StringIntResult { Element = "garten haus", Value = 3 }, new StringIntResult { Element = "rosen", Value = 2 } };
-        var links = new List<URLElements> { new URLElements { Url = "/a?b=1;c=2", Url1 = "", Url2 = "A | B" }, new URLElements { Url = "http://x.org/", Url1 = "nofollow", Url2 = "" } };
+        var links = new List<URLElements> { new URLElements { Url = "/a?b=1;c=2", Rel = "", Text = "A | B" }, new URLElements { Url = "http://x.org/", Rel = "nofollow", Text = "" } };
         var images = new List<ImageData> { new ImageData { ImageSource = "/i.png", AltDescription = "", Width = 4, Height = 5 }, new ImageData { ImageSource = "http://x.org/j.png", AltDescription = "Bild; groß" } };
 
-        Assert.Equal(strings, AppHost.SplitStrings(AppHost.JoinImageData(strings, e), e));
-        Assert.Equal(phrases, AppHost.ParseStringIntResults(AppHost.JoinImageData(phrases, e), e));
-        Assert.Equal(links.Select(l => l.Url + "," + l.Url1 + "," + l.Url2), AppHost.ParseUrlElements(AppHost.JoinImageData(links, e), e).Select(l => l.Url + "," + l.Url1 + "," + l.Url2));
+        Assert.Equal(strings, AppHost.SplitStrings(AppHost.JoinStrings(strings, e), e));
+        Assert.Equal(phrases, AppHost.ParseStringIntResults(AppHost.JoinStringIntResults(phrases, e), e));
+        Assert.Equal(links.Select(l => l.Url + "," + l.Rel + "," + l.Text), AppHost.ParseUrlElements(AppHost.JoinUrlElements(links, e), e).Select(l => l.Url + "," + l.Rel + "," + l.Text));
         Assert.Equal(images, AppHost.ParseImageData(AppHost.JoinImageData(images, e), e));
     }
 }

@@ -139,7 +139,7 @@ public class CheckJobs : IDisposable
         Assert.Equal("Spades, rakes and hoes for the garden.", a.MetaDescription);
         Assert.Equal(new[] { "Garden tools" }, a.H1);
         Assert.Equal(new[] { "Spades", "Rakes" }, a.H2);
-        Assert.Equal(new[] { "/b.html||Page B", "http://example.org/x|nofollow|Elsewhere" }, a.InternalLinks.Concat(a.ExternalLinks).Select(l => l.Url + "|" + l.Url1 + "|" + l.Url2));
+        Assert.Equal(new[] { "/b.html||Page B", "http://example.org/x|nofollow|Elsewhere" }, a.InternalLinks.Concat(a.ExternalLinks).Select(l => l.Url + "|" + l.Rel + "|" + l.Text));
         Assert.Equal(new[] { "/i.png|A spade|10|20", "http://cdn.example.org/j.png||0|0" }, a.InternalImages.Concat(a.ExternalImages).Select(i => $"{i.ImageSource}|{i.AltDescription}|{i.Width}|{i.Height}"));
         Assert.Equal("Gärten", b.Title);
         Assert.Equal(new[] { "Beete" }, b.FormattingBold);

@@ -42,7 +42,7 @@ namespace WebsiteOptimizationWizard
             List<URLElements> links = document.InternalLinks.Concat(document.ExternalLinks).ToList();
             if (document.InternalLinks.Count > 0) link += 50;
             if (document.ExternalLinks.Count > 0) link += 25;
-            if (links.Count > 0) link += 25.0 * links.Count(l => l.Url2 != "") / links.Count;
+            if (links.Count > 0) link += 25.0 * links.Count(l => l.Text != "") / links.Count;
 
             // Images: the share of images with an alt text; a page without images loses nothing.
             List<ImageData> images = document.InternalImages.Concat(document.ExternalImages).ToList();

@@ -678,7 +678,7 @@ namespace WebsiteOptimizationWizard
 
             try
             {
-                string sDatabseFile = AppHost.DataFolder + "\\" + AppHost.State.ProjectDataBaseFilename + DatabaseFunctions.Extension_komBASCOWO;
+                string sDatabseFile = AppHost.DataFolder + "\\" + AppHost.State.ProjectDataBaseFilename + DatabaseFunctions.DatabaseExtension;
 
                 try
                 {
@@ -697,25 +697,25 @@ namespace WebsiteOptimizationWizard
                             cmd.Parameters.Add(new SQLiteParameter("METALANGUAGE", MetaLanguage));
                             cmd.Parameters.Add(new SQLiteParameter("METACANONICAL", MetaCanonical));
                             cmd.Parameters.Add(new SQLiteParameter("METABASETAG", MetaBaseTag));
-                            cmd.Parameters.Add(new SQLiteParameter("H1", AppHost.JoinImageData(H1, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("H2", AppHost.JoinImageData(H2, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("H3", AppHost.JoinImageData(H3, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("H4", AppHost.JoinImageData(H4, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("H5", AppHost.JoinImageData(H5, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("H6", AppHost.JoinImageData(H6, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("FORMATTING_STRONG", AppHost.JoinImageData(FormattingStrong, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("FORMATTING_BOLD", AppHost.JoinImageData(FormattingBold, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("FORMATTING_EM", AppHost.JoinImageData(FormattingEm, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("FORMATTING_ITALIC", AppHost.JoinImageData(FormattingItalic, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("FORMATTING_UNDERLINE", AppHost.JoinImageData(FormattingUnderline, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("H1", AppHost.JoinStrings(H1, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("H2", AppHost.JoinStrings(H2, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("H3", AppHost.JoinStrings(H3, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("H4", AppHost.JoinStrings(H4, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("H5", AppHost.JoinStrings(H5, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("H6", AppHost.JoinStrings(H6, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("FORMATTING_STRONG", AppHost.JoinStrings(FormattingStrong, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("FORMATTING_BOLD", AppHost.JoinStrings(FormattingBold, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("FORMATTING_EM", AppHost.JoinStrings(FormattingEm, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("FORMATTING_ITALIC", AppHost.JoinStrings(FormattingItalic, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("FORMATTING_UNDERLINE", AppHost.JoinStrings(FormattingUnderline, Properties.Settings.Default.ElementDelimeter)));
                             cmd.Parameters.Add(new SQLiteParameter("IMAGES_INT", AppHost.JoinImageData(InternalImages, Properties.Settings.Default.ElementDelimeter)));
                             cmd.Parameters.Add(new SQLiteParameter("IMAGES_EXT", AppHost.JoinImageData(ExternalImages, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("LINKS_INT", AppHost.JoinImageData(InternalLinks, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("LINKS_EXT", AppHost.JoinImageData(ExternalLinks, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("KEYWORD_PHRASE_1", AppHost.JoinImageData(KeywordPhrase1, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("KEYWORD_PHRASE_2", AppHost.JoinImageData(KeywordPhrase2, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("KEYWORD_PHRASE_3", AppHost.JoinImageData(KeywordPhrase3, Properties.Settings.Default.ElementDelimeter)));
-                            cmd.Parameters.Add(new SQLiteParameter("KEYWORD_PHRASE_4", AppHost.JoinImageData(KeywordPhrase4, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("LINKS_INT", AppHost.JoinUrlElements(InternalLinks, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("LINKS_EXT", AppHost.JoinUrlElements(ExternalLinks, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("KEYWORD_PHRASE_1", AppHost.JoinStringIntResults(KeywordPhrase1, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("KEYWORD_PHRASE_2", AppHost.JoinStringIntResults(KeywordPhrase2, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("KEYWORD_PHRASE_3", AppHost.JoinStringIntResults(KeywordPhrase3, Properties.Settings.Default.ElementDelimeter)));
+                            cmd.Parameters.Add(new SQLiteParameter("KEYWORD_PHRASE_4", AppHost.JoinStringIntResults(KeywordPhrase4, Properties.Settings.Default.ElementDelimeter)));
                             // The DOWNLOADTIME column holds the stripped page text, not a time;
                             // the load method reads it back the same way.
                             cmd.Parameters.Add(new SQLiteParameter("DOWNLOADTIME", StrippedDocumentText));
@@ -760,7 +760,7 @@ namespace WebsiteOptimizationWizard
 
         public bool LoadURLResultToAnalyzeDocument(int inURLID)
         {
-            string sDatabseFile = AppHost.DataFolder + "\\" + AppHost.State.ProjectDataBaseFilename + DatabaseFunctions.Extension_komBASCOWO;
+            string sDatabseFile = AppHost.DataFolder + "\\" + AppHost.State.ProjectDataBaseFilename + DatabaseFunctions.DatabaseExtension;
 
             try
             {
@@ -1084,21 +1084,20 @@ namespace WebsiteOptimizationWizard
                             {
                                 if (crNode.Attributes["rel"] != null)
                                 {
-                                    // Url1 holds the rel value and Url2 holds the link text.
-                                    URL.Url1 = crNode.Attributes["rel"].Value.ToString();
+                                    URL.Rel = crNode.Attributes["rel"].Value.ToString();
                                 }
                                 else
                                 {
-                                    URL.Url1 = "";
+                                    URL.Rel = "";
                                 }
 
                                 if (crNode.InnerText != "")
                                 {
-                                    URL.Url2 = crNode.InnerText.ToString();
+                                    URL.Text = crNode.InnerText.ToString();
                                 }
                                 else
                                 {
-                                    URL.Url2 = "";
+                                    URL.Text = "";
                                 }
 
                                 if ((URL.Url.StartsWith(tBaseURLString) || (URL.Url.StartsWith(tBaseURLString2)) || (!URL.Url.StartsWith("http") && !URL.Url.StartsWith("//"))))

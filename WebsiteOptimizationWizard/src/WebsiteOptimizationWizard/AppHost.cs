@@ -200,7 +200,7 @@ internal class AppHost
     }
 
     // Return a list to a string for readability
-    public static string JoinImageData(List<string> a, string e)
+    public static string JoinStrings(List<string> a, string e)
     {
         string c1 = "";
         // Empty entries are skipped. Every kept entry is followed by the separator, so
@@ -233,7 +233,7 @@ internal class AppHost
     }
 
     // Return a list to a string for readability
-    public static string JoinImageData(List<StringIntResult> a, string e)
+    public static string JoinStringIntResults(List<StringIntResult> a, string e)
     {
         string c1 = "";
         for (int c2 = 0; c2 <= a.Count() - 1; c2++)
@@ -270,13 +270,13 @@ internal class AppHost
     }
 
     // Return a list to a string for readability
-    public static string JoinImageData(List<URLElements> a, string e)
+    public static string JoinUrlElements(List<URLElements> a, string e)
     {
         string c1 = "";
         for (int c2 = 0; c2 <= a.Count() - 1; c2++)
         {
             // Each entry is url::rel::text followed by the separator, as ParseUrlElements reads it.
-            c1 += a[c2].Url + "::" + a[c2].Url1 + "::" + a[c2].Url2 + e;
+            c1 += a[c2].Url + "::" + a[c2].Rel + "::" + a[c2].Text + e;
         }
         return c1;
     }
@@ -300,8 +300,8 @@ internal class AppHost
                     if (x.Length == 3)
                     {
                         u.Url = x[0];
-                        u.Url1 = x[1];
-                        u.Url2 = x[2];
+                        u.Rel = x[1];
+                        u.Text = x[2];
                         l.Add(u);
                     }
                 }

@@ -113,24 +113,24 @@ internal class HtmlReportBuilder
                     }
                 }
 
-                // An empty Url1 or Url2 is shown as a red "missing" notice instead of highlighted
+                // An empty Rel or Text is shown as a red "missing" notice instead of highlighted
                 // text. A null value is not equal to "" and goes to the highlighter.
-                if (urls[index].Url1 == "")
+                if (urls[index].Rel == "")
                 {
                     firstText = "<B><Big><font color=\"red\"><U><i>" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText003 + "</i></U></font></Big></B>";
                 }
                 else
                 {
-                    firstText = HighlightMatches(urls[index].Url1, keyword);
+                    firstText = HighlightMatches(urls[index].Rel, keyword);
                 }
 
-                if (urls[index].Url2 == "")
+                if (urls[index].Text == "")
                 {
                     secondText = "<B><Big><font color=\"red\"><U><i>" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText002 + "</i></U></font></Big></B>";
                 }
                 else
                 {
-                    secondText = HighlightMatches(urls[index].Url2, keyword);
+                    secondText = HighlightMatches(urls[index].Text, keyword);
                 }
 
                 if (!compact)
@@ -440,8 +440,8 @@ namespace WebsiteOptimizationWizard
     public class URLElements
     {
         private string url;
-        private string url1;
-        private string url2;
+        private string rel;
+        private string text;
         private string analyzeResult;
 
         public string Url
@@ -449,15 +449,15 @@ namespace WebsiteOptimizationWizard
             get { return url; }
             set { url = value; }
         }
-        public string Url1
+        public string Rel
         {
-            get { return url1; }
-            set { url1 = value; }
+            get { return rel; }
+            set { rel = value; }
         }
-        public string Url2
+        public string Text
         {
-            get { return url2; }
-            set { url2 = value; }
+            get { return text; }
+            set { text = value; }
         }
 
         public string AnalyzeResult
