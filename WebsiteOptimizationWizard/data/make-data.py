@@ -2,7 +2,7 @@
 """Writes the two data files that ship beside the program (run once after a change; the results
 are committed):
 - template.db: the empty project database that CreateProject copies; its schema is the program's
-  own CreateSchema scripts bx and ay from Properties/Resources.resx.
+  own CreateSchema scripts CreateProjectAndUrlTables and CreateResultsTable from Properties/Resources.resx.
 - Language.lng: the report template (table Language, row Index1 = 0) and the URL category names
   (table Tooltips, ID -> Content)."""
 import os, sqlite3, xml.etree.ElementTree as ET
@@ -46,8 +46,8 @@ def fresh(name):
 
 
 with fresh('template.db') as con:
-    con.executescript(res['bx'])
-    con.executescript(res['ay'])
+    con.executescript(res['CreateProjectAndUrlTables'])
+    con.executescript(res['CreateResultsTable'])
 
 with fresh('Language.lng') as con:
     con.execute('CREATE TABLE Language (Index1 INTEGER NOT NULL, Index2 TEXT NOT NULL)')

@@ -67,7 +67,7 @@ class ProjectDatabase
                 using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
                 {
                     Con.Open();
-                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.ac, Con);
+                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.InsertProject, Con);
                     cmd.Parameters.Add(new SQLiteParameter("@URL", domain));
                     // The new project record starts with an empty keyword.
                     cmd.Parameters.Add(new SQLiteParameter("@KEYW", ""));
@@ -100,7 +100,7 @@ class ProjectDatabase
             using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
             {
                 Con.Open();
-                using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.bg, Con);
+                using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.UpdateProject, Con);
                 cmd.Parameters.Add(new SQLiteParameter("@KEYW", keyword));
                 cmd.Parameters.Add(new SQLiteParameter("@URL", url));
                 cmd.ExecuteNonQuery();
@@ -122,7 +122,7 @@ class ProjectDatabase
             using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
             {
                 Con.Open();
-                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.cg, Con))
+                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectProject, Con))
                 {
                     using (SQLiteDataReader SR = cmd.ExecuteReader())
                     {
@@ -170,7 +170,7 @@ class ProjectDatabase
             using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
             {
                 Con.Open();
-                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.cp, Con))
+                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectOwnUrls, Con))
                 {
                     using (SQLiteDataReader SR = cmd.ExecuteReader())
                     {
@@ -239,7 +239,7 @@ class ProjectDatabase
             using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
             {
                 Con.Open();
-                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.cba, Con))
+                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectCompetitorUrls, Con))
                 {
                     // @REF limits the rows to those of one reference. Only address, C, PL and DOWN
                     // are filled in, and the middle columns stay blank.
@@ -277,7 +277,7 @@ class ProjectDatabase
             using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
             {
                 Con.Open();
-                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.pr, Con))
+                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectCheckedOwnUrls, Con))
                 {
                     using (SQLiteDataReader SR = cmd.ExecuteReader())
                     {
@@ -322,7 +322,7 @@ class ProjectDatabase
             using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
             {
                 Con.Open();
-                using (var cmd = new SQLiteCommand(Properties.Resources.ae, Con))
+                using (var cmd = new SQLiteCommand(Properties.Resources.SelectOwnUrlAddresses, Con))
                 {                        
                     using (SQLiteDataReader SR = cmd.ExecuteReader())
                     {
@@ -354,7 +354,7 @@ class ProjectDatabase
                 using (SQLiteConnection Con = new SQLiteConnection("Data Source=" + dbPath))
                 {
                     Con.Open();
-                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.nl, Con);
+                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.InsertUrl, Con);
                     for (int i = 0; i <= urls.Count - 1; i++)
                     {
                         TC = true;
@@ -429,7 +429,7 @@ class ProjectDatabase
             using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
             {
                 Con.Open();
-                using (var cmd = new SQLiteCommand(Properties.Resources.af, Con))
+                using (var cmd = new SQLiteCommand(Properties.Resources.SelectCompetitorUrlAddresses, Con))
                 {
                     // The stored addresses are read only for this referenceId, so the same address
                     // under another reference is not treated as a duplicate.
@@ -459,7 +459,7 @@ class ProjectDatabase
                 using (SQLiteConnection Con = new SQLiteConnection("Data Source=" + dbPath))
                 {
                     Con.Open();
-                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.nl, Con);
+                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.InsertUrl, Con);
                     for (int i = 0; i <= urls.Count - 1; i++)
                     {
                         TC = true;
@@ -515,7 +515,7 @@ class ProjectDatabase
             using (SQLiteConnection Con = new SQLiteConnection(@"Data Source=" + dbPath))
             {
                 Con.Open();
-                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.cu, Con))
+                using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectCompetitorLoadTimes, Con))
                 {
                     cmd.Parameters.Add(new SQLiteParameter("@REF", Convert.ToInt32(referenceId)));
                     using (SQLiteDataReader SR = cmd.ExecuteReader())
@@ -529,7 +529,7 @@ class ProjectDatabase
                              // Each page adds one line made of three resource fragments around the
                              // address and the formatted time. With no rows, an empty string is
                              // returned, the same as on error.
-                             report = report + Properties.Resources.de + URL + Properties.Resources.dk + loadTimeText + Properties.Resources.bs + Environment.NewLine;
+                             report = report + Properties.Resources.ReportLineStart + URL + Properties.Resources.ReportLineSeparator + loadTimeText + Properties.Resources.ReportLineEnd + Environment.NewLine;
 
                         }
                     }
@@ -556,14 +556,14 @@ class ProjectDatabase
                 using (SQLiteConnection Con = new SQLiteConnection("Data Source=" + dbPath))
                 {
                     Con.Open();
-                    // Runs bx first and then ay on the same connection. Both are resource scripts,
+                    // Runs CreateProjectAndUrlTables first and then CreateResultsTable on the same connection. Both are resource scripts,
                     // and the order is kept as written.
-                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.bx, Con);
+                    using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.CreateProjectAndUrlTables, Con);
                     cmd.ExecuteNonQuery();
 
                     using (SQLiteCommand command = Con.CreateCommand())
                     {
-                        command.CommandText = Properties.Resources.ay;
+                        command.CommandText = Properties.Resources.CreateResultsTable;
                         command.ExecuteNonQuery();
                     }
 

@@ -1,6 +1,6 @@
 /// <summary>
-/// SQL of the check results in the project database (tables urls and results, see Resources bx and
-/// ay). One results row per URL, keyed by the URL's id.
+/// SQL of the check results in the project database (tables urls and results, see Resources
+/// CreateProjectAndUrlTables and CreateResultsTable). One results row per URL, keyed by the URL's id.
 /// </summary>
 internal static class SQLQueries
 {

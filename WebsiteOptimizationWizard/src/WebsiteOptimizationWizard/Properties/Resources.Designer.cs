@@ -1607,93 +1607,93 @@ namespace WebsiteOptimizationWizard.Properties {
             }
         }
         
-        internal static string ac {
+        internal static string InsertProject {
             get {
-                return Manager.GetString("ac", resourceCulture);
+                return Manager.GetString("InsertProject", resourceCulture);
             }
         }
         
-        internal static string ae {
+        internal static string SelectOwnUrlAddresses {
             get {
-                return Manager.GetString("ae", resourceCulture);
+                return Manager.GetString("SelectOwnUrlAddresses", resourceCulture);
             }
         }
         
-        internal static string af {
+        internal static string SelectCompetitorUrlAddresses {
             get {
-                return Manager.GetString("af", resourceCulture);
+                return Manager.GetString("SelectCompetitorUrlAddresses", resourceCulture);
             }
         }
         
-        internal static string ay {
+        internal static string CreateResultsTable {
             get {
-                return Manager.GetString("ay", resourceCulture);
+                return Manager.GetString("CreateResultsTable", resourceCulture);
             }
         }
         
-        internal static string bg {
+        internal static string UpdateProject {
             get {
-                return Manager.GetString("bg", resourceCulture);
+                return Manager.GetString("UpdateProject", resourceCulture);
             }
         }
         
-        internal static string bs {
+        internal static string ReportLineEnd {
             get {
-                return Manager.GetString("bs", resourceCulture);
+                return Manager.GetString("ReportLineEnd", resourceCulture);
             }
         }
         
-        internal static string bx {
+        internal static string CreateProjectAndUrlTables {
             get {
-                return Manager.GetString("bx", resourceCulture);
+                return Manager.GetString("CreateProjectAndUrlTables", resourceCulture);
             }
         }
         
-        internal static string cba {
+        internal static string SelectCompetitorUrls {
             get {
-                return Manager.GetString("cba", resourceCulture);
+                return Manager.GetString("SelectCompetitorUrls", resourceCulture);
             }
         }
         
-        internal static string cg {
+        internal static string SelectProject {
             get {
-                return Manager.GetString("cg", resourceCulture);
+                return Manager.GetString("SelectProject", resourceCulture);
             }
         }
         
-        internal static string cp {
+        internal static string SelectOwnUrls {
             get {
-                return Manager.GetString("cp", resourceCulture);
+                return Manager.GetString("SelectOwnUrls", resourceCulture);
             }
         }
         
-        internal static string cu {
+        internal static string SelectCompetitorLoadTimes {
             get {
-                return Manager.GetString("cu", resourceCulture);
+                return Manager.GetString("SelectCompetitorLoadTimes", resourceCulture);
             }
         }
         
-        internal static string de {
+        internal static string ReportLineStart {
             get {
-                return Manager.GetString("de", resourceCulture);
+                return Manager.GetString("ReportLineStart", resourceCulture);
             }
         }
         
-        internal static string dk {
+        internal static string ReportLineSeparator {
             get {
-                return Manager.GetString("dk", resourceCulture);
+                return Manager.GetString("ReportLineSeparator", resourceCulture);
             }
         }
         
-        internal static string nl {
+        internal static string InsertUrl {
             get {
-                return Manager.GetString("nl", resourceCulture);
+                return Manager.GetString("InsertUrl", resourceCulture);
             }
         }
         
-        internal static string pr {
+        internal static string SelectCheckedOwnUrls {
             get {
-                return Manager.GetString("pr", resourceCulture);
+                return Manager.GetString("SelectCheckedOwnUrls", resourceCulture);
             }
         }
     }
