@@ -1,15 +1,10 @@
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.SuperGrid;
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using System.Diagnostics;
-using System.Diagnostics.Eventing.Reader;
 using System.IO;
 using System.Linq;
-using System.Net.NetworkInformation;
-using System.Reflection;
 using System.Security.Principal;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -17,7 +12,6 @@ using WebsiteOptimizationWizard;
 using NLog;
 using NLog.Config;
 using NLog.Targets;
-using static System.Runtime.CompilerServices.RuntimeHelpers;
 
 internal class AppHost
 {
@@ -43,18 +37,15 @@ internal class AppHost
     public static void Initialize()
     {
         // set random object
-        DateTime tempTime = DateTime.Now;
         // The seed is the current tick count reduced modulo int.MaxValue, so it always fits in an
         // Int32 and Convert never overflows.
-        RandomSource = new Random(Convert.ToInt32(tempTime.Ticks % int.MaxValue));
+        RandomSource = new Random(Convert.ToInt32(DateTime.Now.Ticks % int.MaxValue));
 
         // is there an existing config file
         if (File.Exists(DataFolder + @"\config.ini"))
         {
-            //YES, deserialize it
-            var loadedConfiguration = WOWConfiguration.Deserialize(DataFolder + @"\config.ini");
-            //use it
-            Configuration = loadedConfiguration;
+            //YES, deserialize and use it
+            Configuration = WOWConfiguration.Deserialize(DataFolder + @"\config.ini");
         }
         else
         {
@@ -114,12 +105,12 @@ internal class AppHost
         else
             NLog.LogManager.DisableLogging();
     }
-    public static void WriteLog(LogLevel e, string m)
+    public static void WriteLog(LogLevel level, string message)
     {
         // The flag is checked again on every call, so changing EnableLogging after startup takes
         // effect here without reconfiguring NLog.
         if (Configuration.EnableLogging == true)
-            AppLog.Log(e, m);
+            AppLog.Log(level, message);
     }
 
     //Get Language from database and store it in the special variable
@@ -162,7 +153,7 @@ internal class AppHost
         {
             // Errors are only shown, not rethrown, so startup goes on with whatever templates were
             // loaded before the failure.
-            MessageBoxEx.Show(e.Message.ToString());
+            MessageBoxEx.Show(e.Message);
         }
     }
 
@@ -195,192 +186,190 @@ internal class AppHost
         }
         catch (Exception e)
         {
-            MessageBoxEx.Show(e.Message.ToString());
+            MessageBoxEx.Show(e.Message);
         }
     }
 
     // Return a list to a string for readability
-    public static string JoinStrings(List<string> a, string e)
+    public static string JoinStrings(List<string> list, string separator)
     {
-        string c1 = "";
+        string result = "";
         // Empty entries are skipped. Every kept entry is followed by the separator, so
         // ["a","","b"] with "," gives "a,b,".
-        for (int c2 = 0; c2 <= a.Count() - 1; c2++)
+        for (int index = 0; index <= list.Count() - 1; index++)
         {
-            if (a[c2] != "")
-                c1 += a[c2] + e;
+            if (list[index] != "")
+                result += list[index] + separator;
         }
-        return c1;
+        return result;
     }
 
     // Return a string to a list
-    public static List<string> SplitStrings(string s, string e)
+    public static List<string> SplitStrings(string text, string separator)
     {
-        List<string> c1 = new List<string>();
+        List<string> result = new List<string>();
 
         // The separator is used as a regex pattern, so characters like "|" or "." in it act as
         // regex operators unless escaped.
-        string[] c2 = Regex.Split(s, e);
+        string[] pieces = Regex.Split(text, separator);
 
-        for (int c3 = 0; c3 <= c2.Count() - 1; c3++)
+        for (int index = 0; index <= pieces.Count() - 1; index++)
         {
             // Empty pieces are dropped, which removes the trailing blank produced by the joiner's
             // final separator.
-            if (c2[c3] != "")
-                c1.Add(c2[c3]);
+            if (pieces[index] != "")
+                result.Add(pieces[index]);
         }
-        return c1;
+        return result;
     }
 
     // Return a list to a string for readability
-    public static string JoinStringIntResults(List<StringIntResult> a, string e)
+    public static string JoinStringIntResults(List<StringIntResult> list, string separator)
     {
-        string c1 = "";
-        for (int c2 = 0; c2 <= a.Count() - 1; c2++)
+        string result = "";
+        for (int index = 0; index <= list.Count() - 1; index++)
         {
             // Each entry is written as Element;Value followed by the separator, so ("x",3) with
             // "#" gives "x;3#".
-            c1 += a[c2].Element + ";" + a[c2].Value.ToString() + e;
+            result += list[index].Element + ";" + list[index].Value.ToString() + separator;
         }
-        return c1;
+        return result;
     }
     
     // Return a string to a list
-    public static List<StringIntResult> ParseStringIntResults(string s, string e)
+    public static List<StringIntResult> ParseStringIntResults(string text, string separator)
     {
-        List<StringIntResult> r = new List<StringIntResult>();
+        List<StringIntResult> result = new List<StringIntResult>();
 
-        string[] l = Regex.Split(s, e);
+        string[] pieces = Regex.Split(text, separator);
 
-        for (int c = 0; c <= l.Count() - 1; c++)
+        for (int index = 0; index <= pieces.Count() - 1; index++)
         {
-            if (l[c] != "")
+            if (pieces[index] != "")
             {
                 // Each piece is split on ';' as the joiner wrote it and needs at least two parts
                 // with an integer second part. Otherwise indexing or Convert throws, and that
                 // exception is not caught here.
-                string[] tempStrings = l[c].Split(';');
-                StringIntResult temp = new StringIntResult();
-                temp.Element = tempStrings[0];
-                temp.Value = Convert.ToInt32(tempStrings[1]);
-                r.Add(temp);
+                string[] fields = pieces[index].Split(';');
+                StringIntResult entry = new StringIntResult();
+                entry.Element = fields[0];
+                entry.Value = Convert.ToInt32(fields[1]);
+                result.Add(entry);
             }
         }
-        return r;
+        return result;
     }
 
     // Return a list to a string for readability
-    public static string JoinUrlElements(List<URLElements> a, string e)
+    public static string JoinUrlElements(List<URLElements> list, string separator)
     {
-        string c1 = "";
-        for (int c2 = 0; c2 <= a.Count() - 1; c2++)
+        string result = "";
+        for (int index = 0; index <= list.Count() - 1; index++)
         {
             // Each entry is url::rel::text followed by the separator, as ParseUrlElements reads it.
-            c1 += a[c2].Url + "::" + a[c2].Rel + "::" + a[c2].Text + e;
+            result += list[index].Url + "::" + list[index].Rel + "::" + list[index].Text + separator;
         }
-        return c1;
+        return result;
     }
     
     // Return a string to a list
-    public static List<URLElements> ParseUrlElements(string s, string e)
+    public static List<URLElements> ParseUrlElements(string text, string separator)
     {
-        List<URLElements> l = new List<URLElements>();
-        // Input is split on the separator e and fields on "::". Entries without exactly three
+        List<URLElements> result = new List<URLElements>();
+        // Input is split on the separator and fields on "::". Entries without exactly three
         // fields are silently skipped.
-        string[] v = Regex.Split(s, e);
+        string[] pieces = Regex.Split(text, separator);
 
         try
         {
-            for (int c = 0; c <= v.Count() - 1; c++)
+            for (int index = 0; index <= pieces.Count() - 1; index++)
             {
-                if (v[c] != "")
+                if (pieces[index] != "")
                 {
-                    string[] x = Regex.Split(v[c], "::");
-                    URLElements u = new URLElements();
-                    if (x.Length == 3)
+                    string[] fields = Regex.Split(pieces[index], "::");
+                    URLElements link = new URLElements();
+                    if (fields.Length == 3)
                     {
-                        u.Url = x[0];
-                        u.Rel = x[1];
-                        u.Text = x[2];
-                        l.Add(u);
+                        link.Url = fields[0];
+                        link.Rel = fields[1];
+                        link.Text = fields[2];
+                        result.Add(link);
                     }
                 }
             }
-            return l;
+            return result;
         }
         catch (Exception)
         {
             // On any exception the partly built list is emptied, so callers get all entries or
             // none.
-            l.Clear();
-            return l;
+            result.Clear();
+            return result;
         }
     }
 
     // Return a list to a string for readability
-    public static string JoinImageData(List<ImageData> a, string e)
+    public static string JoinImageData(List<ImageData> list, string separator)
     {
-        string c1 = "";
-        for (int c2 = 0; c2 <= a.Count() - 1; c2++)
+        string result = "";
+        for (int index = 0; index <= list.Count() - 1; index++)
         {
             // Each image is written as source::alt::width::height followed by the separator, as
             // ParseImageData reads it.
-            c1 += a[c2].ImageSource + "::" + a[c2].AltDescription + "::" + a[c2].Width.ToString() + "::" + a[c2].Height.ToString() + e;
+            result += list[index].ImageSource + "::" + list[index].AltDescription + "::" + list[index].Width.ToString() + "::" + list[index].Height.ToString() + separator;
         }
-        return c1;
+        return result;
     }
     
     // Return a string to a list
-    public static List<ImageData> ParseImageData(string s, string e)
+    public static List<ImageData> ParseImageData(string text, string separator)
     {
-        List<ImageData> l = new List<ImageData>();
-        string[] v = Regex.Split(s, e);
+        List<ImageData> result = new List<ImageData>();
+        string[] pieces = Regex.Split(text, separator);
 
         try
         {
-            for (int c = 0; c <= v.Count() - 1; c++)
+            for (int index = 0; index <= pieces.Count() - 1; index++)
             {
-                if (v[c] != "")
+                if (pieces[index] != "")
                 {
                     // Fewer than four "::" fields, or a non-numeric width or height, throws. The
                     // catch then empties the whole list.
-                    string[] x = Regex.Split(v[c], "::");
-                    ImageData u = new ImageData();
-                    u.ImageSource = x[0];
-                    u.AltDescription = x[1];
-                    u.Width = Convert.ToInt32(x[2]);
-                    u.Height = Convert.ToInt32(x[3]);
-                    l.Add(u);
+                    string[] fields = Regex.Split(pieces[index], "::");
+                    ImageData image = new ImageData();
+                    image.ImageSource = fields[0];
+                    image.AltDescription = fields[1];
+                    image.Width = Convert.ToInt32(fields[2]);
+                    image.Height = Convert.ToInt32(fields[3]);
+                    result.Add(image);
                 }
             }
-            return l;
+            return result;
         }
         catch (Exception)
         {
-            l.Clear();
-            return l;
+            result.Clear();
+            return result;
         }
     }
 
     //Show the online information page
-    public static void ShowBrowser(int g)
+    public static void ShowBrowser(int page)
     {
-        // Opens a non-modal window. The page is chosen by the GUI language and by g.
-        frmBrowser browser = new frmBrowser("Website Optimization Wizard", "https://info.sitehelper.example/index.php?langid=" + Configuration.GUILanguage + "&rd=true&v=" + g.ToString() + "&a=1");
+        // Opens a non-modal window. The page is chosen by the GUI language and by its number.
+        frmBrowser browser = new frmBrowser("Website Optimization Wizard", "https://info.sitehelper.example/index.php?langid=" + Configuration.GUILanguage + "&rd=true&v=" + page.ToString() + "&a=1");
         browser.Show();
     }
 
     // Set the headers of the grid columns
-    public static void SetGridHeaders(SuperGridControl d)
+    public static void SetGridHeaders(SuperGridControl grid)
     {
         // Assumes the grid has at least six columns; indexes 3 to 5 are renamed with looked-up
         // texts.
-        GridColumn tempColumn = d.PrimaryGrid.Columns[3];
-        string tempString = StringLookup.apw(6205);
-        tempColumn.HeaderText = tempString;
+        grid.PrimaryGrid.Columns[3].HeaderText = StringLookup.apw(6205);
 
-        d.PrimaryGrid.Columns[4].HeaderText = StringLookup.apw(6199);
-        d.PrimaryGrid.Columns[5].HeaderText = StringLookup.apw(6147);
+        grid.PrimaryGrid.Columns[4].HeaderText = StringLookup.apw(6199);
+        grid.PrimaryGrid.Columns[5].HeaderText = StringLookup.apw(6147);
     }
 
     // Check if the current user has administrative rights.
@@ -408,7 +397,7 @@ namespace WebsiteOptimizationWizard
 
         public static string[] GetWordArray(this string strToSplit)
         {
-            List<string> arrywords = new List<string>();
+            List<string> words = new List<string>();
             // Use Regex class to construct a regex pattern
             // that matches any Unicode letter or number.
             // See http://msdn.microsoft.com/library/20bw873z.aspx
@@ -418,9 +407,9 @@ namespace WebsiteOptimizationWizard
             foreach (Match m in Regex.Matches(strToSplit,
                                              // Pattern to match words that start with a letter.
                                              @"\b(?<word>\p{L}[\p{L}\p{Nd}'-]*)\b"))
-                arrywords.Add(m.ToString());
+                words.Add(m.ToString());
 
-            return arrywords.ToArray();
+            return words.ToArray();
         }
     }
 }
