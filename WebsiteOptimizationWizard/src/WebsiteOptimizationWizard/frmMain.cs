@@ -399,7 +399,7 @@ namespace WebsiteOptimizationWizard
       }
       catch (Exception ex)
       {
-        MessageBoxEx.Show(ex.Message.ToString());
+        MessageBoxEx.Show(ex.Message);
         return -1;
       }
     }
@@ -408,7 +408,7 @@ namespace WebsiteOptimizationWizard
     {
       int tabIndex = -1;
 
-      GridRow row = e.GridRow as GridRow;
+      GridRow row = e.GridRow;
 
       if (row != null)
       {
