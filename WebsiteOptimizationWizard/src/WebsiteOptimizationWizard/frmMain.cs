@@ -264,8 +264,7 @@ namespace WebsiteOptimizationWizard
 
       if (result == DialogResult.OK)
       {
-        bool createResult = newForm.bCreateResult;
-        if (createResult)
+        if (newForm.bCreateResult)
         {
           created = true;
         }
@@ -912,8 +911,7 @@ namespace WebsiteOptimizationWizard
 
     private void ItemHelpAbout_Click(object sender, EventArgs e)
     {
-      frmAbout aboutForm = new frmAbout();
-      aboutForm.ShowDialog();
+      new frmAbout().ShowDialog();
     }
 
     /// <summary>
