@@ -264,8 +264,7 @@ namespace WebsiteOptimizationWizard
 
       if (result == DialogResult.OK)
       {
-        bool createResult = newForm.bCreateResult;
-        if (createResult)
+        if (newForm.bCreateResult)
         {
           created = true;
         }
@@ -399,7 +398,7 @@ namespace WebsiteOptimizationWizard
       }
       catch (Exception ex)
       {
-        MessageBoxEx.Show(ex.Message.ToString());
+        MessageBoxEx.Show(ex.Message);
         return -1;
       }
     }
@@ -408,7 +407,7 @@ namespace WebsiteOptimizationWizard
     {
       int tabIndex = -1;
 
-      GridRow row = e.GridRow as GridRow;
+      GridRow row = e.GridRow;
 
       if (row != null)
       {
@@ -912,8 +911,7 @@ namespace WebsiteOptimizationWizard
 
     private void ItemHelpAbout_Click(object sender, EventArgs e)
     {
-      frmAbout aboutForm = new frmAbout();
-      aboutForm.ShowDialog();
+      new frmAbout().ShowDialog();
     }
 
     /// <summary>
