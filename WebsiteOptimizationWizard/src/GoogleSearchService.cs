@@ -8,19 +8,19 @@ using DevComponents.DotNetBar;
 /// </summary>
 internal class GoogleSearchService
 {
-    public static List<SearchItem> SearchGoogle(string SearchTerms, int seitenanzahl, string CLanguage)
+    public static List<SearchItem> SearchGoogle(string SearchTerms, int seitenanzahl, string languageCode)
     {
         List<SearchItem> returnValue = new List<SearchItem>();
         dalmeTia.Search.Types.Language SelectedLanguage;
 
         // Only "en" selects English. Every other code, including null, falls back to German.
-        if (CLanguage == "de")
+        if (languageCode == "de")
         {
             SelectedLanguage = dalmeTia.Search.Types.Language.German;
         }
         else
         {
-            if (CLanguage == "en")
+            if (languageCode == "en")
             {
                 SelectedLanguage = dalmeTia.Search.Types.Language.English;
             }
@@ -40,11 +40,11 @@ internal class GoogleSearchService
 
             // Asks for one page of 10 results per loop. A page count of 0 or less sends no query
             // and returns an empty list.
-            for (int s = 1; s <= seitenanzahl; s++)
+            for (int page = 1; page <= seitenanzahl; page++)
             {
                 dalmeTia.Search.SearchQuery query = new dalmeTia.Search.SearchQuery();
                 query.SearchTerms = SearchTerms;
-                query.Page = new dalmeTia.Search.Types.Page(Convert.ToUInt32(s), Convert.ToUInt32(10));
+                query.Page = new dalmeTia.Search.Types.Page(Convert.ToUInt32(page), Convert.ToUInt32(10));
                 query.Language = SelectedLanguage;
 
 
@@ -57,7 +57,7 @@ internal class GoogleSearchService
         }
         catch(Exception e)
         {
-            MessageBoxEx.Show(e.Message.ToString());
+            MessageBoxEx.Show(e.Message);
             return null;
         }
         
