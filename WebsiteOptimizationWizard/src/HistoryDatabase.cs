@@ -15,31 +15,31 @@ internal class HistoryDatabase
 		{
 			// The database path is the data folder plus the State.ProjectName value between two fixed
 			// pieces, so the file location depends on that state value.
-			string connectionString = AppHost.DataFolder + StringLookup.apw(14435) + AppHost.State.ProjectName + StringLookup.apw(14461);
+			string databasePath = AppHost.DataFolder + StringLookup.apw(14435) + AppHost.State.ProjectName + StringLookup.apw(14461);
 			try
 			{
-				using (SQLiteConnection sQLiteConnection = new SQLiteConnection(StringLookup.apw(14452) + connectionString))
+				using (SQLiteConnection sQLiteConnection = new SQLiteConnection(StringLookup.apw(14452) + databasePath))
 				{
 					sQLiteConnection.Open();
 					SQLiteCommand sQLiteCommand = new SQLiteCommand(StringLookup.apw(32233), sQLiteConnection);
 					sQLiteCommand.Parameters.Add(new SQLiteParameter(StringLookup.apw(3677), name));
 					sQLiteCommand.Parameters.Add(new SQLiteParameter(StringLookup.apw(3744), data));
-					sQLiteCommand.Parameters.Add(new SQLiteParameter(StringLookup.apw(13175), Convert.ToInt32(id)));
-					sQLiteCommand.Parameters.Add(new SQLiteParameter(StringLookup.apw(3666), Convert.ToInt32(type)));
+					sQLiteCommand.Parameters.Add(new SQLiteParameter(StringLookup.apw(13175), id));
+					sQLiteCommand.Parameters.Add(new SQLiteParameter(StringLookup.apw(3666), type));
 					sQLiteCommand.ExecuteNonQuery();
 					sQLiteConnection.Close();
 				}
 			}
 			catch (Exception ex)
 			{
-				MessageBoxEx.Show(ex.Message.ToString());
+				MessageBoxEx.Show(ex.Message);
 				return false;
 			}
 			return true;
 		}
 		catch (Exception ex2)
 		{
-			MessageBoxEx.Show(Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex2.Message.ToString(), Resources.LocalizedText089, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+			MessageBoxEx.Show(Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex2.Message, Resources.LocalizedText089, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			return false;
 		}
 	}
@@ -53,20 +53,20 @@ internal class HistoryDatabase
 	{
 		try
 		{
-			string connectionString = AppHost.DataFolder + StringLookup.apw(14435) + AppHost.State.ProjectName + StringLookup.apw(14461);
+			string databasePath = AppHost.DataFolder + StringLookup.apw(14435) + AppHost.State.ProjectName + StringLookup.apw(14461);
 			try
 			{
-				using (SQLiteConnection sQLiteConnection = new SQLiteConnection(StringLookup.apw(14452) + connectionString))
+				using (SQLiteConnection sQLiteConnection = new SQLiteConnection(StringLookup.apw(14452) + databasePath))
 				{
 					sQLiteConnection.Open();
 					SQLiteCommand sQLiteCommand = new SQLiteCommand(StringLookup.apw(31293), sQLiteConnection);
-					sQLiteCommand.Parameters.Add(new SQLiteParameter(StringLookup.apw(13175), Convert.ToInt32(id)));
+					sQLiteCommand.Parameters.Add(new SQLiteParameter(StringLookup.apw(13175), id));
 					sQLiteCommand.ExecuteNonQuery();
 					SQLiteCommand sQLiteCommand2 = new SQLiteCommand(StringLookup.apw(31259), sQLiteConnection);
-					sQLiteCommand2.Parameters.Add(new SQLiteParameter(StringLookup.apw(13175), Convert.ToInt32(id)));
+					sQLiteCommand2.Parameters.Add(new SQLiteParameter(StringLookup.apw(13175), id));
 					sQLiteCommand2.ExecuteNonQuery();
 					SQLiteCommand sQLiteCommand3 = new SQLiteCommand(StringLookup.apw(31350), sQLiteConnection);
-					sQLiteCommand3.Parameters.Add(new SQLiteParameter(StringLookup.apw(13175), Convert.ToInt32(id)));
+					sQLiteCommand3.Parameters.Add(new SQLiteParameter(StringLookup.apw(13175), id));
 					sQLiteCommand3.ExecuteNonQuery();
 					sQLiteConnection.Close();
 				}
@@ -75,13 +75,13 @@ internal class HistoryDatabase
 			}
 			catch (Exception ex)
 			{
-				MessageBoxEx.Show(ex.Message.ToString());
+				MessageBoxEx.Show(ex.Message);
 				return false;
 			}
 		}
 		catch (Exception ex2)
 		{
-			MessageBoxEx.Show(Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex2.Message.ToString(), Resources.LocalizedText089, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
+			MessageBoxEx.Show(Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex2.Message, Resources.LocalizedText089, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
 			return false;
 		}
 	}
