@@ -78,16 +78,16 @@ class ProjectDatabase
                     Con.Close();
                 }
             }
-            catch (System.Exception w)
+            catch (System.Exception ex)
             {
-                MessageBoxEx.Show(w.Message.ToString());                    
+                MessageBoxEx.Show(ex.Message);                    
                 return false;
             }
             return true;
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089,  MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex.Message, Properties.Resources.LocalizedText089,  MessageBoxButtons.OK, MessageBoxIcon.Error);
             return false;
         }
     }
@@ -107,9 +107,9 @@ class ProjectDatabase
                 Con.Close();
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             return false;
         }
         return true;
@@ -147,9 +147,9 @@ class ProjectDatabase
                 return true;
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             return false;
         }
     }
@@ -221,9 +221,9 @@ class ProjectDatabase
             // The number of rows read, 0 for a project without URLs. -1 means an error.
             return i;
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             return -1;
         }
 
@@ -261,9 +261,9 @@ class ProjectDatabase
                 Con.Close();
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             
         }
 
@@ -305,9 +305,9 @@ class ProjectDatabase
                 return data;
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             // Returns null on failure but an empty list when there are simply no rows. Callers
             // must tell the two apart.
             return null;
@@ -335,11 +335,11 @@ class ProjectDatabase
                 Con.Close();
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
             // If reading the stored addresses fails, the import still runs with an empty list, so
             // every entry counts as new.
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
         }
 
         // The stored addresses are read before any insert. Duplicates inside the same urls list
@@ -405,18 +405,18 @@ class ProjectDatabase
                     Con.Close();
                 }
             }
-            catch (System.Exception St)
+            catch (System.Exception ex)
             {
                 // Rows written before the failure stay in the database.
-                MessageBoxEx.Show(St.Message.ToString());
+                MessageBoxEx.Show(ex.Message);
                 return false;
             }
 
             return true;
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex.Message, Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return false;
         }
     }
@@ -445,9 +445,9 @@ class ProjectDatabase
                 Con.Close();
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
         }
 
         bool TC = true;
@@ -492,17 +492,17 @@ class ProjectDatabase
                     Con.Close();
                 }
             }
-            catch (System.Exception St)
+            catch (System.Exception ex)
             {
-                MessageBoxEx.Show(St.Message.ToString());
+                MessageBoxEx.Show(ex.Message);
                 return false;
             }
 
             return true;
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex.Message, Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return false;
         }
     }        
@@ -538,9 +538,9 @@ class ProjectDatabase
             }
             return report;
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             // An empty string is returned both on error and when there are no rows.
             return "";
         }
@@ -570,14 +570,14 @@ class ProjectDatabase
                     Con.Close();
                 }
             }
-            catch (System.Exception St)
+            catch (System.Exception ex)
             {
-                MessageBoxEx.Show(St.Message.ToString());
+                MessageBoxEx.Show(ex.Message);
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex.Message, Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
 }
