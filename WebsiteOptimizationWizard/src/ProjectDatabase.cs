@@ -124,22 +124,22 @@ class ProjectDatabase
                 Con.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectProject, Con))
                 {
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
                         // Every row overwrites the same state, so the last row read wins. If there
                         // are no rows, the state is left unchanged but true is still returned.
-                        while (SR.Read())
+                        while (reader.Read())
                         {
-                            AppHost.State.Domain = SR["DMN"].ToString();
+                            AppHost.State.Domain = reader["DMN"].ToString();
                             // ProjectName is set only when a row is read. The other methods build
                             // their database path from it, so after loading a project with no rows
                             // they still use the previous project.
                             AppHost.State.ProjectName = projectName;
-                            AppHost.State.Description = SR["CD"].ToString();
+                            AppHost.State.Description = reader["CD"].ToString();
                             // Convert.ToDateTime throws on a null AT value. That lands in the
                             // catch block, and the method returns false after some fields have
                             // already been set.
-                            AppHost.State.AddedAt= Convert.ToDateTime(SR["AT"]);
+                            AppHost.State.AddedAt= Convert.ToDateTime(reader["AT"]);
                         }
                     }
                 }
@@ -172,13 +172,13 @@ class ProjectDatabase
                 Con.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectOwnUrls, Con))
                 {
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {
                             IND_T1 = true;
                             IND_T2 = true;
-                            URL_TEMP = SR["C"].ToString();
+                            URL_TEMP = reader["C"].ToString();
                             // An empty C column is shown with placeholder text in red, so the cell
                             // is never blank.
                             if (URL_TEMP == "")
@@ -189,15 +189,15 @@ class ProjectDatabase
                             // A STAT of -1 gets the placeholder text in red and marks the row. Any
                             // other STAT must be a key in PageNamesById, or the lookup throws and
                             // the whole refresh reports -1.
-                            if (Convert.ToInt32(SR["STAT"]) == -1) {
+                            if (Convert.ToInt32(reader["STAT"]) == -1) {
                                 KY = Properties.Resources.LocalizedText241;
                                 IND_T2 = false;
                             }
                             else
                             {
-                                KY = AppHost.PageNamesById[Convert.ToInt32(SR["STAT"])];
+                                KY = AppHost.PageNamesById[Convert.ToInt32(reader["STAT"])];
                             }                                
-                            GridRow row = new GridRow(Convert.ToInt32(SR["U"]), SR["URL"].ToString(), URL_TEMP, KY, Convert.ToDouble(SR["PL"]), SR["DOWN"].ToString(), Convert.ToInt32(SR["STAT"]));
+                            GridRow row = new GridRow(Convert.ToInt32(reader["U"]), reader["URL"].ToString(), URL_TEMP, KY, Convert.ToDouble(reader["PL"]), reader["DOWN"].ToString(), Convert.ToInt32(reader["STAT"]));
                             row.Cells[1].CellStyles.Default.SymbolDef.Symbol = "<font face='wst_pageloadtime' size='11' color='#077BDB'>A</font>";
                             if (IND_T1 == false)
                             {
@@ -245,13 +245,13 @@ class ProjectDatabase
                     // are filled in, and the middle columns stay blank.
                     cmd.Parameters.Add(new SQLiteParameter("@REF", referenceId));                    
 
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {                                
                               // PL is shown with the general format, so a value of 1.5 appears as
                               // "1.5" in the current culture.
-                              GridRow row = new GridRow(Convert.ToInt32(SR["U"]), SR["URL"].ToString(), SR["C"].ToString(), "", "", "", "", "", "", "", "", string.Format("{0:G}", SR["PL"]), SR["DOWN"].ToString());
+                              GridRow row = new GridRow(Convert.ToInt32(reader["U"]), reader["URL"].ToString(), reader["C"].ToString(), "", "", "", "", "", "", "", "", string.Format("{0:G}", reader["PL"]), reader["DOWN"].ToString());
                               row.Cells[1].CellStyles.Default.SymbolDef.Symbol = "<font face='wst_pageloadtime' size='11' color='#929292'>A</font>";
                               grid.Rows.Add(row);
                               i++;                                
@@ -279,24 +279,24 @@ class ProjectDatabase
                 Con.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectCheckedOwnUrls, Con))
                 {
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {
                             AnalyzeProjectURLData Record = new AnalyzeProjectURLData();
-                            Record.URLID = Convert.ToInt32(SR["ID"]);
-                            Record.URL = SR["URL"].ToString();
-                            Record.Keyword = SR["KEYW"].ToString();
-                            Record.MetaTitle = SR["MT"].ToString();
-                            Record.MetaDescription = SR["MD"].ToString();
+                            Record.URLID = Convert.ToInt32(reader["ID"]);
+                            Record.URL = reader["URL"].ToString();
+                            Record.Keyword = reader["KEYW"].ToString();
+                            Record.MetaTitle = reader["MT"].ToString();
+                            Record.MetaDescription = reader["MD"].ToString();
                             // HF is split on the separator the check joined the H1 list with.
-                            Record.H1 = AppHost.SplitStrings(SR["HF"].ToString(), Properties.Settings.Default.ElementDelimeter);
-                            Record.Text = SR["CONT"].ToString();
-                            Record.Canonical = SR["LC"].ToString();
+                            Record.H1 = AppHost.SplitStrings(reader["HF"].ToString(), Properties.Settings.Default.ElementDelimeter);
+                            Record.Text = reader["CONT"].ToString();
+                            Record.Canonical = reader["LC"].ToString();
                             // Shingles is filled with an empty array instead of being left null,
                             // so callers can enumerate it without a null check.
                             Record.Shingles = new string[] { };
-                            Record.PageLoadTime = Convert.ToDouble(SR["PL"]);
+                            Record.PageLoadTime = Convert.ToDouble(reader["PL"]);
                             data.Add(Record);
                         }
                     }
@@ -324,11 +324,11 @@ class ProjectDatabase
                 Con.Open();
                 using (var cmd = new SQLiteCommand(Properties.Resources.SelectOwnUrlAddresses, Con))
                 {                        
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {
-                            existing.Add(SR["URL"].ToString());
+                            existing.Add(reader["URL"].ToString());
                         }
                     }
                 }
@@ -434,11 +434,11 @@ class ProjectDatabase
                     // The stored addresses are read only for this referenceId, so the same address
                     // under another reference is not treated as a duplicate.
                     cmd.Parameters.Add(new SQLiteParameter("@REF", Convert.ToInt32(referenceId)));
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {
-                            existing.Add(SR["URL"].ToString());
+                            existing.Add(reader["URL"].ToString());
                         }
                     }
                 }
@@ -518,12 +518,12 @@ class ProjectDatabase
                 using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectCompetitorLoadTimes, Con))
                 {
                     cmd.Parameters.Add(new SQLiteParameter("@REF", Convert.ToInt32(referenceId)));
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {
-                             double V1 = Convert.ToDouble(SR["PL"]);
-                             string URL = string.Format("{0:G}", SR["URL"]);                                 
+                             double V1 = Convert.ToDouble(reader["PL"]);
+                             string URL = string.Format("{0:G}", reader["URL"]);                                 
                              // The load time in seconds with four decimals.
                              var loadTimeText = string.Format("<html><Font=\"Arial\"><left>{0:F4}", V1);
                              // Each page adds one line made of three resource fragments around the
