@@ -157,11 +157,11 @@ class ProjectDatabase
     {            
         string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";
 
-        string URL_TEMP = "";
-        string KY = "";
-        bool IND_T1 = true;
-        bool IND_T2 = true;
-        int i = 0;
+        string keyword = "";
+        string categoryName = "";
+        bool hasKeyword = true;
+        bool hasCategory = true;
+        int count = 0;
         try
         {
             // The rows are cleared before the database is opened. If the read fails, the grid
@@ -176,50 +176,50 @@ class ProjectDatabase
                     {
                         while (reader.Read())
                         {
-                            IND_T1 = true;
-                            IND_T2 = true;
-                            URL_TEMP = reader["C"].ToString();
+                            hasKeyword = true;
+                            hasCategory = true;
+                            keyword = reader["C"].ToString();
                             // An empty C column is shown with placeholder text in red, so the cell
                             // is never blank.
-                            if (URL_TEMP == "")
+                            if (keyword == "")
                             {
-                                URL_TEMP = Properties.Resources.LocalizedText244;
-                                IND_T1 = false;
+                                keyword = Properties.Resources.LocalizedText244;
+                                hasKeyword = false;
                             }
                             // A STAT of -1 gets the placeholder text in red and marks the row. Any
                             // other STAT must be a key in PageNamesById, or the lookup throws and
                             // the whole refresh reports -1.
                             if (Convert.ToInt32(reader["STAT"]) == -1) {
-                                KY = Properties.Resources.LocalizedText241;
-                                IND_T2 = false;
+                                categoryName = Properties.Resources.LocalizedText241;
+                                hasCategory = false;
                             }
                             else
                             {
-                                KY = AppHost.PageNamesById[Convert.ToInt32(reader["STAT"])];
+                                categoryName = AppHost.PageNamesById[Convert.ToInt32(reader["STAT"])];
                             }                                
-                            GridRow row = new GridRow(Convert.ToInt32(reader["U"]), reader["URL"].ToString(), URL_TEMP, KY, Convert.ToDouble(reader["PL"]), reader["DOWN"].ToString(), Convert.ToInt32(reader["STAT"]));
+                            GridRow row = new GridRow(Convert.ToInt32(reader["U"]), reader["URL"].ToString(), keyword, categoryName, Convert.ToDouble(reader["PL"]), reader["DOWN"].ToString(), Convert.ToInt32(reader["STAT"]));
                             row.Cells[1].CellStyles.Default.SymbolDef.Symbol = "<font face='wst_pageloadtime' size='11' color='#077BDB'>A</font>";
-                            if (IND_T1 == false)
+                            if (hasKeyword == false)
                             {
                                 row.Cells[2].CellStyles.Default.TextColor = Color.Red;
                                 // A Tag of -1 marks a row with a missing C value or a STAT of -1.
                                 // Rows without a problem keep a null Tag.
-                                row.Tag= Convert.ToInt32(-1);
+                                row.Tag= -1;
                             }
-                            if (IND_T2 == false)
+                            if (hasCategory == false)
                             {
                                 row.Cells[3].CellStyles.Default.TextColor = Color.Red;
-                                row.Tag = Convert.ToInt32(-1);
+                                row.Tag = -1;
                             }
                             grid.Rows.Add(row);
-                            i++;
+                            count++;
                         }
                     }
                 }
                 Con.Close();
             }
             // The number of rows read, 0 for a project without URLs. -1 means an error.
-            return i;
+            return count;
         }
         catch (System.Exception ex)
         {
