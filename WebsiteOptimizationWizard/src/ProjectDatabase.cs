@@ -313,7 +313,7 @@ class ProjectDatabase
             return null;
         }
     }
-    public static bool ImportUrls(List<string> urls, int reportId, bool allowExisting)
+    public static bool ImportUrls(List<string> urls, int categoryId, bool allowExisting)
     {
         List<String> existing = new List<string>();
         string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";            
@@ -344,8 +344,8 @@ class ProjectDatabase
 
         // The stored addresses are read before any insert. Duplicates inside the same urls list
         // are therefore not detected and are all inserted.
-        string AZ = "";
-        bool TC = true;
+        string keyword = "";
+        bool insert = true;
 
         try
         {
@@ -357,43 +357,43 @@ class ProjectDatabase
                     using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.InsertUrl, Con);
                     for (int i = 0; i <= urls.Count - 1; i++)
                     {
-                        TC = true;
+                        insert = true;
                         // Each entry is "address" or "address|value". Only the part before the
                         // first bar is checked against stored addresses.
-                        var tmass = urls[i].Split('|');
+                        var parts = urls[i].Split('|');
                         // If the address is already stored, it is re-inserted only when
                         // allowExisting is true. A new address is always inserted.
-                        if (existing.Contains(tmass[0]) & allowExisting == true)
+                        if (existing.Contains(parts[0]) & allowExisting == true)
                         {
-                            TC = true;
+                            insert = true;
                         }
-                        else if (existing.Contains(tmass[0]) & allowExisting == false)
+                        else if (existing.Contains(parts[0]) & allowExisting == false)
                         {
-                            TC = false;
+                            insert = false;
                         }
-                        else if (existing.Contains(tmass[0]) != true)
+                        else if (existing.Contains(parts[0]) != true)
                         {
-                            TC = true;
+                            insert = true;
                         }
 
                         // The second part becomes @C only when there is exactly one bar. With no
                         // bar, or with more than one, @C is empty.
-                        if (tmass.Count() == 2)
+                        if (parts.Count() == 2)
                         {
-                            AZ = tmass[1];
+                            keyword = parts[1];
                         }
                         else
                         {
-                            AZ = "";
+                            keyword = "";
                         }
                         
-                        if (TC)
+                        if (insert)
                         {
                             // Own URLs have no source row (@UR -1).
                             cmd.Parameters.Clear();
-                            cmd.Parameters.Add(new SQLiteParameter("@URL", tmass[0]));
-                            cmd.Parameters.Add(new SQLiteParameter("@REP", Convert.ToInt32(reportId)));
-                            cmd.Parameters.Add(new SQLiteParameter("@C", AZ));
+                            cmd.Parameters.Add(new SQLiteParameter("@URL", parts[0]));
+                            cmd.Parameters.Add(new SQLiteParameter("@REP", categoryId));
+                            cmd.Parameters.Add(new SQLiteParameter("@C", keyword));
                             cmd.Parameters.Add(new SQLiteParameter("@PL", Convert.ToInt32(0)));
                             cmd.Parameters.Add(new SQLiteParameter("@QUA", Convert.ToInt32(-1)));
                             cmd.Parameters.Add(new SQLiteParameter("@UR", Convert.ToInt32(-1)));
@@ -420,7 +420,7 @@ class ProjectDatabase
             return false;
         }
     }
-    public static bool ImportUrlsWithSource(List<string> urls, int referenceId, string TYP_U)
+    public static bool ImportUrlsWithSource(List<string> urls, int referenceId, string keyword)
     {
         List<String> existing = new List<string>();
         string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";            
@@ -433,7 +433,7 @@ class ProjectDatabase
                 {
                     // The stored addresses are read only for this referenceId, so the same address
                     // under another reference is not treated as a duplicate.
-                    cmd.Parameters.Add(new SQLiteParameter("@REF", Convert.ToInt32(referenceId)));
+                    cmd.Parameters.Add(new SQLiteParameter("@REF", referenceId));
                     using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
                         while (reader.Read())
@@ -450,7 +450,7 @@ class ProjectDatabase
             MessageBoxEx.Show(ex.Message);
         }
 
-        bool TC = true;
+        bool insert = true;
                     
         try
         {
@@ -462,26 +462,26 @@ class ProjectDatabase
                     using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.InsertUrl, Con);
                     for (int i = 0; i <= urls.Count - 1; i++)
                     {
-                        TC = true;
-                        var tmass = urls[i].Split('|');
+                        insert = true;
+                        var parts = urls[i].Split('|');
 
-                        if (existing.Contains(tmass[0]))
+                        if (existing.Contains(parts[0]))
                         {
-                            TC = false;
+                            insert = false;
                         }
 
-                        if (TC)
+                        if (insert)
                         {
                             // As in ImportUrls, the part before the first bar is stored as the
                             // address, the same part that is compared with the stored addresses
                             // for this referenceId.
                             cmd.Parameters.Clear();
-                            cmd.Parameters.Add(new SQLiteParameter("@URL", tmass[0]));
+                            cmd.Parameters.Add(new SQLiteParameter("@URL", parts[0]));
                             // Rows imported here always carry -1 as @REP and link to the source
                             // through @UR instead; @QUA -1 marks them unchecked.
                             cmd.Parameters.Add(new SQLiteParameter("@REP", Convert.ToInt32(-1)));
-                            cmd.Parameters.Add(new SQLiteParameter("@C", TYP_U));
-                            cmd.Parameters.Add(new SQLiteParameter("@UR", Convert.ToInt32(referenceId)));
+                            cmd.Parameters.Add(new SQLiteParameter("@C", keyword));
+                            cmd.Parameters.Add(new SQLiteParameter("@UR", referenceId));
                             cmd.Parameters.Add(new SQLiteParameter("@PL", Convert.ToInt32(0)));
                             cmd.Parameters.Add(new SQLiteParameter("@QUA", Convert.ToInt32(-1)));
                             cmd.Parameters.Add(new SQLiteParameter("@DOWN", Convert.ToInt32(0)));
