@@ -18,7 +18,7 @@ class ProjectDatabase
 {
     public static List<String> GetProjectNames()
     {
-        List<String> res = new List<string>();
+        List<String> names = new List<string>();
         // Project names come from the files in the "Text data" folder; CreateProject writes one
         // there for each project whose database it puts in its own folder under DataFolder.
         Directory.CreateDirectory(AppHost.DataFolder + @"\Text data\");
@@ -28,18 +28,17 @@ class ProjectDatabase
             string file = Path.GetFileName(filePath);
             // Drops the last five characters, which are the ".data" extension, so "shop.data"
             // yields the project name "shop".
-            res.Add(file.Substring(0,file.Length - 5));                 
+            names.Add(file.Substring(0,file.Length - 5));                 
         }
 
-        return res;
+        return names;
     }
     public static bool ContainsWithSuffix(List<String> list, String value,String suffix)
     {
         // An empty suffix leaves value unchanged, so the check becomes a plain exact match.
         if (suffix != "")
         {
-            String st = value + suffix;
-            value = st;
+            value = value + suffix;
         }
         // The comparison is ordinal and case-sensitive, so "Site" does not match "site".
         for (int i = 0; i <= list.Count - 1; i++)
@@ -283,21 +282,21 @@ class ProjectDatabase
                     {
                         while (reader.Read())
                         {
-                            AnalyzeProjectURLData Record = new AnalyzeProjectURLData();
-                            Record.URLID = Convert.ToInt32(reader["ID"]);
-                            Record.URL = reader["URL"].ToString();
-                            Record.Keyword = reader["KEYW"].ToString();
-                            Record.MetaTitle = reader["MT"].ToString();
-                            Record.MetaDescription = reader["MD"].ToString();
+                            AnalyzeProjectURLData record = new AnalyzeProjectURLData();
+                            record.URLID = Convert.ToInt32(reader["ID"]);
+                            record.URL = reader["URL"].ToString();
+                            record.Keyword = reader["KEYW"].ToString();
+                            record.MetaTitle = reader["MT"].ToString();
+                            record.MetaDescription = reader["MD"].ToString();
                             // HF is split on the separator the check joined the H1 list with.
-                            Record.H1 = AppHost.SplitStrings(reader["HF"].ToString(), Properties.Settings.Default.ElementDelimeter);
-                            Record.Text = reader["CONT"].ToString();
-                            Record.Canonical = reader["LC"].ToString();
+                            record.H1 = AppHost.SplitStrings(reader["HF"].ToString(), Properties.Settings.Default.ElementDelimeter);
+                            record.Text = reader["CONT"].ToString();
+                            record.Canonical = reader["LC"].ToString();
                             // Shingles is filled with an empty array instead of being left null,
                             // so callers can enumerate it without a null check.
-                            Record.Shingles = new string[] { };
-                            Record.PageLoadTime = Convert.ToDouble(reader["PL"]);
-                            data.Add(Record);
+                            record.Shingles = new string[] { };
+                            record.PageLoadTime = Convert.ToDouble(reader["PL"]);
+                            data.Add(record);
                         }
                     }
                 }
@@ -517,19 +516,19 @@ class ProjectDatabase
                 Con.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectCompetitorLoadTimes, Con))
                 {
-                    cmd.Parameters.Add(new SQLiteParameter("@REF", Convert.ToInt32(referenceId)));
+                    cmd.Parameters.Add(new SQLiteParameter("@REF", referenceId));
                     using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
                         while (reader.Read())
                         {
-                             double V1 = Convert.ToDouble(reader["PL"]);
-                             string URL = string.Format("{0:G}", reader["URL"]);                                 
+                             double loadTime = Convert.ToDouble(reader["PL"]);
+                             string url = string.Format("{0:G}", reader["URL"]);                                 
                              // The load time in seconds with four decimals.
-                             var loadTimeText = string.Format("<html><Font=\"Arial\"><left>{0:F4}", V1);
+                             var loadTimeText = string.Format("<html><Font=\"Arial\"><left>{0:F4}", loadTime);
                              // Each page adds one line made of three resource fragments around the
                              // address and the formatted time. With no rows, an empty string is
                              // returned, the same as on error.
-                             report = report + Properties.Resources.ReportLineStart + URL + Properties.Resources.ReportLineSeparator + loadTimeText + Properties.Resources.ReportLineEnd + Environment.NewLine;
+                             report = report + Properties.Resources.ReportLineStart + url + Properties.Resources.ReportLineSeparator + loadTimeText + Properties.Resources.ReportLineEnd + Environment.NewLine;
 
                         }
                     }
