@@ -7,7 +7,7 @@ internal class ReportBuilder
 {
 	public static Dictionary<string, string> Templates = new Dictionary<string, string>();
 
-	public static string FillTemplate(Dictionary<string, string> dic)
+	public static string FillTemplate(Dictionary<string, string> replacements)
 	{
 		// The base template is picked by a fixed key, so Templates must be loaded before this is
 		// called or the indexer throws KeyNotFoundException.
@@ -29,7 +29,7 @@ internal class ReportBuilder
 		text = text.Replace(StringLookup.apw(3514), Resources.LocalizedText094);
 		// Caller pairs are applied in dictionary enumeration order, and a value inserted by one
 		// pair can be rewritten by a later pair whose key it contains.
-		foreach (KeyValuePair<string, string> item in dic)
+		foreach (KeyValuePair<string, string> item in replacements)
 		{
 			text = text.Replace(item.Key, item.Value);
 		}
@@ -112,7 +112,7 @@ internal class ReportBuilder
 	/// counts must be non-null because every one of them is read. The caller's pairs come last, so
 	/// they can replace any token still left in the text.
 	/// </summary>
-	public static string FillAnalysisReport(AnalyzeDocument document, string templateKey, Dictionary<string, string> dic, bool detailed)
+	public static string FillAnalysisReport(AnalyzeDocument document, string templateKey, Dictionary<string, string> replacements, bool detailed)
 	{
 		string text = Templates[templateKey];
 		text = ReplaceCommonTokens(text);
@@ -201,7 +201,7 @@ internal class ReportBuilder
 		text = text.Replace(StringLookup.apw(133), phrase.Value.ToString());
 		text = text.Replace(StringLookup.apw(225), document.Keyword);
 		text = text.Replace(StringLookup.apw(205), string.Format(StringLookup.apw(1224), document.KeywordDensity));
-		foreach (KeyValuePair<string, string> item in dic)
+		foreach (KeyValuePair<string, string> item in replacements)
 		{
 			text = text.Replace(item.Key, item.Value);
 		}
@@ -211,7 +211,7 @@ internal class ReportBuilder
 	/// <summary>
 	/// Always returns an empty string; none of the arguments are read.
 	/// </summary>
-	public static string FillBlankReport(AnalyzeDocument document, string templateKey, Dictionary<string, string> dic)
+	public static string FillBlankReport(AnalyzeDocument document, string templateKey, Dictionary<string, string> replacements)
 	{
 		return "";
 	}
