@@ -112,7 +112,7 @@ internal class ReportBuilder
 	/// counts must be non-null because every one of them is read. The caller's pairs come last, so
 	/// they can replace any token still left in the text.
 	/// </summary>
-	public static string FillAnalysisReport(AnalyzeDocument document, string templateKey, Dictionary<string, string> replacements, bool detailed)
+	public static string FillAnalysisReport(AnalyzeDocument document, string templateKey, Dictionary<string, string> replacements, bool compact)
 	{
 		string text = Templates[templateKey];
 		text = ReplaceCommonTokens(text);
@@ -170,16 +170,16 @@ internal class ReportBuilder
 		text = text.Replace(StringLookup.apw(583), (document.InternalImages.Count + document.ExternalImages.Count).ToString());
 		text = text.Replace(StringLookup.apw(672), document.InternalImages.Count.ToString());
 		text = text.Replace(StringLookup.apw(652), document.ExternalImages.Count.ToString());
-		// detailed and BaseURL are passed through unchanged, so internal and external rows are
+		// compact and BaseURL are passed through unchanged, so internal and external rows are
 		// built under the same settings.
-		text = text.Replace(StringLookup.apw(744), HtmlReportBuilder.BuildImageRows(document.InternalImages, document.Keyword, detailed, document.BaseURL));
-		text = text.Replace(StringLookup.apw(756), HtmlReportBuilder.BuildImageRows(document.ExternalImages, document.Keyword, detailed, document.BaseURL));
+		text = text.Replace(StringLookup.apw(744), HtmlReportBuilder.BuildImageRows(document.InternalImages, document.Keyword, compact, document.BaseURL));
+		text = text.Replace(StringLookup.apw(756), HtmlReportBuilder.BuildImageRows(document.ExternalImages, document.Keyword, compact, document.BaseURL));
 		text = text.Replace(StringLookup.apw(720), (document.InternalLinks.Count + document.ExternalLinks.Count).ToString());
 		text = text.Replace(StringLookup.apw(807), document.InternalLinks.Count.ToString());
 		text = text.Replace(StringLookup.apw(769), document.ExternalLinks.Count.ToString());
 		// The link lists are rendered by the same row builder that handles images.
-		text = text.Replace(StringLookup.apw(875), HtmlReportBuilder.BuildImageRows(document.InternalLinks, document.Keyword, detailed, document.BaseURL));
-		text = text.Replace(StringLookup.apw(886), HtmlReportBuilder.BuildImageRows(document.ExternalLinks, document.Keyword, detailed, document.BaseURL));
+		text = text.Replace(StringLookup.apw(875), HtmlReportBuilder.BuildImageRows(document.InternalLinks, document.Keyword, compact, document.BaseURL));
+		text = text.Replace(StringLookup.apw(886), HtmlReportBuilder.BuildImageRows(document.ExternalLinks, document.Keyword, compact, document.BaseURL));
 		// phrase is reused for all four keyword phrases. Each pair of Value tokens receives the
 		// same count.
 		StringIntResult phrase = default(StringIntResult);
