@@ -85,8 +85,8 @@ internal class HtmlReportBuilder
     public static String BuildImageRows(List<URLElements> urls, string keyword, Boolean compact, string baseUrl)
     {
         string result = "";
-        string firstText;
-        string secondText;
+        string relText;
+        string linkText;
 
         try
         {
@@ -117,31 +117,31 @@ internal class HtmlReportBuilder
                 // text. A null value is not equal to "" and goes to the highlighter.
                 if (urls[index].Rel == "")
                 {
-                    firstText = "<B><Big><font color=\"red\"><U><i>" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText003 + "</i></U></font></Big></B>";
+                    relText = "<B><Big><font color=\"red\"><U><i>" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText003 + "</i></U></font></Big></B>";
                 }
                 else
                 {
-                    firstText = HighlightMatches(urls[index].Rel, keyword);
+                    relText = HighlightMatches(urls[index].Rel, keyword);
                 }
 
                 if (urls[index].Text == "")
                 {
-                    secondText = "<B><Big><font color=\"red\"><U><i>" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText002 + "</i></U></font></Big></B>";
+                    linkText = "<B><Big><font color=\"red\"><U><i>" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText002 + "</i></U></font></Big></B>";
                 }
                 else
                 {
-                    secondText = HighlightMatches(urls[index].Text, keyword);
+                    linkText = HighlightMatches(urls[index].Text, keyword);
                 }
 
                 if (!compact)
                 {
                     // The full form adds the absolutized link and the application folder with its
                     // last character cut off. That cut assumes AppHost.AppFolder is not empty.
-                    result = result + "NO : " + WebUtility.HtmlEncode(urls[index].Url) + " - METAURL : " + "<A HREF=\"" + WebUtility.HtmlEncode(prefix + urls[index].Url) + "\">" + "</A>" + " - KEYS : " + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + " - " + firstText + " - " + secondText + "</br>";
+                    result = result + "NO : " + WebUtility.HtmlEncode(urls[index].Url) + " - METAURL : " + "<A HREF=\"" + WebUtility.HtmlEncode(prefix + urls[index].Url) + "\">" + "</A>" + " - KEYS : " + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + " - " + relText + " - " + linkText + "</br>";
                 }
                 else
                 {
-                    result = result + "NO : " + WebUtility.HtmlEncode(urls[index].Url) + " - " + firstText + " - " + secondText + "</br>";
+                    result = result + "NO : " + WebUtility.HtmlEncode(urls[index].Url) + " - " + relText + " - " + linkText + "</br>";
                 }
             }
             return result;
