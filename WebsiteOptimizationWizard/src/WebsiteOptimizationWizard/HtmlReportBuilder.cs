@@ -32,7 +32,7 @@ internal class HtmlReportBuilder
         }
         catch (Exception ex)
         {
-            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message.ToString());
+            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message);
             return "";
         }
 
@@ -71,7 +71,7 @@ internal class HtmlReportBuilder
         }
         catch (Exception ex)
         {
-            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message.ToString());
+            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message);
             summary.Element = null;
             summary.Value = -1;
             return summary;
@@ -148,7 +148,7 @@ internal class HtmlReportBuilder
         }
         catch (Exception ex)
         {
-            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message.ToString());
+            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message);
             return "";
         }
 
@@ -212,7 +212,7 @@ internal class HtmlReportBuilder
         }
         catch (Exception ex)
         {
-            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message.ToString());
+            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message);
             return "";
         }
     }
@@ -258,14 +258,14 @@ internal class HtmlReportBuilder
         result = result + "<ul>";
         for (int index = 0; index <= initialTags.Count - 1; index++)
         {
-            result = result + "<li>" + HighlightMatches(initialTags[index].ToString(), keyword) + "</li>";
+            result = result + "<li>" + HighlightMatches(initialTags[index], keyword) + "</li>";
         }
         result = result + "</ul>";
         result = result + "<B>" + "New Generated Tags - Title - Description - H1" + "</B>";
         result = result + "<ul>";
         for (int index = 0; index <= generatedTags.Count - 1; index++)
         {
-            result = result + "<li>" + HighlightMatches(generatedTags[index].ToString(), keyword) + "</li>";
+            result = result + "<li>" + HighlightMatches(generatedTags[index], keyword) + "</li>";
         }
         result = result + "</ul>";
         return result;
@@ -345,7 +345,7 @@ internal class HtmlReportBuilder
         }
         catch (Exception ex)
         {
-            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message.ToString());
+            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message);
             return "";
         }
     }
