@@ -16,314 +16,314 @@ internal class SeoReportBuilder
     /// Groups pages whose titles match without regard to case and writes one HTML block per shared
     /// title. Each group is listed in the order the duplicate was first found.
     /// </summary>
-    public static string BuildDuplicateMetaTitlesReport(List<AnalyzeProjectURLData> result)
+    public static string BuildDuplicateMetaTitlesReport(List<AnalyzeProjectURLData> pages)
     {
-        string ret = "";
-        string str = "";
-        string tmp = "";
-        List<string> strList = new List<string>();
-        List<string> strDupes = new List<string>();
-        for (int i = 0; i <= result.Count - 1; i++)
+        string report = "";
+        string header = "";
+        string rows = "";
+        List<string> seen = new List<string>();
+        List<string> duplicates = new List<string>();
+        for (int i = 0; i <= pages.Count - 1; i++)
         {
-            // The first pass records every title that occurs more than once. strDupes keeps each
+            // The first pass records every title that occurs more than once. duplicates keeps each
             // such title once, however many pages share it.
-            if (strList.Contains(result[i].MetaTitle.ToLower()))
+            if (seen.Contains(pages[i].MetaTitle.ToLower()))
             {
-                if (!strDupes.Contains(result[i].MetaTitle.ToLower()))
+                if (!duplicates.Contains(pages[i].MetaTitle.ToLower()))
                 {
-                    strDupes.Add(result[i].MetaTitle.ToLower());
+                    duplicates.Add(pages[i].MetaTitle.ToLower());
                 }
             }
             else
             {
-                strList.Add(result[i].MetaTitle.ToLower());
+                seen.Add(pages[i].MetaTitle.ToLower());
             }
         }
-        for (int j = 0; j <= strDupes.Count - 1; j++)
+        for (int j = 0; j <= duplicates.Count - 1; j++)
         {
-            tmp = "";
-            for (int i = 0; i <= result.Count - 1; i++)
+            rows = "";
+            for (int i = 0; i <= pages.Count - 1; i++)
             {
-                if (strDupes[j].ToString() == result[i].MetaTitle.ToLower())
+                if (duplicates[j] == pages[i].MetaTitle.ToLower())
                 {
                     // The block header shows the original casing of the last matching page,
-                    // because str is overwritten on every match.
-                    str = Encode(result[i].MetaTitle);
+                    // because header is overwritten on every match.
+                    header = Encode(pages[i].MetaTitle);
                     // AppHost.AppFolder must not be empty, or Substring throws; its last character
                     // is cut off before it goes into the link.
-                    tmp = tmp + StringLookup.apw(6222) + Encode(result[i].URL) + StringLookup.apw(9715) + result[i].URLID.ToString() + StringLookup.apw(9715) + Encode(result[i].Keyword) + StringLookup.apw(6314) + Encode(result[i].URL) + StringLookup.apw(6317) + Encode(result[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
+                    rows = rows + StringLookup.apw(6222) + Encode(pages[i].URL) + StringLookup.apw(9715) + pages[i].URLID.ToString() + StringLookup.apw(9715) + Encode(pages[i].Keyword) + StringLookup.apw(6314) + Encode(pages[i].URL) + StringLookup.apw(6317) + Encode(pages[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
                 }
             }
-            if (tmp != "")
+            if (rows != "")
             {
-                string str1 = StringLookup.apw(6344);
-                str1 = str1 + StringLookup.apw(6434) + str + StringLookup.apw(6459);
-                str1 = str1 + StringLookup.apw(6454) + tmp + StringLookup.apw(6403);
-                ret += str1;
+                string block = StringLookup.apw(6344);
+                block = block + StringLookup.apw(6434) + header + StringLookup.apw(6459);
+                block = block + StringLookup.apw(6454) + rows + StringLookup.apw(6403);
+                report += block;
             }
         }
-        return ret;
+        return report;
     }
 
     /// <summary>
     /// When no page matches, this returns the StringLookup default text rather than an empty
     /// string.
     /// </summary>
-    public static string BuildEmptyMetaTitlesReport(List<AnalyzeProjectURLData> result)
+    public static string BuildEmptyMetaTitlesReport(List<AnalyzeProjectURLData> pages)
     {
-        string ret = StringLookup.apw(11757);
-        string str = "";
-        for (int i = 0; i <= result.Count - 1; i++)
+        string report = StringLookup.apw(11757);
+        string rows = "";
+        for (int i = 0; i <= pages.Count - 1; i++)
         {
-            if (result[i].MetaTitle == "")
+            if (pages[i].MetaTitle == "")
             {
-                str = str + StringLookup.apw(6222) + Encode(result[i].URL) + StringLookup.apw(9715) + result[i].URLID.ToString() + StringLookup.apw(9715) + Encode(result[i].Keyword) + StringLookup.apw(6314) + Encode(result[i].URL) + StringLookup.apw(6317) + Encode(result[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
+                rows = rows + StringLookup.apw(6222) + Encode(pages[i].URL) + StringLookup.apw(9715) + pages[i].URLID.ToString() + StringLookup.apw(9715) + Encode(pages[i].Keyword) + StringLookup.apw(6314) + Encode(pages[i].URL) + StringLookup.apw(6317) + Encode(pages[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
             }
         }
-        if (str != "")
+        if (rows != "")
         {
-            ret = StringLookup.apw(6507) + str + StringLookup.apw(6526);
+            report = StringLookup.apw(6507) + rows + StringLookup.apw(6526);
         }
-        return ret;
+        return report;
     }
 
-    public static string BuildDuplicateMetaDescriptionsReport(List<AnalyzeProjectURLData> result)
+    public static string BuildDuplicateMetaDescriptionsReport(List<AnalyzeProjectURLData> pages)
     {
-        string ret = "";
-        string str = "";
-        string tmp = "";
-        List<string> strList = new List<string> { };
-        List<string> strDupes = new List<string> { };
-        for (int i = 0; i <= result.Count - 1; i++)
+        string report = "";
+        string header = "";
+        string rows = "";
+        List<string> seen = new List<string> { };
+        List<string> duplicates = new List<string> { };
+        for (int i = 0; i <= pages.Count - 1; i++)
         {
             // Pages with an empty description are left out here; BuildEmptyMetaDescriptionsReport
             // lists them instead.
-            if (result[i].MetaDescription != "")
+            if (pages[i].MetaDescription != "")
             {
-                if (strList.Contains(result[i].MetaDescription.ToLower()))
+                if (seen.Contains(pages[i].MetaDescription.ToLower()))
                 {
-                    if (!strDupes.Contains(result[i].MetaDescription.ToLower()))
+                    if (!duplicates.Contains(pages[i].MetaDescription.ToLower()))
                     {
-                        strDupes.Add(result[i].MetaDescription.ToLower());
+                        duplicates.Add(pages[i].MetaDescription.ToLower());
                     }
                 }
                 else
                 {
-                    strList.Add(result[i].MetaDescription.ToLower());
+                    seen.Add(pages[i].MetaDescription.ToLower());
                 }
             }
         }
 
-        for (int j = 0; j <= strDupes.Count - 1; j++)
+        for (int j = 0; j <= duplicates.Count - 1; j++)
         {
-            tmp = "";
-            for (int i = 0; i <= result.Count - 1; i++)
+            rows = "";
+            for (int i = 0; i <= pages.Count - 1; i++)
             {
-                if (strDupes[j].ToString() == result[i].MetaDescription.ToLower())
+                if (duplicates[j] == pages[i].MetaDescription.ToLower())
                 {
-                    str = Encode(result[i].MetaDescription);
-                    tmp = tmp + StringLookup.apw(6222) + Encode(result[i].URL) + StringLookup.apw(9715) + result[i].URLID.ToString() + StringLookup.apw(9715) + Encode(result[i].Keyword) + StringLookup.apw(6314) + Encode(result[i].URL) + StringLookup.apw(6317) + Encode(result[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
+                    header = Encode(pages[i].MetaDescription);
+                    rows = rows + StringLookup.apw(6222) + Encode(pages[i].URL) + StringLookup.apw(9715) + pages[i].URLID.ToString() + StringLookup.apw(9715) + Encode(pages[i].Keyword) + StringLookup.apw(6314) + Encode(pages[i].URL) + StringLookup.apw(6317) + Encode(pages[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
                 }
             }
-            if (tmp != "")
+            if (rows != "")
             {
-                string str1 = StringLookup.apw(6344);
-                str1 = str1 + StringLookup.apw(6434) + str + StringLookup.apw(6459);
-                str1 = str1 + StringLookup.apw(6454) + tmp + StringLookup.apw(6403);
-                ret += str1;
+                string block = StringLookup.apw(6344);
+                block = block + StringLookup.apw(6434) + header + StringLookup.apw(6459);
+                block = block + StringLookup.apw(6454) + rows + StringLookup.apw(6403);
+                report += block;
             }
         }
-        return ret;
+        return report;
     }
 
-    public static string BuildEmptyMetaDescriptionsReport(List<AnalyzeProjectURLData> result)
+    public static string BuildEmptyMetaDescriptionsReport(List<AnalyzeProjectURLData> pages)
     {
-        string ret = StringLookup.apw(11757);
-        string str = "";
-        for (int i = 0; i <= result.Count - 1; i++)
+        string report = StringLookup.apw(11757);
+        string rows = "";
+        for (int i = 0; i <= pages.Count - 1; i++)
         {
-            if (result[i].MetaDescription == "")
+            if (pages[i].MetaDescription == "")
             {
-                str = str + StringLookup.apw(6222) + Encode(result[i].URL) + StringLookup.apw(9715) + result[i].URLID.ToString() + StringLookup.apw(9715) + Encode(result[i].Keyword) + StringLookup.apw(6314) + Encode(result[i].URL) + StringLookup.apw(6317) + Encode(result[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
+                rows = rows + StringLookup.apw(6222) + Encode(pages[i].URL) + StringLookup.apw(9715) + pages[i].URLID.ToString() + StringLookup.apw(9715) + Encode(pages[i].Keyword) + StringLookup.apw(6314) + Encode(pages[i].URL) + StringLookup.apw(6317) + Encode(pages[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
             }
         }
-        if (str != "")
+        if (rows != "")
         {
-            ret = StringLookup.apw(6507) + str + StringLookup.apw(6526);
+            report = StringLookup.apw(6507) + rows + StringLookup.apw(6526);
         }
 
-        return ret;
+        return report;
     }
 
-    public static string BuildDuplicateCanonicalsReport(List<AnalyzeProjectURLData> result)
+    public static string BuildDuplicateCanonicalsReport(List<AnalyzeProjectURLData> pages)
     {
-        string ret = "";
-        string str = "";
-        string tmp = "";
-        List<string> strList = new List<string> { };
-        List<string> strDupes = new List<string> { };
-        for (int i = 0; i <= result.Count - 1; i++)
+        string report = "";
+        string header = "";
+        string rows = "";
+        List<string> seen = new List<string> { };
+        List<string> duplicates = new List<string> { };
+        for (int i = 0; i <= pages.Count - 1; i++)
         {
             // Empty canonicals are skipped, so pages without one are never grouped together.
-            if (result[i].Canonical != "")
+            if (pages[i].Canonical != "")
             {
-                if (strList.Contains(result[i].Canonical.ToLower()))
+                if (seen.Contains(pages[i].Canonical.ToLower()))
                 {
-                    if (!strDupes.Contains(result[i].Canonical.ToLower()))
+                    if (!duplicates.Contains(pages[i].Canonical.ToLower()))
                     {
-                        strDupes.Add(result[i].Canonical.ToLower());
+                        duplicates.Add(pages[i].Canonical.ToLower());
                     }
                 }
                 else
                 {
-                    strList.Add(result[i].Canonical.ToLower());
+                    seen.Add(pages[i].Canonical.ToLower());
                 }
             }
         }
 
-        for (int j = 0; j <= strDupes.Count - 1; j++)
+        for (int j = 0; j <= duplicates.Count - 1; j++)
         {
-            tmp = "";
-            for (int i = 0; i <= result.Count - 1; i++)
+            rows = "";
+            for (int i = 0; i <= pages.Count - 1; i++)
             {
-                if (strDupes[j].ToString() == result[i].Canonical.ToLower())
+                if (duplicates[j] == pages[i].Canonical.ToLower())
                 {
-                    str = Encode(result[i].Canonical);
-                    tmp = tmp + StringLookup.apw(6222) + Encode(result[i].URL) + StringLookup.apw(9715) + result[i].URLID.ToString() + StringLookup.apw(9715) + Encode(result[i].Keyword) + StringLookup.apw(6314) + Encode(result[i].URL) + StringLookup.apw(6317) + Encode(result[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
+                    header = Encode(pages[i].Canonical);
+                    rows = rows + StringLookup.apw(6222) + Encode(pages[i].URL) + StringLookup.apw(9715) + pages[i].URLID.ToString() + StringLookup.apw(9715) + Encode(pages[i].Keyword) + StringLookup.apw(6314) + Encode(pages[i].URL) + StringLookup.apw(6317) + Encode(pages[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
                 }
             }
-            if (tmp != "")
+            if (rows != "")
             {
-                string str1 = StringLookup.apw(6344);
-                str1 = str1 + StringLookup.apw(6434) + str + StringLookup.apw(6459);
-                str1 = str1 + StringLookup.apw(6454) + tmp + StringLookup.apw(6403);
-                ret += str1;
+                string block = StringLookup.apw(6344);
+                block = block + StringLookup.apw(6434) + header + StringLookup.apw(6459);
+                block = block + StringLookup.apw(6454) + rows + StringLookup.apw(6403);
+                report += block;
             }
         }
-        return ret;
+        return report;
     }
 
     /// <summary>
     /// Only the first H1 of each page is compared; any further headings are ignored.
     /// </summary>
-    public static string BuildDuplicateH1Report(List<AnalyzeProjectURLData> result)
+    public static string BuildDuplicateH1Report(List<AnalyzeProjectURLData> pages)
     {
-        string ret = "";
-        string str = "";
-        string tmp = "";
-        List<string> strList = new List<string>();
-        List<string> strDupes = new List<string>();
-        for (int i = 0; i <= result.Count - 1; i++)
+        string report = "";
+        string header = "";
+        string rows = "";
+        List<string> seen = new List<string>();
+        List<string> duplicates = new List<string>();
+        for (int i = 0; i <= pages.Count - 1; i++)
         {
-            int el = result[i].H1.Count;
+            int el = pages[i].H1.Count;
             int j = 0;
             if (el > j)
             {
-                if (strList.Contains(result[i].H1[0].ToLower()))
+                if (seen.Contains(pages[i].H1[0].ToLower()))
                 {
-                    if (!strDupes.Contains(result[i].H1[0].ToLower()))
+                    if (!duplicates.Contains(pages[i].H1[0].ToLower()))
                     {
-                        strDupes.Add(result[i].H1[0].ToLower());
+                        duplicates.Add(pages[i].H1[0].ToLower());
                     }
                 }
                 else
                 {
-                    strList.Add(result[i].H1[0].ToLower());
+                    seen.Add(pages[i].H1[0].ToLower());
                 }
             }
         }
-        for (int j = 0; j <= strDupes.Count - 1; j++)
+        for (int j = 0; j <= duplicates.Count - 1; j++)
         {
-            tmp = "";
-            for (int i = 0; i <= result.Count - 1; i++)
+            rows = "";
+            for (int i = 0; i <= pages.Count - 1; i++)
             {
                 // The Count check is needed because pages without an H1 are still visited in this
                 // pass.
-                if (result[i].H1.Count > 0 && strDupes[j].ToString() == result[i].H1[0].ToLower())
+                if (pages[i].H1.Count > 0 && duplicates[j] == pages[i].H1[0].ToLower())
                 {
-                    str = Encode(result[i].H1[0]);
-                    tmp = tmp + StringLookup.apw(6222) + Encode(result[i].URL) + StringLookup.apw(9715) + result[i].URLID.ToString() + StringLookup.apw(9715) + Encode(result[i].Keyword) + StringLookup.apw(6314) + Encode(result[i].URL) + StringLookup.apw(6317) + Encode(result[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
+                    header = Encode(pages[i].H1[0]);
+                    rows = rows + StringLookup.apw(6222) + Encode(pages[i].URL) + StringLookup.apw(9715) + pages[i].URLID.ToString() + StringLookup.apw(9715) + Encode(pages[i].Keyword) + StringLookup.apw(6314) + Encode(pages[i].URL) + StringLookup.apw(6317) + Encode(pages[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
                 }
             }
-            if (tmp != "")
+            if (rows != "")
             {
-                string str1 = StringLookup.apw(6344);
-                str1 = str1 + StringLookup.apw(6434) + str + StringLookup.apw(6459);
-                str1 = str1 + StringLookup.apw(6454) + tmp + StringLookup.apw(6403);
-                ret += str1;
+                string block = StringLookup.apw(6344);
+                block = block + StringLookup.apw(6434) + header + StringLookup.apw(6459);
+                block = block + StringLookup.apw(6454) + rows + StringLookup.apw(6403);
+                report += block;
             }
         }
-        return ret;
+        return report;
     }
 
     /// <summary>
     /// Rows are produced only when Header equals the StringLookup value; any other Header returns
     /// the default text.
     /// </summary>
-    public static string BuildMissingH1ReportForKeyword(List<AnalyzeProjectURLData> result, string Header)
+    public static string BuildMissingH1ReportForKeyword(List<AnalyzeProjectURLData> pages, string Header)
     {
-        string ret = StringLookup.apw(11757);
-        string str = "";
-        for (int i = 0; i <= result.Count - 1; i++)
+        string report = StringLookup.apw(11757);
+        string rows = "";
+        for (int i = 0; i <= pages.Count - 1; i++)
         {
             if (Header == StringLookup.apw(10932))
             {
                 // A page counts as missing an H1 when it has no H1 at all or its first H1 is
                 // empty.
-                if (result[i].H1.Count == 0 || result[i].H1[0] == "")
+                if (pages[i].H1.Count == 0 || pages[i].H1[0] == "")
                 {
-                    str = str + StringLookup.apw(6222) + Encode(result[i].URL) + StringLookup.apw(9715) + result[i].URLID.ToString() + StringLookup.apw(9715) + Encode(result[i].Keyword) + StringLookup.apw(6314) + Encode(result[i].URL) + StringLookup.apw(6317) + Encode(result[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
+                    rows = rows + StringLookup.apw(6222) + Encode(pages[i].URL) + StringLookup.apw(9715) + pages[i].URLID.ToString() + StringLookup.apw(9715) + Encode(pages[i].Keyword) + StringLookup.apw(6314) + Encode(pages[i].URL) + StringLookup.apw(6317) + Encode(pages[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6288);
                 }
             }
         }
-        if (str != "")
+        if (rows != "")
         {
-            ret = StringLookup.apw(6507) + str + StringLookup.apw(6526);
+            report = StringLookup.apw(6507) + rows + StringLookup.apw(6526);
         }
-        return ret;
+        return report;
     }
 
-    public static string BuildSlowPagesReport(List<AnalyzeProjectURLData> result)
+    public static string BuildSlowPagesReport(List<AnalyzeProjectURLData> pages)
     {
-        string ret = "";
-        string str = "";
-        for (int i = 0; i <= result.Count - 1; i++)
+        string report = "";
+        string rows = "";
+        for (int i = 0; i <= pages.Count - 1; i++)
         {
             // Only pages with a load time strictly greater than 2 are listed.
-            if (result[i].PageLoadTime > 2)
+            if (pages[i].PageLoadTime > 2)
             {
-                str = str + StringLookup.apw(6516) + Encode(result[i].URL) + StringLookup.apw(9715) + result[i].URLID.ToString() + StringLookup.apw(9715) + Encode(result[i].Keyword) + StringLookup.apw(6314) + Encode(result[i].URL) + StringLookup.apw(6317) + Encode(result[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6484) + result[i].PageLoadTime.ToString() + StringLookup.apw(6459);
+                rows = rows + StringLookup.apw(6516) + Encode(pages[i].URL) + StringLookup.apw(9715) + pages[i].URLID.ToString() + StringLookup.apw(9715) + Encode(pages[i].Keyword) + StringLookup.apw(6314) + Encode(pages[i].URL) + StringLookup.apw(6317) + Encode(pages[i].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(6484) + pages[i].PageLoadTime.ToString() + StringLookup.apw(6459);
             }
         }
-        if (str != "")
+        if (rows != "")
         {
-            ret = StringLookup.apw(6344);
-            ret = ret + StringLookup.apw(6528) + str + StringLookup.apw(5671);
+            report = StringLookup.apw(6344);
+            report = report + StringLookup.apw(6528) + rows + StringLookup.apw(5671);
         }
-        return ret;
+        return report;
     }
 
     /// <summary>
     /// ValueMin and ValueMax are compared with the percentage from CalculateJaccardSimilarity, and
     /// both bounds are inclusive.
     /// </summary>
-    public static string BuildDuplicateContentReport(List<AnalyzeProjectURLData> result, int ValueMin, int ValueMax)
+    public static string BuildDuplicateContentReport(List<AnalyzeProjectURLData> pages, int ValueMin, int ValueMax)
     {
 
-        string ret = "";
-        float fCompareRes = 0F;
+        string report = "";
+        float similarity = 0F;
         string url = "";
-        string tmp = "";
+        string rows = "";
 
-        // Replaces the Shingles of every item in result, so the caller's objects are changed too.
-        CalculateShingles(ref result);
+        // Replaces the Shingles of every item in pages, so the caller's objects are changed too.
+        CalculateShingles(ref pages);
 
-        for (int i = 0; i <= result.Count - 1; i++)
+        for (int i = 0; i <= pages.Count - 1; i++)
         {
-            tmp = "";
-            for (int j = 0; j <= result.Count - 1; j++)
+            rows = "";
+            for (int j = 0; j <= pages.Count - 1; j++)
             {
-                fCompareRes = 0F;
+                similarity = 0F;
                 // The inner loop stops at the current page, so each page is compared only with the
                 // pages before it. Each pair is therefore reported once, under the later page.
                 if (i == j)
@@ -334,11 +334,11 @@ internal class SeoReportBuilder
                 // built.
                 try
                 {
-                    fCompareRes = CalculateJaccardSimilarity(result[i].Shingles, result[j].Shingles);
-                    if (fCompareRes >= ValueMin && fCompareRes <= ValueMax)
+                    similarity = CalculateJaccardSimilarity(pages[i].Shingles, pages[j].Shingles);
+                    if (similarity >= ValueMin && similarity <= ValueMax)
                     {
-                        url = Encode(result[i].URL);
-                        tmp = tmp + StringLookup.apw(5680) + Encode(result[j].URL) + StringLookup.apw(9715) + result[j].URLID.ToString() + StringLookup.apw(9715) + Encode(result[j].Keyword) + StringLookup.apw(6314) + Encode(result[j].URL) + StringLookup.apw(6317) + Encode(result[j].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(5730) + fCompareRes.ToString(StringLookup.apw(11192)) + StringLookup.apw(6459);
+                        url = Encode(pages[i].URL);
+                        rows = rows + StringLookup.apw(5680) + Encode(pages[j].URL) + StringLookup.apw(9715) + pages[j].URLID.ToString() + StringLookup.apw(9715) + Encode(pages[j].Keyword) + StringLookup.apw(6314) + Encode(pages[j].URL) + StringLookup.apw(6317) + Encode(pages[j].URL) + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(5730) + similarity.ToString(StringLookup.apw(11192)) + StringLookup.apw(6459);
                     }
                 }
                 catch
@@ -349,17 +349,17 @@ internal class SeoReportBuilder
 
             // A page gets a block only when at least one earlier page falls inside the similarity
             // range.
-            if (tmp != "")
+            if (rows != "")
             {
-                string str1 = StringLookup.apw(6344);
-                str1 += StringLookup.apw(5807);
-                str1 = str1 + StringLookup.apw(5824) + url + StringLookup.apw(9715) + result[i].URLID.ToString() + StringLookup.apw(9715) + Encode(result[i].Keyword) + StringLookup.apw(6314) + url + StringLookup.apw(5940) + url + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(5987);
-                str1 = str1 + tmp + StringLookup.apw(5671);
-                ret += str1;
+                string block = StringLookup.apw(6344);
+                block += StringLookup.apw(5807);
+                block = block + StringLookup.apw(5824) + url + StringLookup.apw(9715) + pages[i].URLID.ToString() + StringLookup.apw(9715) + Encode(pages[i].Keyword) + StringLookup.apw(6314) + url + StringLookup.apw(5940) + url + StringLookup.apw(6275) + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + StringLookup.apw(5987);
+                block = block + rows + StringLookup.apw(5671);
+                report += block;
             }
         }
 
-        return ret;
+        return report;
     }
 
     private static void CalculateShingles(ref List<AnalyzeProjectURLData> data)
@@ -375,23 +375,23 @@ internal class SeoReportBuilder
     /// + 1, 0) entries (the last window included), so with 6 words and Count 4 there are 3
     /// shingles, from the words at 0..3, 1..4 and 2..5. Fewer than Count words gives an empty array.
     /// </summary>
-    private static string[] GetShingles(string[] str, int Count)
+    private static string[] GetShingles(string[] words, int Count)
     {
-        string[] res = new string[Math.Max(str.Count() - Count + 1, 0)];
-        for (int i = 0; i <= str.Count() - Count; i++)
+        string[] shingles = new string[Math.Max(words.Count() - Count + 1, 0)];
+        for (int i = 0; i <= words.Count() - Count; i++)
         {
-            string shing = "";
+            string shingle = "";
             for (var j = 0; j <= Count - 1; j++)
             {
                 // Words are joined with no separator before hashing, so only the joined characters
                 // count toward a match.
-                shing = shing + str[i + j];
+                shingle = shingle + words[i + j];
             }
             // Every word is lower case. The MD5 hash is kept as hex text by the one MD5 hex helper
             // (License.MakeMD5Hash), so shingles from different pages compare with string equality.
-            res[i] = WebsiteOptimizationWizard.Security.License.MakeMD5Hash(shing.ToLower());
+            shingles[i] = WebsiteOptimizationWizard.Security.License.MakeMD5Hash(shingle.ToLower());
         }
-        return res;
+        return shingles;
     }
 
     /// <summary>
@@ -401,26 +401,26 @@ internal class SeoReportBuilder
     /// </summary>
     public static float CalculateJaccardSimilarity(string[] list1, string[] list2)
     {
-        float intCount = 0;
-        float intCountAll = 0;
-        float ret = 0;
+        float sharedCount = 0;
+        float allCount = 0;
+        float similarity = 0;
         try
         {
-            var list3 = list2.Intersect(list1);
-            var list4 = list2.Union(list1);
-            intCount = list3.Count();
-            intCountAll = list4.Count();
+            var shared = list2.Intersect(list1);
+            var all = list2.Union(list1);
+            sharedCount = shared.Count();
+            allCount = all.Count();
             // Two pages with no shingles have an empty union; they score 0 rather than dividing by
             // zero.
-            if (intCountAll == 0)
+            if (allCount == 0)
             {
-                ret = 0;
+                similarity = 0;
             }
             else
             {
-                ret = intCount / intCountAll * 100;
+                similarity = sharedCount / allCount * 100;
             }
-            return ret;
+            return similarity;
         }
         catch
         {
@@ -435,7 +435,7 @@ internal class SeoReportBuilder
     /// </summary>
     public static List<CompetitionerShortAnalysis> BuildCompetitorShortAnalysis(AnalyzeDocument doc)
     {
-        List<CompetitionerShortAnalysis> ret = new List<CompetitionerShortAnalysis>();
+        List<CompetitionerShortAnalysis> analysis = new List<CompetitionerShortAnalysis>();
 
         CompetitionerShortAnalysis title = new CompetitionerShortAnalysis();
         if (doc.Title != "")
@@ -448,7 +448,7 @@ internal class SeoReportBuilder
                 title.KeywordAvailable = true;
             }
         }
-        ret.Add(title);
+        analysis.Add(title);
 
         CompetitionerShortAnalysis description = new CompetitionerShortAnalysis();
         if (doc.MetaDescription != "")
@@ -459,7 +459,7 @@ internal class SeoReportBuilder
                 description.KeywordAvailable = true;
             }
         }
-        ret.Add(description);
+        analysis.Add(description);
 
         CompetitionerShortAnalysis keywords = new CompetitionerShortAnalysis();
         if (doc.MetaKeywords != "")
@@ -470,7 +470,7 @@ internal class SeoReportBuilder
                 keywords.KeywordAvailable = true;
             }
         }
-        ret.Add(keywords);
+        analysis.Add(keywords);
 
         CompetitionerShortAnalysis h1 = new CompetitionerShortAnalysis();
         // Only the first heading of each level is checked.
@@ -482,7 +482,7 @@ internal class SeoReportBuilder
                 h1.KeywordAvailable = true;
             }
         }
-        ret.Add(h1);
+        analysis.Add(h1);
 
         CompetitionerShortAnalysis h2 = new CompetitionerShortAnalysis();
         if (doc.H2.Count > 0 && doc.H2[0] != "")
@@ -493,7 +493,7 @@ internal class SeoReportBuilder
                 h2.KeywordAvailable = true;
             }
         }
-        ret.Add(h2);
+        analysis.Add(h2);
 
         CompetitionerShortAnalysis h3 = new CompetitionerShortAnalysis();
         if (doc.H3.Count > 0 && doc.H3[0] != "")
@@ -504,7 +504,7 @@ internal class SeoReportBuilder
                 h3.KeywordAvailable = true;
             }
         }
-        ret.Add(h3);
+        analysis.Add(h3);
 
         CompetitionerShortAnalysis density = new CompetitionerShortAnalysis();
         // Density and word count fill Text and never set KeywordAvailable; a non-empty Text makes
@@ -515,7 +515,7 @@ internal class SeoReportBuilder
         {
             density.ElEvailable = true;
         }
-        ret.Add(density);
+        analysis.Add(density);
 
         CompetitionerShortAnalysis wordCount = new CompetitionerShortAnalysis();
         wordCount.Text = doc.WordCountTextWithoutStopWords.ToString();
@@ -524,51 +524,51 @@ internal class SeoReportBuilder
         {
             wordCount.ElEvailable = true;
         }
-        ret.Add(wordCount);
+        analysis.Add(wordCount);
 
-        return ret;
+        return analysis;
     }
 
     /// <summary>
-    /// The row must have at least 3 + Vx.Count cells; the analysis entries start at cell 3.
+    /// The row must have at least 3 + analysis.Count cells; the analysis entries start at cell 3.
     /// </summary>
-    public static void ColorGridRowByAnalysis(GridRow ro, List<CompetitionerShortAnalysis> Vx)
+    public static void ColorGridRowByAnalysis(GridRow row, List<CompetitionerShortAnalysis> analysis)
     {
-        for (int i = 0; i <= Vx.Count - 1; i++)
+        for (int i = 0; i <= analysis.Count - 1; i++)
         {
             // Entries that carry a value show the value and are coloured by ElEvailable. Other
             // entries show a symbol for whether the element exists and a colour for whether it
             // holds the keyword.
-            if (Vx[i].Text != "")
+            if (analysis[i].Text != "")
             {
-                ro.Cells[3 + i].Value = Vx[i].Text;
-                if (Vx[i].ElEvailable == true)
+                row.Cells[3 + i].Value = analysis[i].Text;
+                if (analysis[i].ElEvailable == true)
                 {
-                    ro.Cells[3 + i].CellStyles.Default.Background.Color1 = Color.LightGreen;
+                    row.Cells[3 + i].CellStyles.Default.Background.Color1 = Color.LightGreen;
                 }
                 else
                 {
-                    ro.Cells[3 + i].CellStyles.Default.Background.Color1 = Color.Orange;
+                    row.Cells[3 + i].CellStyles.Default.Background.Color1 = Color.Orange;
                 }
             }
             else
             {
-                if (Vx[i].ElEvailable)
+                if (analysis[i].ElEvailable)
                 {
-                    ro.Cells[3 + i].CellStyles.Default.SymbolDef.Symbol = StringLookup.apw(7740);
+                    row.Cells[3 + i].CellStyles.Default.SymbolDef.Symbol = StringLookup.apw(7740);
                 }
                 else
                 {
-                    ro.Cells[3 + i].CellStyles.Default.SymbolDef.Symbol = StringLookup.apw(9081);
+                    row.Cells[3 + i].CellStyles.Default.SymbolDef.Symbol = StringLookup.apw(9081);
                 }
 
-                if (Vx[i].KeywordAvailable)
+                if (analysis[i].KeywordAvailable)
                 {
-                    ro.Cells[3 + i].CellStyles.Default.Background.Color1 = Color.LightGreen;
+                    row.Cells[3 + i].CellStyles.Default.Background.Color1 = Color.LightGreen;
                 }
                 else
                 {
-                    ro.Cells[3 + i].CellStyles.Default.Background.Color1 = Color.Orange;
+                    row.Cells[3 + i].CellStyles.Default.Background.Color1 = Color.Orange;
                 }
             }
         }
