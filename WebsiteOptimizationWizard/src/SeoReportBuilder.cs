@@ -215,9 +215,7 @@ internal class SeoReportBuilder
         List<string> duplicates = new List<string>();
         for (int i = 0; i <= pages.Count - 1; i++)
         {
-            int el = pages[i].H1.Count;
-            int j = 0;
-            if (el > j)
+            if (pages[i].H1.Count > 0)
             {
                 if (seen.Contains(pages[i].H1[0].ToLower()))
                 {
