@@ -438,7 +438,7 @@ internal class SeoReportBuilder
         CompetitionerShortAnalysis title = new CompetitionerShortAnalysis();
         if (doc.Title != "")
         {
-            title.ElEvailable = true;
+            title.ElementAvailable = true;
             // The keyword test is a case-insensitive substring match. An empty keyword matches any
             // non-empty element.
             if (doc.Title.ToLower().Contains(doc.Keyword.ToLower()))
@@ -451,7 +451,7 @@ internal class SeoReportBuilder
         CompetitionerShortAnalysis description = new CompetitionerShortAnalysis();
         if (doc.MetaDescription != "")
         {
-            description.ElEvailable = true;
+            description.ElementAvailable = true;
             if (doc.MetaDescription.ToLower().Contains(doc.Keyword.ToLower()))
             {
                 description.KeywordAvailable = true;
@@ -462,7 +462,7 @@ internal class SeoReportBuilder
         CompetitionerShortAnalysis keywords = new CompetitionerShortAnalysis();
         if (doc.MetaKeywords != "")
         {
-            keywords.ElEvailable = true;
+            keywords.ElementAvailable = true;
             if (doc.MetaKeywords.ToLower().Contains(doc.Keyword.ToLower()))
             {
                 keywords.KeywordAvailable = true;
@@ -474,7 +474,7 @@ internal class SeoReportBuilder
         // Only the first heading of each level is checked.
         if (doc.H1.Count > 0 && doc.H1[0] != "")
         {
-            h1.ElEvailable = true;
+            h1.ElementAvailable = true;
             if (doc.H1[0].ToLower().Contains(doc.Keyword.ToLower()))
             {
                 h1.KeywordAvailable = true;
@@ -485,7 +485,7 @@ internal class SeoReportBuilder
         CompetitionerShortAnalysis h2 = new CompetitionerShortAnalysis();
         if (doc.H2.Count > 0 && doc.H2[0] != "")
         {
-            h2.ElEvailable = true;
+            h2.ElementAvailable = true;
             if (doc.H2[0].ToLower().Contains(doc.Keyword.ToLower()))
             {
                 h2.KeywordAvailable = true;
@@ -496,7 +496,7 @@ internal class SeoReportBuilder
         CompetitionerShortAnalysis h3 = new CompetitionerShortAnalysis();
         if (doc.H3.Count > 0 && doc.H3[0] != "")
         {
-            h3.ElEvailable = true;
+            h3.ElementAvailable = true;
             if (doc.H3[0].ToLower().Contains(doc.Keyword.ToLower()))
             {
                 h3.KeywordAvailable = true;
@@ -506,12 +506,12 @@ internal class SeoReportBuilder
 
         CompetitionerShortAnalysis density = new CompetitionerShortAnalysis();
         // Density and word count fill Text and never set KeywordAvailable; a non-empty Text makes
-        // the grid colour these cells by ElEvailable.
+        // the grid colour these cells by ElementAvailable.
         density.Text = doc.KeywordDensity.ToString(StringLookup.apw(11192));
         // Density counts as good only from 1.5 to 2.5, both ends included.
         if (doc.KeywordDensity >= 1.5 && doc.KeywordDensity <= 2.5)
         {
-            density.ElEvailable = true;
+            density.ElementAvailable = true;
         }
         analysis.Add(density);
 
@@ -520,7 +520,7 @@ internal class SeoReportBuilder
         // A page needs at least 280 words, not counting stop words, to be marked good.
         if (doc.WordCountTextWithoutStopWords >= 280)
         {
-            wordCount.ElEvailable = true;
+            wordCount.ElementAvailable = true;
         }
         analysis.Add(wordCount);
 
@@ -534,13 +534,13 @@ internal class SeoReportBuilder
     {
         for (int i = 0; i <= analysis.Count - 1; i++)
         {
-            // Entries that carry a value show the value and are coloured by ElEvailable. Other
+            // Entries that carry a value show the value and are coloured by ElementAvailable. Other
             // entries show a symbol for whether the element exists and a colour for whether it
             // holds the keyword.
             if (analysis[i].Text != "")
             {
                 row.Cells[3 + i].Value = analysis[i].Text;
-                if (analysis[i].ElEvailable == true)
+                if (analysis[i].ElementAvailable == true)
                 {
                     row.Cells[3 + i].CellStyles.Default.Background.Color1 = Color.LightGreen;
                 }
@@ -551,7 +551,7 @@ internal class SeoReportBuilder
             }
             else
             {
-                if (analysis[i].ElEvailable)
+                if (analysis[i].ElementAvailable)
                 {
                     row.Cells[3 + i].CellStyles.Default.SymbolDef.Symbol = StringLookup.apw(7740);
                 }

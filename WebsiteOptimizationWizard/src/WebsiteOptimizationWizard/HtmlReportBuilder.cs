@@ -543,7 +543,7 @@ namespace WebsiteOptimizationWizard
         }
 
         private bool elementAvailable;
-        public bool ElEvailable
+        public bool ElementAvailable
         {
             get
             {
