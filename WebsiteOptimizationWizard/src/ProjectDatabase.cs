@@ -18,7 +18,7 @@ class ProjectDatabase
 {
     public static List<String> GetProjectNames()
     {
-        List<String> res = new List<string>();
+        List<String> names = new List<string>();
         // Project names come from the files in the "Text data" folder; CreateProject writes one
         // there for each project whose database it puts in its own folder under DataFolder.
         Directory.CreateDirectory(AppHost.DataFolder + @"\Text data\");
@@ -28,18 +28,17 @@ class ProjectDatabase
             string file = Path.GetFileName(filePath);
             // Drops the last five characters, which are the ".data" extension, so "shop.data"
             // yields the project name "shop".
-            res.Add(file.Substring(0,file.Length - 5));                 
+            names.Add(file.Substring(0,file.Length - 5));                 
         }
 
-        return res;
+        return names;
     }
     public static bool ContainsWithSuffix(List<String> list, String value,String suffix)
     {
         // An empty suffix leaves value unchanged, so the check becomes a plain exact match.
         if (suffix != "")
         {
-            String st = value + suffix;
-            value = st;
+            value = value + suffix;
         }
         // The comparison is ordinal and case-sensitive, so "Site" does not match "site".
         for (int i = 0; i <= list.Count - 1; i++)
@@ -78,16 +77,16 @@ class ProjectDatabase
                     Con.Close();
                 }
             }
-            catch (System.Exception w)
+            catch (System.Exception ex)
             {
-                MessageBoxEx.Show(w.Message.ToString());                    
+                MessageBoxEx.Show(ex.Message);                    
                 return false;
             }
             return true;
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089,  MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex.Message, Properties.Resources.LocalizedText089,  MessageBoxButtons.OK, MessageBoxIcon.Error);
             return false;
         }
     }
@@ -107,9 +106,9 @@ class ProjectDatabase
                 Con.Close();
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             return false;
         }
         return true;
@@ -124,22 +123,22 @@ class ProjectDatabase
                 Con.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectProject, Con))
                 {
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
                         // Every row overwrites the same state, so the last row read wins. If there
                         // are no rows, the state is left unchanged but true is still returned.
-                        while (SR.Read())
+                        while (reader.Read())
                         {
-                            AppHost.State.Domain = SR["DMN"].ToString();
+                            AppHost.State.Domain = reader["DMN"].ToString();
                             // ProjectName is set only when a row is read. The other methods build
                             // their database path from it, so after loading a project with no rows
                             // they still use the previous project.
                             AppHost.State.ProjectName = projectName;
-                            AppHost.State.Description = SR["CD"].ToString();
+                            AppHost.State.Description = reader["CD"].ToString();
                             // Convert.ToDateTime throws on a null AT value. That lands in the
                             // catch block, and the method returns false after some fields have
                             // already been set.
-                            AppHost.State.AddedAt= Convert.ToDateTime(SR["AT"]);
+                            AppHost.State.AddedAt= Convert.ToDateTime(reader["AT"]);
                         }
                     }
                 }
@@ -147,9 +146,9 @@ class ProjectDatabase
                 return true;
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             return false;
         }
     }
@@ -157,11 +156,11 @@ class ProjectDatabase
     {            
         string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";
 
-        string URL_TEMP = "";
-        string KY = "";
-        bool IND_T1 = true;
-        bool IND_T2 = true;
-        int i = 0;
+        string keyword = "";
+        string categoryName = "";
+        bool hasKeyword = true;
+        bool hasCategory = true;
+        int count = 0;
         try
         {
             // The rows are cleared before the database is opened. If the read fails, the grid
@@ -172,58 +171,58 @@ class ProjectDatabase
                 Con.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectOwnUrls, Con))
                 {
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {
-                            IND_T1 = true;
-                            IND_T2 = true;
-                            URL_TEMP = SR["C"].ToString();
+                            hasKeyword = true;
+                            hasCategory = true;
+                            keyword = reader["C"].ToString();
                             // An empty C column is shown with placeholder text in red, so the cell
                             // is never blank.
-                            if (URL_TEMP == "")
+                            if (keyword == "")
                             {
-                                URL_TEMP = Properties.Resources.LocalizedText244;
-                                IND_T1 = false;
+                                keyword = Properties.Resources.LocalizedText244;
+                                hasKeyword = false;
                             }
                             // A STAT of -1 gets the placeholder text in red and marks the row. Any
                             // other STAT must be a key in PageNamesById, or the lookup throws and
                             // the whole refresh reports -1.
-                            if (Convert.ToInt32(SR["STAT"]) == -1) {
-                                KY = Properties.Resources.LocalizedText241;
-                                IND_T2 = false;
+                            if (Convert.ToInt32(reader["STAT"]) == -1) {
+                                categoryName = Properties.Resources.LocalizedText241;
+                                hasCategory = false;
                             }
                             else
                             {
-                                KY = AppHost.PageNamesById[Convert.ToInt32(SR["STAT"])];
+                                categoryName = AppHost.PageNamesById[Convert.ToInt32(reader["STAT"])];
                             }                                
-                            GridRow row = new GridRow(Convert.ToInt32(SR["U"]), SR["URL"].ToString(), URL_TEMP, KY, Convert.ToDouble(SR["PL"]), SR["DOWN"].ToString(), Convert.ToInt32(SR["STAT"]));
+                            GridRow row = new GridRow(Convert.ToInt32(reader["U"]), reader["URL"].ToString(), keyword, categoryName, Convert.ToDouble(reader["PL"]), reader["DOWN"].ToString(), Convert.ToInt32(reader["STAT"]));
                             row.Cells[1].CellStyles.Default.SymbolDef.Symbol = "<font face='wst_pageloadtime' size='11' color='#077BDB'>A</font>";
-                            if (IND_T1 == false)
+                            if (hasKeyword == false)
                             {
                                 row.Cells[2].CellStyles.Default.TextColor = Color.Red;
                                 // A Tag of -1 marks a row with a missing C value or a STAT of -1.
                                 // Rows without a problem keep a null Tag.
-                                row.Tag= Convert.ToInt32(-1);
+                                row.Tag= -1;
                             }
-                            if (IND_T2 == false)
+                            if (hasCategory == false)
                             {
                                 row.Cells[3].CellStyles.Default.TextColor = Color.Red;
-                                row.Tag = Convert.ToInt32(-1);
+                                row.Tag = -1;
                             }
                             grid.Rows.Add(row);
-                            i++;
+                            count++;
                         }
                     }
                 }
                 Con.Close();
             }
             // The number of rows read, 0 for a project without URLs. -1 means an error.
-            return i;
+            return count;
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             return -1;
         }
 
@@ -245,13 +244,13 @@ class ProjectDatabase
                     // are filled in, and the middle columns stay blank.
                     cmd.Parameters.Add(new SQLiteParameter("@REF", referenceId));                    
 
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {                                
                               // PL is shown with the general format, so a value of 1.5 appears as
                               // "1.5" in the current culture.
-                              GridRow row = new GridRow(Convert.ToInt32(SR["U"]), SR["URL"].ToString(), SR["C"].ToString(), "", "", "", "", "", "", "", "", string.Format("{0:G}", SR["PL"]), SR["DOWN"].ToString());
+                              GridRow row = new GridRow(Convert.ToInt32(reader["U"]), reader["URL"].ToString(), reader["C"].ToString(), "", "", "", "", "", "", "", "", string.Format("{0:G}", reader["PL"]), reader["DOWN"].ToString());
                               row.Cells[1].CellStyles.Default.SymbolDef.Symbol = "<font face='wst_pageloadtime' size='11' color='#929292'>A</font>";
                               grid.Rows.Add(row);
                               i++;                                
@@ -261,9 +260,9 @@ class ProjectDatabase
                 Con.Close();
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             
         }
 
@@ -279,25 +278,25 @@ class ProjectDatabase
                 Con.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectCheckedOwnUrls, Con))
                 {
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {
-                            AnalyzeProjectURLData Record = new AnalyzeProjectURLData();
-                            Record.URLID = Convert.ToInt32(SR["ID"]);
-                            Record.URL = SR["URL"].ToString();
-                            Record.Keyword = SR["KEYW"].ToString();
-                            Record.MetaTitle = SR["MT"].ToString();
-                            Record.MetaDescription = SR["MD"].ToString();
+                            AnalyzeProjectURLData record = new AnalyzeProjectURLData();
+                            record.URLID = Convert.ToInt32(reader["ID"]);
+                            record.URL = reader["URL"].ToString();
+                            record.Keyword = reader["KEYW"].ToString();
+                            record.MetaTitle = reader["MT"].ToString();
+                            record.MetaDescription = reader["MD"].ToString();
                             // HF is split on the separator the check joined the H1 list with.
-                            Record.H1 = AppHost.SplitStrings(SR["HF"].ToString(), Properties.Settings.Default.ElementDelimeter);
-                            Record.Text = SR["CONT"].ToString();
-                            Record.Canonical = SR["LC"].ToString();
+                            record.H1 = AppHost.SplitStrings(reader["HF"].ToString(), Properties.Settings.Default.ElementDelimeter);
+                            record.Text = reader["CONT"].ToString();
+                            record.Canonical = reader["LC"].ToString();
                             // Shingles is filled with an empty array instead of being left null,
                             // so callers can enumerate it without a null check.
-                            Record.Shingles = new string[] { };
-                            Record.PageLoadTime = Convert.ToDouble(SR["PL"]);
-                            data.Add(Record);
+                            record.Shingles = new string[] { };
+                            record.PageLoadTime = Convert.ToDouble(reader["PL"]);
+                            data.Add(record);
                         }
                     }
                 }
@@ -305,15 +304,15 @@ class ProjectDatabase
                 return data;
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             // Returns null on failure but an empty list when there are simply no rows. Callers
             // must tell the two apart.
             return null;
         }
     }
-    public static bool ImportUrls(List<string> urls, int reportId, bool allowExisting)
+    public static bool ImportUrls(List<string> urls, int categoryId, bool allowExisting)
     {
         List<String> existing = new List<string>();
         string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";            
@@ -324,28 +323,28 @@ class ProjectDatabase
                 Con.Open();
                 using (var cmd = new SQLiteCommand(Properties.Resources.SelectOwnUrlAddresses, Con))
                 {                        
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {
-                            existing.Add(SR["URL"].ToString());
+                            existing.Add(reader["URL"].ToString());
                         }
                     }
                 }
                 Con.Close();
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
             // If reading the stored addresses fails, the import still runs with an empty list, so
             // every entry counts as new.
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
         }
 
         // The stored addresses are read before any insert. Duplicates inside the same urls list
         // are therefore not detected and are all inserted.
-        string AZ = "";
-        bool TC = true;
+        string keyword = "";
+        bool insert = true;
 
         try
         {
@@ -357,43 +356,43 @@ class ProjectDatabase
                     using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.InsertUrl, Con);
                     for (int i = 0; i <= urls.Count - 1; i++)
                     {
-                        TC = true;
+                        insert = true;
                         // Each entry is "address" or "address|value". Only the part before the
                         // first bar is checked against stored addresses.
-                        var tmass = urls[i].Split('|');
+                        var parts = urls[i].Split('|');
                         // If the address is already stored, it is re-inserted only when
                         // allowExisting is true. A new address is always inserted.
-                        if (existing.Contains(tmass[0]) & allowExisting == true)
+                        if (existing.Contains(parts[0]) & allowExisting == true)
                         {
-                            TC = true;
+                            insert = true;
                         }
-                        else if (existing.Contains(tmass[0]) & allowExisting == false)
+                        else if (existing.Contains(parts[0]) & allowExisting == false)
                         {
-                            TC = false;
+                            insert = false;
                         }
-                        else if (existing.Contains(tmass[0]) != true)
+                        else if (existing.Contains(parts[0]) != true)
                         {
-                            TC = true;
+                            insert = true;
                         }
 
                         // The second part becomes @C only when there is exactly one bar. With no
                         // bar, or with more than one, @C is empty.
-                        if (tmass.Count() == 2)
+                        if (parts.Count() == 2)
                         {
-                            AZ = tmass[1];
+                            keyword = parts[1];
                         }
                         else
                         {
-                            AZ = "";
+                            keyword = "";
                         }
                         
-                        if (TC)
+                        if (insert)
                         {
                             // Own URLs have no source row (@UR -1).
                             cmd.Parameters.Clear();
-                            cmd.Parameters.Add(new SQLiteParameter("@URL", tmass[0]));
-                            cmd.Parameters.Add(new SQLiteParameter("@REP", Convert.ToInt32(reportId)));
-                            cmd.Parameters.Add(new SQLiteParameter("@C", AZ));
+                            cmd.Parameters.Add(new SQLiteParameter("@URL", parts[0]));
+                            cmd.Parameters.Add(new SQLiteParameter("@REP", categoryId));
+                            cmd.Parameters.Add(new SQLiteParameter("@C", keyword));
                             cmd.Parameters.Add(new SQLiteParameter("@PL", Convert.ToInt32(0)));
                             cmd.Parameters.Add(new SQLiteParameter("@QUA", Convert.ToInt32(-1)));
                             cmd.Parameters.Add(new SQLiteParameter("@UR", Convert.ToInt32(-1)));
@@ -405,22 +404,22 @@ class ProjectDatabase
                     Con.Close();
                 }
             }
-            catch (System.Exception St)
+            catch (System.Exception ex)
             {
                 // Rows written before the failure stay in the database.
-                MessageBoxEx.Show(St.Message.ToString());
+                MessageBoxEx.Show(ex.Message);
                 return false;
             }
 
             return true;
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex.Message, Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return false;
         }
     }
-    public static bool ImportUrlsWithSource(List<string> urls, int referenceId, string TYP_U)
+    public static bool ImportUrlsWithSource(List<string> urls, int referenceId, string keyword)
     {
         List<String> existing = new List<string>();
         string dbPath = AppHost.DataFolder + @"\" + AppHost.State.ProjectName + @"\appName.db";            
@@ -433,24 +432,24 @@ class ProjectDatabase
                 {
                     // The stored addresses are read only for this referenceId, so the same address
                     // under another reference is not treated as a duplicate.
-                    cmd.Parameters.Add(new SQLiteParameter("@REF", Convert.ToInt32(referenceId)));
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    cmd.Parameters.Add(new SQLiteParameter("@REF", referenceId));
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {
-                            existing.Add(SR["URL"].ToString());
+                            existing.Add(reader["URL"].ToString());
                         }
                     }
                 }
                 Con.Close();
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
         }
 
-        bool TC = true;
+        bool insert = true;
                     
         try
         {
@@ -462,26 +461,26 @@ class ProjectDatabase
                     using SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.InsertUrl, Con);
                     for (int i = 0; i <= urls.Count - 1; i++)
                     {
-                        TC = true;
-                        var tmass = urls[i].Split('|');
+                        insert = true;
+                        var parts = urls[i].Split('|');
 
-                        if (existing.Contains(tmass[0]))
+                        if (existing.Contains(parts[0]))
                         {
-                            TC = false;
+                            insert = false;
                         }
 
-                        if (TC)
+                        if (insert)
                         {
                             // As in ImportUrls, the part before the first bar is stored as the
                             // address, the same part that is compared with the stored addresses
                             // for this referenceId.
                             cmd.Parameters.Clear();
-                            cmd.Parameters.Add(new SQLiteParameter("@URL", tmass[0]));
+                            cmd.Parameters.Add(new SQLiteParameter("@URL", parts[0]));
                             // Rows imported here always carry -1 as @REP and link to the source
                             // through @UR instead; @QUA -1 marks them unchecked.
                             cmd.Parameters.Add(new SQLiteParameter("@REP", Convert.ToInt32(-1)));
-                            cmd.Parameters.Add(new SQLiteParameter("@C", TYP_U));
-                            cmd.Parameters.Add(new SQLiteParameter("@UR", Convert.ToInt32(referenceId)));
+                            cmd.Parameters.Add(new SQLiteParameter("@C", keyword));
+                            cmd.Parameters.Add(new SQLiteParameter("@UR", referenceId));
                             cmd.Parameters.Add(new SQLiteParameter("@PL", Convert.ToInt32(0)));
                             cmd.Parameters.Add(new SQLiteParameter("@QUA", Convert.ToInt32(-1)));
                             cmd.Parameters.Add(new SQLiteParameter("@DOWN", Convert.ToInt32(0)));
@@ -492,17 +491,17 @@ class ProjectDatabase
                     Con.Close();
                 }
             }
-            catch (System.Exception St)
+            catch (System.Exception ex)
             {
-                MessageBoxEx.Show(St.Message.ToString());
+                MessageBoxEx.Show(ex.Message);
                 return false;
             }
 
             return true;
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex.Message, Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
             return false;
         }
     }        
@@ -517,19 +516,19 @@ class ProjectDatabase
                 Con.Open();
                 using (SQLiteCommand cmd = new SQLiteCommand(Properties.Resources.SelectCompetitorLoadTimes, Con))
                 {
-                    cmd.Parameters.Add(new SQLiteParameter("@REF", Convert.ToInt32(referenceId)));
-                    using (SQLiteDataReader SR = cmd.ExecuteReader())
+                    cmd.Parameters.Add(new SQLiteParameter("@REF", referenceId));
+                    using (SQLiteDataReader reader = cmd.ExecuteReader())
                     {
-                        while (SR.Read())
+                        while (reader.Read())
                         {
-                             double V1 = Convert.ToDouble(SR["PL"]);
-                             string URL = string.Format("{0:G}", SR["URL"]);                                 
+                             double loadTime = Convert.ToDouble(reader["PL"]);
+                             string url = string.Format("{0:G}", reader["URL"]);                                 
                              // The load time in seconds with four decimals.
-                             var loadTimeText = string.Format("<html><Font=\"Arial\"><left>{0:F4}", V1);
+                             var loadTimeText = string.Format("<html><Font=\"Arial\"><left>{0:F4}", loadTime);
                              // Each page adds one line made of three resource fragments around the
                              // address and the formatted time. With no rows, an empty string is
                              // returned, the same as on error.
-                             report = report + Properties.Resources.ReportLineStart + URL + Properties.Resources.ReportLineSeparator + loadTimeText + Properties.Resources.ReportLineEnd + Environment.NewLine;
+                             report = report + Properties.Resources.ReportLineStart + url + Properties.Resources.ReportLineSeparator + loadTimeText + Properties.Resources.ReportLineEnd + Environment.NewLine;
 
                         }
                     }
@@ -538,9 +537,9 @@ class ProjectDatabase
             }
             return report;
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(St.Message.ToString());
+            MessageBoxEx.Show(ex.Message);
             // An empty string is returned both on error and when there are no rows.
             return "";
         }
@@ -570,14 +569,14 @@ class ProjectDatabase
                     Con.Close();
                 }
             }
-            catch (System.Exception St)
+            catch (System.Exception ex)
             {
-                MessageBoxEx.Show(St.Message.ToString());
+                MessageBoxEx.Show(ex.Message);
             }
         }
-        catch (System.Exception St)
+        catch (System.Exception ex)
         {
-            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + St.Message.ToString(), Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            MessageBoxEx.Show(WebsiteOptimizationWizard.Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + ex.Message, Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
     }
 }

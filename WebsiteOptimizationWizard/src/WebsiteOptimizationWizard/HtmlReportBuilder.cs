@@ -32,7 +32,7 @@ internal class HtmlReportBuilder
         }
         catch (Exception ex)
         {
-            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message.ToString());
+            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message);
             return "";
         }
 
@@ -71,7 +71,7 @@ internal class HtmlReportBuilder
         }
         catch (Exception ex)
         {
-            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message.ToString());
+            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message);
             summary.Element = null;
             summary.Value = -1;
             return summary;
@@ -85,8 +85,8 @@ internal class HtmlReportBuilder
     public static String BuildImageRows(List<URLElements> urls, string keyword, Boolean compact, string baseUrl)
     {
         string result = "";
-        string firstText;
-        string secondText;
+        string relText;
+        string linkText;
 
         try
         {
@@ -117,38 +117,38 @@ internal class HtmlReportBuilder
                 // text. A null value is not equal to "" and goes to the highlighter.
                 if (urls[index].Rel == "")
                 {
-                    firstText = "<B><Big><font color=\"red\"><U><i>" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText003 + "</i></U></font></Big></B>";
+                    relText = "<B><Big><font color=\"red\"><U><i>" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText003 + "</i></U></font></Big></B>";
                 }
                 else
                 {
-                    firstText = HighlightMatches(urls[index].Rel, keyword);
+                    relText = HighlightMatches(urls[index].Rel, keyword);
                 }
 
                 if (urls[index].Text == "")
                 {
-                    secondText = "<B><Big><font color=\"red\"><U><i>" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText002 + "</i></U></font></Big></B>";
+                    linkText = "<B><Big><font color=\"red\"><U><i>" + WebsiteOptimizationWizard.Properties.Resources.LocalizedText002 + "</i></U></font></Big></B>";
                 }
                 else
                 {
-                    secondText = HighlightMatches(urls[index].Text, keyword);
+                    linkText = HighlightMatches(urls[index].Text, keyword);
                 }
 
                 if (!compact)
                 {
                     // The full form adds the absolutized link and the application folder with its
                     // last character cut off. That cut assumes AppHost.AppFolder is not empty.
-                    result = result + "NO : " + WebUtility.HtmlEncode(urls[index].Url) + " - METAURL : " + "<A HREF=\"" + WebUtility.HtmlEncode(prefix + urls[index].Url) + "\">" + "</A>" + " - KEYS : " + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + " - " + firstText + " - " + secondText + "</br>";
+                    result = result + "NO : " + WebUtility.HtmlEncode(urls[index].Url) + " - METAURL : " + "<A HREF=\"" + WebUtility.HtmlEncode(prefix + urls[index].Url) + "\">" + "</A>" + " - KEYS : " + AppHost.AppFolder.Substring(0, AppHost.AppFolder.Length - 1) + " - " + relText + " - " + linkText + "</br>";
                 }
                 else
                 {
-                    result = result + "NO : " + WebUtility.HtmlEncode(urls[index].Url) + " - " + firstText + " - " + secondText + "</br>";
+                    result = result + "NO : " + WebUtility.HtmlEncode(urls[index].Url) + " - " + relText + " - " + linkText + "</br>";
                 }
             }
             return result;
         }
         catch (Exception ex)
         {
-            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message.ToString());
+            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message);
             return "";
         }
 
@@ -212,7 +212,7 @@ internal class HtmlReportBuilder
         }
         catch (Exception ex)
         {
-            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message.ToString());
+            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message);
             return "";
         }
     }
@@ -258,14 +258,14 @@ internal class HtmlReportBuilder
         result = result + "<ul>";
         for (int index = 0; index <= initialTags.Count - 1; index++)
         {
-            result = result + "<li>" + HighlightMatches(initialTags[index].ToString(), keyword) + "</li>";
+            result = result + "<li>" + HighlightMatches(initialTags[index], keyword) + "</li>";
         }
         result = result + "</ul>";
         result = result + "<B>" + "New Generated Tags - Title - Description - H1" + "</B>";
         result = result + "<ul>";
         for (int index = 0; index <= generatedTags.Count - 1; index++)
         {
-            result = result + "<li>" + HighlightMatches(generatedTags[index].ToString(), keyword) + "</li>";
+            result = result + "<li>" + HighlightMatches(generatedTags[index], keyword) + "</li>";
         }
         result = result + "</ul>";
         return result;
@@ -345,7 +345,7 @@ internal class HtmlReportBuilder
         }
         catch (Exception ex)
         {
-            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message.ToString());
+            DevComponents.DotNetBar.MessageBoxEx.Show(ex.Message);
             return "";
         }
     }
@@ -543,7 +543,7 @@ namespace WebsiteOptimizationWizard
         }
 
         private bool elementAvailable;
-        public bool ElEvailable
+        public bool ElementAvailable
         {
             get
             {
