@@ -51,7 +51,7 @@ namespace WebsiteOptimizationWizard
         private string aBaseURL;
 
         private HtmlAgilityPack.HtmlDocument srcHTMLDoc = new HtmlAgilityPack.HtmlDocument();
-        private string[] noNoWordList = new string[] { "eins", "zwei", "drei", "vier", "fünf", "einer", "eine", "eines", "meinem", "meinen", "meiner", "dir", "dich", "dein",
+        private string[] stopWordList = new string[] { "eins", "zwei", "drei", "vier", "fünf", "einer", "eine", "eines", "meinem", "meinen", "meiner", "dir", "dich", "dein",
                                                              "deiner", "deine", "deinen", "ihn", "ihm", "ihr", "ihren", "seine", "seinen", "unsere", "unserer",
                                                              "unseren", "euch", "euer", "eurer", "ihnen", "ihrer", "und", "oder", "mit", "der", "die", "das",
                                                              "des", "denen", "wenn", "nicht", "zum", "nur", "ein", "auf", "den", "dem", "dann", "um", "im", "in",
@@ -304,7 +304,7 @@ namespace WebsiteOptimizationWizard
             DoAnalyzeDocumentCharset();
             DoAnalyzeExtractMetaText();
             DoExtractHeaderTags();
-            DoExtractStrongTagTexts();
+            DoExtractFormattingTexts();
             DoExtractImages();
             DoAnalyzeInternalExternalLinks();
             // This removes script and style nodes from srcHTMLDoc itself, so it must stay after
@@ -494,7 +494,7 @@ namespace WebsiteOptimizationWizard
             }
         }
 
-        private void DoExtractStrongTagTexts()
+        private void DoExtractFormattingTexts()
         {
             HtmlAgilityPack.HtmlNodeCollection srcNodes;
 
@@ -870,11 +870,11 @@ namespace WebsiteOptimizationWizard
 
             for (int i = 0; i <= stringSplit.Count() - 1; i++)
             {
-                for (int j = 0; j <= noNoWordList.Count() - 1; j++)
+                for (int j = 0; j <= stopWordList.Count() - 1; j++)
                 {
                     // Comparison is case-insensitive; a removed word leaves an empty slot that
                     // becomes a double space, collapsed below.
-                    if ((noNoWordList[j].ToUpper() == stringSplit[i].ToUpper()))
+                    if ((stopWordList[j].ToUpper() == stringSplit[i].ToUpper()))
                     {
                         stringSplit[i] = "";
                     }
