@@ -496,61 +496,61 @@ namespace WebsiteOptimizationWizard
 
         private void DoExtractFormattingTexts()
         {
-            HtmlAgilityPack.HtmlNodeCollection srcNodes;
+            HtmlAgilityPack.HtmlNodeCollection strongNodes;
 
-            srcNodes = srcHTMLDoc.DocumentNode.SelectNodes("//strong/text()");
+            strongNodes = srcHTMLDoc.DocumentNode.SelectNodes("//strong/text()");
 
-            if (srcNodes != null)
+            if (strongNodes != null)
             {
-                foreach (HtmlAgilityPack.HtmlNode crNode in srcNodes)
+                foreach (HtmlAgilityPack.HtmlNode crNode in strongNodes)
                 {
                     aFormattingStrong.Add(crNode.InnerText.ToString());
                 }
             }
 
-            HtmlAgilityPack.HtmlNodeCollection srcNodes2;
+            HtmlAgilityPack.HtmlNodeCollection emNodes;
 
-            srcNodes2 = srcHTMLDoc.DocumentNode.SelectNodes("//em/text()");
+            emNodes = srcHTMLDoc.DocumentNode.SelectNodes("//em/text()");
 
-            if (srcNodes2 != null)
+            if (emNodes != null)
             {
-                foreach (HtmlAgilityPack.HtmlNode crNode in srcNodes2)
+                foreach (HtmlAgilityPack.HtmlNode crNode in emNodes)
                 {
                     aFormattingEm.Add(crNode.InnerText.ToString());
                 }
             }
 
-            HtmlAgilityPack.HtmlNodeCollection srcNodes3;
+            HtmlAgilityPack.HtmlNodeCollection boldNodes;
 
-            srcNodes3 = srcHTMLDoc.DocumentNode.SelectNodes("//b/text()");
+            boldNodes = srcHTMLDoc.DocumentNode.SelectNodes("//b/text()");
 
-            if (srcNodes3 != null)
+            if (boldNodes != null)
             {
-                foreach (HtmlAgilityPack.HtmlNode crNode in srcNodes3)
+                foreach (HtmlAgilityPack.HtmlNode crNode in boldNodes)
                 {
                     aFormattingBold.Add(crNode.InnerText.ToString());
                 }
             }
 
-            HtmlAgilityPack.HtmlNodeCollection srcNodes4;
+            HtmlAgilityPack.HtmlNodeCollection italicNodes;
 
-            srcNodes4 = srcHTMLDoc.DocumentNode.SelectNodes("//i/text()");
+            italicNodes = srcHTMLDoc.DocumentNode.SelectNodes("//i/text()");
 
-            if (srcNodes4 != null)
+            if (italicNodes != null)
             {
-                foreach (HtmlAgilityPack.HtmlNode crNode in srcNodes4)
+                foreach (HtmlAgilityPack.HtmlNode crNode in italicNodes)
                 {
                     aFormattingItalic.Add(crNode.InnerText.ToString());
                 }
             }
 
-            HtmlAgilityPack.HtmlNodeCollection srcNodes5;
+            HtmlAgilityPack.HtmlNodeCollection underlineNodes;
 
-            srcNodes5 = srcHTMLDoc.DocumentNode.SelectNodes("//u/text()");
+            underlineNodes = srcHTMLDoc.DocumentNode.SelectNodes("//u/text()");
 
-            if (srcNodes5 != null)
+            if (underlineNodes != null)
             {
-                foreach (HtmlAgilityPack.HtmlNode crNode in srcNodes5)
+                foreach (HtmlAgilityPack.HtmlNode crNode in underlineNodes)
                 {
                     aFormattingUnderline.Add(crNode.InnerText.ToString());
                 }
@@ -610,9 +610,9 @@ namespace WebsiteOptimizationWizard
 
         }
 
-        private int CountOfWords(string s)
+        private int CountOfWords(string inText)
         {
-            return Regex.Matches(s, @"[\S]+").Count;
+            return Regex.Matches(inText, @"[\S]+").Count;
         }
 
         private void DoExtractDocumentText()
@@ -626,9 +626,9 @@ namespace WebsiteOptimizationWizard
                 srcHTMLDoc.DocumentNode.Descendants().Where(n => n.Name == "script" || n.Name == "style")
                       .ToList().ForEach(n => n.Remove());
 
-               HtmlNodeCollection MetaNodes = srcHTMLDoc.DocumentNode.SelectNodes("//text()");
+               HtmlNodeCollection TextNodes = srcHTMLDoc.DocumentNode.SelectNodes("//text()");
 
-                foreach (HtmlNode crNode in MetaNodes)
+                foreach (HtmlNode crNode in TextNodes)
                 {
                     // Each text node is followed by a space, so words in adjacent nodes never run
                     // together.
@@ -678,14 +678,14 @@ namespace WebsiteOptimizationWizard
 
             try
             {
-                string sDatabseFile = AppHost.DataFolder + "\\" + AppHost.State.ProjectDataBaseFilename + DatabaseFunctions.DatabaseExtension;
+                string sDatabaseFile = AppHost.DataFolder + "\\" + AppHost.State.ProjectDataBaseFilename + DatabaseFunctions.DatabaseExtension;
 
                 try
                 {
-                    using (var m_dbConnection = new SQLiteConnection("Data Source=" + sDatabseFile))
+                    using (var dbConnection = new SQLiteConnection("Data Source=" + sDatabaseFile))
                     {
-                        m_dbConnection.Open();
-                        using (var cmd = new SQLiteCommand(SQLQueries.UpdateResultTable, m_dbConnection))
+                        dbConnection.Open();
+                        using (var cmd = new SQLiteCommand(SQLQueries.UpdateResultTable, dbConnection))
                         {
                             cmd.Parameters.Add(new SQLiteParameter("URLID", URLID));
                             cmd.Parameters.Add(new SQLiteParameter("KEYWORD", Keyword));
@@ -726,15 +726,15 @@ namespace WebsiteOptimizationWizard
 
                             cmd.ExecuteNonQuery();
 
-                            using SQLiteCommand cmd2 = new SQLiteCommand(SQLQueries.UpdateURLTable, m_dbConnection);
+                            using SQLiteCommand urlCmd = new SQLiteCommand(SQLQueries.UpdateURLTable, dbConnection);
 
-                            cmd2.Parameters.Add(new SQLiteParameter("URLID", URLID));
-                            cmd2.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_SUM", Convert.ToDouble(AnalyzeTotalSum)));
-                            cmd2.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_RESULT_ON_DATE", Convert.ToDateTime(DateTime.Now)));
+                            urlCmd.Parameters.Add(new SQLiteParameter("URLID", URLID));
+                            urlCmd.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_SUM", Convert.ToDouble(AnalyzeTotalSum)));
+                            urlCmd.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_RESULT_ON_DATE", Convert.ToDateTime(DateTime.Now)));
 
-                            cmd2.ExecuteNonQuery();
+                            urlCmd.ExecuteNonQuery();
 
-                            m_dbConnection.Close();
+                            dbConnection.Close();
 
                             AppHost.IsStarted = false;
 
@@ -760,11 +760,11 @@ namespace WebsiteOptimizationWizard
 
         public bool LoadURLResultToAnalyzeDocument(int inURLID)
         {
-            string sDatabseFile = AppHost.DataFolder + "\\" + AppHost.State.ProjectDataBaseFilename + DatabaseFunctions.DatabaseExtension;
+            string sDatabaseFile = AppHost.DataFolder + "\\" + AppHost.State.ProjectDataBaseFilename + DatabaseFunctions.DatabaseExtension;
 
             try
             {
-                using (SQLiteConnection l_sqlConnection = new SQLiteConnection("Data Source=" + sDatabseFile))
+                using (SQLiteConnection l_sqlConnection = new SQLiteConnection("Data Source=" + sDatabaseFile))
                 {
                     l_sqlConnection.Open();
 
@@ -862,59 +862,59 @@ namespace WebsiteOptimizationWizard
         private string doRemoveStopWordsFromTheText(string inString)
         {
             // Entities are decoded first so that "&amp;" and the like are not read as words.
-            string newWord = System.Net.WebUtility.HtmlDecode(inString);
+            string decodedText = System.Net.WebUtility.HtmlDecode(inString);
 
-            string[] stringSplit = ConvertTextToCleanWordArray(newWord);
+            string[] words = ConvertTextToCleanWordArray(decodedText);
 
             string tResult = "";
 
-            for (int i = 0; i <= stringSplit.Count() - 1; i++)
+            for (int i = 0; i <= words.Count() - 1; i++)
             {
                 for (int j = 0; j <= stopWordList.Count() - 1; j++)
                 {
                     // Comparison is case-insensitive; a removed word leaves an empty slot that
                     // becomes a double space, collapsed below.
-                    if ((stopWordList[j].ToUpper() == stringSplit[i].ToUpper()))
+                    if ((stopWordList[j].ToUpper() == words[i].ToUpper()))
                     {
-                        stringSplit[i] = "";
+                        words[i] = "";
                     }
                 }
             }
 
-            for (int i = 0; i <= stringSplit.Count() - 1; i++)
+            for (int i = 0; i <= words.Count() - 1; i++)
             {
-                tResult = tResult + stringSplit[i] + " ";
+                tResult = tResult + words[i] + " ";
             }
 
             RegexOptions regexOptionsX = RegexOptions.None;
-            Regex regexX = new Regex(@"[ ]{2,}", regexOptionsX);
-            tResult = regexX.Replace(tResult, " ");
+            Regex regex = new Regex(@"[ ]{2,}", regexOptionsX);
+            tResult = regex.Replace(tResult, " ");
 
             return tResult.Trim();
         }
 
         private string[] ConvertTextToCleanWordArray(string inString)
         {
-            List<string> collection = new List<string>();
+            List<string> words = new List<string>();
             // \b[\w+]+\b keeps runs of letters, digits, underscore and '+'; apostrophes split
             // words, so entries such as "c’est" only match if they reach here whole.
             foreach (Match match in Regex.Matches(inString, @"\b[\w+]+\b"))
-                collection.Add(match.ToString());
-            return collection.ToArray();
+                words.Add(match.ToString());
+            return words.ToArray();
         }
 
-        private List<KeywordPhraseObject> doSplitTextForKeywordPhrase(string intText, int inMinLength)
+        private List<KeywordPhraseObject> doSplitTextForKeywordPhrase(string inText, int inMinLength)
         {
-            // This reads the field, not the intText parameter, so the field must already hold the
+            // This reads the field, not the inText parameter, so the field must already hold the
             // stop-word-free text when this runs.
-            string[] FilteredText = ConvertTextToCleanWordArray(aStrippedDocumentTextWithoutStopWords);
+            string[] FilteredWords = ConvertTextToCleanWordArray(aStrippedDocumentTextWithoutStopWords);
 
             List<KeywordPhraseObject> PhrasesObjects = new List<KeywordPhraseObject>();
-            bool ObjFound = false;
+            bool PhraseFound = false;
 
             // One scratch object is reused for every phrase; a fresh object is created only when a
             // phrase is first stored, so stored entries never share this instance.
-            KeywordPhraseObject Obj = new KeywordPhraseObject()
+            KeywordPhraseObject CurrentPhrase = new KeywordPhraseObject()
             {
                 KeywordPhrase = "",
                 KeywordLength = 0,
@@ -926,11 +926,11 @@ namespace WebsiteOptimizationWizard
                 // The loop stops six words before the end, so the last five words never start a
                 // phrase and a text of fewer than six words yields an empty list, which leaves all
                 // four phrase lists empty.
-                for (int i = 0; i <= FilteredText.Count() - 6; i++)
+                for (int i = 0; i <= FilteredWords.Count() - 6; i++)
                 {
-                    Obj.KeywordPhrase = "";
-                    Obj.KeywordLength = 0;
-                    Obj.KeywordOccurance = 0;
+                    CurrentPhrase.KeywordPhrase = "";
+                    CurrentPhrase.KeywordLength = 0;
+                    CurrentPhrase.KeywordOccurance = 0;
 
                     // Each start word builds phrases of one to six words by appending one word at
                     // a time; each prefix is counted separately, so "a b c" also counts "a" and "a
@@ -939,40 +939,40 @@ namespace WebsiteOptimizationWizard
                     {
                         if (j == 0)
                         {
-                            Obj.KeywordPhrase = Obj.KeywordPhrase + FilteredText[i + j];
+                            CurrentPhrase.KeywordPhrase = CurrentPhrase.KeywordPhrase + FilteredWords[i + j];
                         }
                         else
                         {
-                            Obj.KeywordPhrase = Obj.KeywordPhrase + " " + FilteredText[i + j];
+                            CurrentPhrase.KeywordPhrase = CurrentPhrase.KeywordPhrase + " " + FilteredWords[i + j];
                         }
-                        Obj.KeywordLength = j + 1;
+                        CurrentPhrase.KeywordLength = j + 1;
 
                         // The limit is in characters of the joined phrase, not in words: with 10,
                         // "Haus" alone is skipped but "Haus Garten" (11 characters) is counted.
-                        if (Obj.KeywordPhrase.Length >= inMinLength)
+                        if (CurrentPhrase.KeywordPhrase.Length >= inMinLength)
                         {
-                            ObjFound = false;
-                            for (int x = 0; x <= PhrasesObjects.Count - 1; x++)
+                            PhraseFound = false;
+                            for (int k = 0; k <= PhrasesObjects.Count - 1; k++)
                             {
                                 // Matching ignores case, but the stored phrase keeps the spelling
                                 // of its first occurrence.
-                                if (Obj.KeywordPhrase.ToLower() == PhrasesObjects[x].KeywordPhrase.ToLower())
+                                if (CurrentPhrase.KeywordPhrase.ToLower() == PhrasesObjects[k].KeywordPhrase.ToLower())
                                 {
-                                    PhrasesObjects[x].KeywordOccurance = PhrasesObjects[x].KeywordOccurance + 1;
-                                    ObjFound = true;
+                                    PhrasesObjects[k].KeywordOccurance = PhrasesObjects[k].KeywordOccurance + 1;
+                                    PhraseFound = true;
                                     break;
                                 }
                             }
 
-                            if (!ObjFound)
+                            if (!PhraseFound)
                             {
-                                KeywordPhraseObject NewObj = new KeywordPhraseObject();
+                                KeywordPhraseObject NewPhrase = new KeywordPhraseObject();
 
-                                NewObj.KeywordPhrase = Obj.KeywordPhrase.Trim();
-                                NewObj.KeywordLength = Obj.KeywordLength;
-                                NewObj.KeywordOccurance = 1;
+                                NewPhrase.KeywordPhrase = CurrentPhrase.KeywordPhrase.Trim();
+                                NewPhrase.KeywordLength = CurrentPhrase.KeywordLength;
+                                NewPhrase.KeywordOccurance = 1;
 
-                                PhrasesObjects.Add(NewObj);
+                                PhrasesObjects.Add(NewPhrase);
                             }
                         }
                     }
@@ -985,7 +985,7 @@ namespace WebsiteOptimizationWizard
             }
         }
 
-        private List<StringIntResult> doAnalyzeKeywordPhraseOccurance(List<KeywordPhraseObject> inPhrasesObjects, int inMinLength, bool inSortResult)
+        private List<StringIntResult> doAnalyzeKeywordPhraseOccurance(List<KeywordPhraseObject> inPhrasesObjects, int inWordCount, bool inSortResult)
         {
             List<StringIntResult> aResult = new List<StringIntResult>();
             try
@@ -995,9 +995,9 @@ namespace WebsiteOptimizationWizard
                     // Only phrases seen at least twice are reported.
                     if (inPhrasesObjects[i].KeywordOccurance > 1)
                     {
-                        // The word count is taken again from the phrase text, so inMinLength here
-                        // means an exact word count, not a minimum.
-                        if (ConvertTextToCleanWordArray(inPhrasesObjects[i].KeywordPhrase).Count() == inMinLength)
+                        // The word count is taken again from the phrase text and must equal
+                        // inWordCount exactly.
+                        if (ConvertTextToCleanWordArray(inPhrasesObjects[i].KeywordPhrase).Count() == inWordCount)
                         {
                             StringIntResult Result = new StringIntResult();
 
@@ -1054,7 +1054,7 @@ namespace WebsiteOptimizationWizard
             {
                 tBaseURLString = UrlItems[0] + "//" + UrlItems[2];
                 // Protocol-relative links ("//host/...") count as internal too.
-                string tBaseURLString2 = "//" + UrlItems[2];
+                string tProtocolRelativeBaseURLString = "//" + UrlItems[2];
 
                 aInternalLinks.Clear();
 
@@ -1062,11 +1062,11 @@ namespace WebsiteOptimizationWizard
 
                 try
                 {
-                    HtmlNodeCollection MetaNodes = srcHTMLDoc.DocumentNode.SelectNodes("//a");
+                    HtmlNodeCollection LinkNodes = srcHTMLDoc.DocumentNode.SelectNodes("//a");
 
                     // A page without links makes SelectNodes return null; the exception is
                     // swallowed and both link lists stay empty.
-                    foreach (HtmlNode crNode in MetaNodes)
+                    foreach (HtmlNode crNode in LinkNodes)
                     {
                         if (crNode.Attributes["href"] == null)
                         {
@@ -1100,7 +1100,7 @@ namespace WebsiteOptimizationWizard
                                     URL.Text = "";
                                 }
 
-                                if ((URL.Url.StartsWith(tBaseURLString) || (URL.Url.StartsWith(tBaseURLString2)) || (!URL.Url.StartsWith("http") && !URL.Url.StartsWith("//"))))
+                                if ((URL.Url.StartsWith(tBaseURLString) || (URL.Url.StartsWith(tProtocolRelativeBaseURLString)) || (!URL.Url.StartsWith("http") && !URL.Url.StartsWith("//"))))
                                 {
                                     aInternalLinks.Add(URL);
                                 }
