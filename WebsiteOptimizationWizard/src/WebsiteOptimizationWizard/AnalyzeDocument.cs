@@ -296,9 +296,7 @@ namespace WebsiteOptimizationWizard
 
             if (UrlItems.Count() - 1 >= 2)
             {
-                string tBaseURLString = UrlItems[0] + "//" + UrlItems[2];
-
-                aBaseURL = tBaseURLString;
+                aBaseURL = UrlItems[0] + "//" + UrlItems[2];
             }
 
             DoAnalyzeDocumentCharset();
@@ -393,7 +391,7 @@ namespace WebsiteOptimizationWizard
                 srcNode = srcHTMLDoc.DocumentNode.SelectSingleNode("//meta[@charset]");
                 if (srcNode != null)
                 {
-                    aMetaCharset = srcNode.Attributes["charset"].Value.ToString();
+                    aMetaCharset = srcNode.Attributes["charset"].Value;
                 }
 
                 // Only the first http-equiv meta is read; its charset only fills MetaCharset when
@@ -428,7 +426,7 @@ namespace WebsiteOptimizationWizard
                 srcNode = srcHTMLDoc.DocumentNode.SelectSingleNode("//link[@rel='canonical']");
                 if (srcNode != null)
                 {
-                    aMetaCanonical = srcNode.Attributes["href"].Value.ToString();
+                    aMetaCanonical = srcNode.Attributes["href"].Value;
                 }
 
                 // Language -> //meta[@name='language']/@content
@@ -442,7 +440,7 @@ namespace WebsiteOptimizationWizard
                 srcNode = srcHTMLDoc.DocumentNode.SelectSingleNode("//head/base[@href]");
                 if (srcNode != null)
                 {
-                    aBaseTag = srcNode.Attributes["href"].Value.ToString();
+                    aBaseTag = srcNode.Attributes["href"].Value;
                 }
 
             }
@@ -504,7 +502,7 @@ namespace WebsiteOptimizationWizard
             {
                 foreach (HtmlAgilityPack.HtmlNode crNode in strongNodes)
                 {
-                    aFormattingStrong.Add(crNode.InnerText.ToString());
+                    aFormattingStrong.Add(crNode.InnerText);
                 }
             }
 
@@ -516,7 +514,7 @@ namespace WebsiteOptimizationWizard
             {
                 foreach (HtmlAgilityPack.HtmlNode crNode in emNodes)
                 {
-                    aFormattingEm.Add(crNode.InnerText.ToString());
+                    aFormattingEm.Add(crNode.InnerText);
                 }
             }
 
@@ -528,7 +526,7 @@ namespace WebsiteOptimizationWizard
             {
                 foreach (HtmlAgilityPack.HtmlNode crNode in boldNodes)
                 {
-                    aFormattingBold.Add(crNode.InnerText.ToString());
+                    aFormattingBold.Add(crNode.InnerText);
                 }
             }
 
@@ -540,7 +538,7 @@ namespace WebsiteOptimizationWizard
             {
                 foreach (HtmlAgilityPack.HtmlNode crNode in italicNodes)
                 {
-                    aFormattingItalic.Add(crNode.InnerText.ToString());
+                    aFormattingItalic.Add(crNode.InnerText);
                 }
             }
 
@@ -552,7 +550,7 @@ namespace WebsiteOptimizationWizard
             {
                 foreach (HtmlAgilityPack.HtmlNode crNode in underlineNodes)
                 {
-                    aFormattingUnderline.Add(crNode.InnerText.ToString());
+                    aFormattingUnderline.Add(crNode.InnerText);
                 }
             }
         }
@@ -576,7 +574,7 @@ namespace WebsiteOptimizationWizard
 
                     if (crNode.Attributes["alt"] != null)
                     {
-                        Image.AltDescription = crNode.Attributes["alt"].Value.ToString();
+                        Image.AltDescription = crNode.Attributes["alt"].Value;
                     }
                     else
                     {
@@ -720,17 +718,17 @@ namespace WebsiteOptimizationWizard
                             // the load method reads it back the same way.
                             cmd.Parameters.Add(new SQLiteParameter("DOWNLOADTIME", StrippedDocumentText));
                             cmd.Parameters.Add(new SQLiteParameter("CLEANTEXT", StrippedDocumentTextWithoutStopWords));
-                            cmd.Parameters.Add(new SQLiteParameter("PAGE_LOAD_TIME", Convert.ToDouble(PageLoadTime)));
-                            cmd.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_SUM", Convert.ToDouble(AnalyzeTotalSum)));
-                            cmd.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_RESULT_ON_DATE", Convert.ToDateTime(DateTime.Now)));
+                            cmd.Parameters.Add(new SQLiteParameter("PAGE_LOAD_TIME", PageLoadTime));
+                            cmd.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_SUM", AnalyzeTotalSum));
+                            cmd.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_RESULT_ON_DATE", DateTime.Now));
 
                             cmd.ExecuteNonQuery();
 
                             using SQLiteCommand urlCmd = new SQLiteCommand(SQLQueries.UpdateURLTable, dbConnection);
 
                             urlCmd.Parameters.Add(new SQLiteParameter("URLID", URLID));
-                            urlCmd.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_SUM", Convert.ToDouble(AnalyzeTotalSum)));
-                            urlCmd.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_RESULT_ON_DATE", Convert.ToDateTime(DateTime.Now)));
+                            urlCmd.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_SUM", AnalyzeTotalSum));
+                            urlCmd.Parameters.Add(new SQLiteParameter("ANALYZE_TOTAL_RESULT_ON_DATE", DateTime.Now));
 
                             urlCmd.ExecuteNonQuery();
 
@@ -744,7 +742,7 @@ namespace WebsiteOptimizationWizard
                 catch (Exception ex)
                 {
                     AppHost.IsStarted = false;
-                    MessageBoxEx.Show(ex.Message.ToString());
+                    MessageBoxEx.Show(ex.Message);
                     return false;
                 }
 
@@ -753,7 +751,7 @@ namespace WebsiteOptimizationWizard
             catch (Exception Ex)
             {
                 AppHost.IsStarted = false;
-                MessageBoxEx.Show(Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + Ex.Message.ToString(), Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBoxEx.Show(Properties.Resources.LocalizedText073 + Environment.NewLine + Environment.NewLine + Ex.Message, Properties.Resources.LocalizedText089, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
         }
@@ -844,9 +842,7 @@ namespace WebsiteOptimizationWizard
 
                     if (UrlItems.Count() - 1 >= 2)
                     {
-                        string tBaseURLString = UrlItems[0] + "//" + UrlItems[2];
-
-                        BaseURL = tBaseURLString;
+                        BaseURL = UrlItems[0] + "//" + UrlItems[2];
                     }
 
                     return true;
@@ -854,7 +850,7 @@ namespace WebsiteOptimizationWizard
             }
             catch (Exception Ex)
             {
-                MessageBoxEx.Show(Ex.Message.ToString());
+                MessageBoxEx.Show(Ex.Message);
                 return false;
             }
         }
@@ -886,8 +882,7 @@ namespace WebsiteOptimizationWizard
                 tResult = tResult + words[i] + " ";
             }
 
-            RegexOptions regexOptionsX = RegexOptions.None;
-            Regex regex = new Regex(@"[ ]{2,}", regexOptionsX);
+            Regex regex = new Regex(@"[ ]{2,}", RegexOptions.None);
             tResult = regex.Replace(tResult, " ");
 
             return tResult.Trim();
@@ -1074,7 +1069,7 @@ namespace WebsiteOptimizationWizard
                         }
 
                         URLElements URL = new URLElements();
-                        URL.Url = crNode.Attributes["href"].Value.ToString();
+                        URL.Url = crNode.Attributes["href"].Value;
                         // Mailto-Links im HTML-Code können nicht abgefragt werden.
                         if (!URL.Url.StartsWith("mailto:"))
                         {
@@ -1084,7 +1079,7 @@ namespace WebsiteOptimizationWizard
                             {
                                 if (crNode.Attributes["rel"] != null)
                                 {
-                                    URL.Rel = crNode.Attributes["rel"].Value.ToString();
+                                    URL.Rel = crNode.Attributes["rel"].Value;
                                 }
                                 else
                                 {
@@ -1093,7 +1088,7 @@ namespace WebsiteOptimizationWizard
 
                                 if (crNode.InnerText != "")
                                 {
-                                    URL.Text = crNode.InnerText.ToString();
+                                    URL.Text = crNode.InnerText;
                                 }
                                 else
                                 {
