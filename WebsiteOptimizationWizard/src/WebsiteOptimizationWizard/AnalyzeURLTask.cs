@@ -62,19 +62,19 @@ internal class UrlRowAnalyzer
 
     public event AnalyzeURLTaskDoneEventHandler UrlAnalyzeDone;
     // CONSTRUCTOR
-    public UrlRowAnalyzer(GridRow wGR, Guid wGUID, int tOut, URLType urlType)
+    public UrlRowAnalyzer(GridRow row, Guid taskId, int timeout, URLType urlType)
     {
-        TargetRow = wGR;
-        TaskId = wGUID;
-        HTTPResponseTimeout = tOut;
+        TargetRow = row;
+        TaskId = taskId;
+        HTTPResponseTimeout = timeout;
         UrlKind = urlType;
 
         // Reads the row's cells on the constructing thread, so DoWork never has to touch the grid.
         // Cells 0 to 2 must hold a number-convertible id, the URL and the result kind; a null in
         // cell 1 or 2 throws here.
-        ResultFor = Convert.ToInt32(wGR.Cells[0].Value);
-        URL = wGR.Cells[1].Value.ToString();
-        ResultKind = wGR.Cells[2].Value.ToString();
+        ResultFor = Convert.ToInt32(row.Cells[0].Value);
+        URL = row.Cells[1].Value.ToString();
+        ResultKind = row.Cells[2].Value.ToString();
 
         // Init Background thread manager settings
         Worker.DoWork += URLBackgroundWorker_DoWork;
@@ -111,9 +111,9 @@ internal class UrlRowAnalyzer
             MyDocument.DoAnalyze();
 
             Worker.ReportProgress(30);
-            AnalysisStore STE = new AnalysisStore();
+            AnalysisStore Store = new AnalysisStore();
             // Evaluate takes MyDocument by ref, so it can put a different object in the field.
-            STE.Evaluate(ref MyDocument);
+            Store.Evaluate(ref MyDocument);
             Worker.ReportProgress(90);
             // Saved before the final progress report, so when the row shows done the data is
             // already stored.
