@@ -86,14 +86,14 @@ namespace WebsiteOptimizationWizard
         {
             // RequestHTMLDoc is always non-null, so on error callers get an empty document rather
             // than null.
-            RequestResult inResult = new RequestResult();
-            inResult.RequestHTMLDoc = new HtmlDocument();
-            inResult.IsError = false;
+            RequestResult result = new RequestResult();
+            result.RequestHTMLDoc = new HtmlDocument();
+            result.IsError = false;
 
             try {
 
-                Stopwatch st = new Stopwatch();
-                st.Start();
+                Stopwatch stopwatch = new Stopwatch();
+                stopwatch.Start();
                 HttpWebRequest WRequest = (HttpWebRequest)WebRequest.Create(URL);
 
                 // -1 means no timeout was given, so the framework default stays in force.
@@ -121,36 +121,36 @@ namespace WebsiteOptimizationWizard
                 {
                     string CharacterSet = WResponse.CharacterSet;
                     // This holds the whole Content-Type header, not just the charset.
-                    inResult.ServerEncoding = WResponse.ContentType;
+                    result.ServerEncoding = WResponse.ContentType;
                     // An empty or unknown charset makes GetEncoding throw, which lands in the
                     // general catch with only ErrorMessage set.
                     Encoding ResponseEncoding = Encoding.GetEncoding(CharacterSet);
 
-                    using (StreamReader GReader = new StreamReader(WResponse.GetResponseStream(), ResponseEncoding))
+                    using (StreamReader reader = new StreamReader(WResponse.GetResponseStream(), ResponseEncoding))
                     {
-                        inResult.RequestHTMLDoc.LoadHtml(GReader.ReadToEnd());
+                        result.RequestHTMLDoc.LoadHtml(reader.ReadToEnd());
                     }
 
                     WResponse.Close();
                 }
 
-                st.Stop();
-                inResult.LoadTime = st.ElapsedMilliseconds;
+                stopwatch.Stop();
+                result.LoadTime = stopwatch.ElapsedMilliseconds;
 
-                return inResult;
+                return result;
             }
-            catch (WebException X)
+            catch (WebException ex)
             {
-                inResult.IsError = true;
-                inResult.RequestException = X;
-                return inResult;
+                result.IsError = true;
+                result.RequestException = ex;
+                return result;
             }
 
-            catch (Exception X)
+            catch (Exception ex)
             {
-                inResult.IsError = true;
-                inResult.ErrorMessage = X.Message.ToString();
-                return inResult;
+                result.IsError = true;
+                result.ErrorMessage = ex.Message;
+                return result;
             }
 
         }
