@@ -47,7 +47,7 @@ namespace WebsiteOptimizationWizard
             }
             catch (Exception ex)
             {
-                MessageBoxEx.Show(ex.Message.ToString());
+                MessageBoxEx.Show(ex.Message);
             }
         }
 
