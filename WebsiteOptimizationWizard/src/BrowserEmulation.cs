@@ -35,7 +35,7 @@ internal class BrowserEmulation
 		{
 
 			// Open the key for the currently installed IE version.
-			using RegistryKey ieKey = Registry.LocalMachine.OpenSubKey(@"Software\Microsoft\Internet Explorer");
+			using RegistryKey ieKey = Registry.LocalMachine.OpenSubKey(InternetExplorerKey);
 			if (ieKey != null)
 			{
 				// The svcVersion value will be in the form of "maj.min.minmin.min",
@@ -80,7 +80,7 @@ internal class BrowserEmulation
 		try
 		{
 			// Open the FEATURE_BROWSER_EMULATION key.
-			using Microsoft.Win32.RegistryKey emulationKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION", true);
+			using Microsoft.Win32.RegistryKey emulationKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(BrowserEmulationKey, true);
 			if (emulationKey != null)
 			{
 				// Get the filename of the current process.
@@ -124,7 +124,7 @@ internal class BrowserEmulation
 		try
 		{
 			// Open the FEATURE_BROWSER_EMULATION key (needs to be opened with write access).
-			using Microsoft.Win32.RegistryKey emulationKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION", true);
+			using Microsoft.Win32.RegistryKey emulationKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(BrowserEmulationKey, true);
 			// When the key does not already exist nothing is created and false is returned.
 			if (emulationKey != null)
 			{
