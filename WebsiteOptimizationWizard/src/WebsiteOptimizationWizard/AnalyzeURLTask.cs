@@ -52,8 +52,8 @@ internal class UrlRowAnalyzer
     URLType UrlKind;
 
     int HTTPResponseTimeout = 10000;
-    int ResultFor = -1;
-    string ResultKind = "";
+    int UrlId = -1;
+    string Keyword = "";
     string URL = "";
 
     public BackgroundWorker Worker = new BackgroundWorker();
@@ -70,11 +70,11 @@ internal class UrlRowAnalyzer
         UrlKind = urlType;
 
         // Reads the row's cells on the constructing thread, so DoWork never has to touch the grid.
-        // Cells 0 to 2 must hold a number-convertible id, the URL and the result kind; a null in
+        // Cells 0 to 2 must hold a number-convertible id, the URL and the keyword; a null in
         // cell 1 or 2 throws here.
-        ResultFor = Convert.ToInt32(row.Cells[0].Value);
+        UrlId = Convert.ToInt32(row.Cells[0].Value);
         URL = row.Cells[1].Value.ToString();
-        ResultKind = row.Cells[2].Value.ToString();
+        Keyword = row.Cells[2].Value.ToString();
 
         // Init Background thread manager settings
         Worker.DoWork += URLBackgroundWorker_DoWork;
@@ -107,7 +107,7 @@ internal class UrlRowAnalyzer
         else if (wRequest.DocumentIsHTML(result))
         {
             Worker.ReportProgress(20);
-            MyDocument = new AnalyzeDocument(result, URL, ResultFor, ResultKind);
+            MyDocument = new AnalyzeDocument(result, URL, UrlId, Keyword);
             MyDocument.DoAnalyze();
 
             Worker.ReportProgress(30);
