@@ -39,13 +39,13 @@ namespace WebsiteOptimizationWizard
 
 		private void FrmProjectDelete_Load(object sender, EventArgs e)
 		{
-			var rows = ((DevComponents.DotNetBar.SuperGrid.GridContainer)supergridDelete.PrimaryGrid).Rows;
+			var rows = supergridDelete.PrimaryGrid.Rows;
 			// Clearing first keeps rows from doubling if Load runs more than once.
 			rows.Clear();
 			for (int i = 0; i <= projectList.Count - 1; i++)
 			{
-				var gridRow = new DevComponents.DotNetBar.SuperGrid.GridRow(projectList[i].ToString());
-				((DevComponents.DotNetBar.SuperGrid.GridContainer)supergridDelete.PrimaryGrid).Rows.Add(gridRow);
+				var gridRow = new DevComponents.DotNetBar.SuperGrid.GridRow(projectList[i]);
+				supergridDelete.PrimaryGrid.Rows.Add(gridRow);
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace WebsiteOptimizationWizard
 				catch (Exception ex)
 				{
 					// A failed delete is reported, and the dialog still closes below.
-					MessageBoxEx.Show(ex.Message.ToString(), Resources.LocalizedText073, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBoxEx.Show(ex.Message, Resources.LocalizedText073, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 
 				Close();

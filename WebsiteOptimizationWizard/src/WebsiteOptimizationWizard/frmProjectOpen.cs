@@ -40,13 +40,13 @@ namespace WebsiteOptimizationWizard
 
         private void FrmProjectOpen_Load(object sender, EventArgs e)
         {
-            var rows = ((DevComponents.DotNetBar.SuperGrid.GridContainer)supergridOpen.PrimaryGrid).Rows;
+            var rows = supergridOpen.PrimaryGrid.Rows;
             // Clearing first keeps rows from doubling if Load runs more than once.
             rows.Clear();
             for (int i = 0; i <= projectList.Count - 1; i++)
             {
-                DevComponents.DotNetBar.SuperGrid.GridRow gridRow = new DevComponents.DotNetBar.SuperGrid.GridRow(projectList[i].ToString());
-                ((DevComponents.DotNetBar.SuperGrid.GridContainer)supergridOpen.PrimaryGrid).Rows.Add(gridRow);
+                DevComponents.DotNetBar.SuperGrid.GridRow gridRow = new DevComponents.DotNetBar.SuperGrid.GridRow(projectList[i]);
+                supergridOpen.PrimaryGrid.Rows.Add(gridRow);
             }
         }
 
