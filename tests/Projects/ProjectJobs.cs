@@ -41,7 +41,7 @@ internal static class Ui
     public static void Pick(Form f, string grid, string name)
     {
         GridRow row = F<SuperGridControl>(f, grid).PrimaryGrid.Rows.Cast<GridRow>().First(r => (string)r.Cells[0].Value == name);
-        Do(f, "Supergrid1_RowClick", new GridRowClickEventArgs(row));
+        Do(f, "ProjectGrid_RowClick", new GridRowClickEventArgs(row));
     }
 
     public static void OpenFromList(frmMain main, string name)

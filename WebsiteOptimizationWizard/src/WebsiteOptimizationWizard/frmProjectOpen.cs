@@ -50,7 +50,7 @@ namespace WebsiteOptimizationWizard
             }
         }
 
-        private void Supergrid1_RowClick(object sender, DevComponents.DotNetBar.SuperGrid.GridRowClickEventArgs e)
+        private void ProjectGrid_RowClick(object sender, DevComponents.DotNetBar.SuperGrid.GridRowClickEventArgs e)
         {
             DevComponents.DotNetBar.SuperGrid.GridRow gridRow = e.GridRow as DevComponents.DotNetBar.SuperGrid.GridRow;
             if (gridRow != null)
@@ -113,7 +113,7 @@ namespace WebsiteOptimizationWizard
             supergridOpen.PrimaryGrid.InitialSelection = DevComponents.DotNetBar.SuperGrid.RelativeSelection.None;
             supergridOpen.PrimaryGrid.SelectionGranularity = DevComponents.DotNetBar.SuperGrid.SelectionGranularity.Row;
             supergridOpen.PrimaryGrid.ShowRowHeaders = false;
-            supergridOpen.RowClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowClickEventArgs>(Supergrid1_RowClick);
+            supergridOpen.RowClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowClickEventArgs>(ProjectGrid_RowClick);
             supergridTextColumn1.AutoSizeMode = DevComponents.DotNetBar.SuperGrid.ColumnAutoSizeMode.Fill;
             resources.ApplyResources(supergridTextColumn1, "ά\u0378ή\u0378Ϊ\u0378Ϋ");
             supergridTextColumn1.Name = "ά\u0378ή\u0378Ϋ";
