@@ -48,9 +48,7 @@ namespace WebsiteOptimizationWizard
         {
             // Both values are trimmed and written to the shared state before saving, so they stay
             // changed even if the save fails.
-            AppState state = AppHost.State;
-            string title = boxDatabase.Text.Trim();
-            state.Title = title;
+            AppHost.State.Title = boxDatabase.Text.Trim();
             AppHost.State.Keywords = boxProjectName.Text.Trim();
 
             if (!ProjectDatabase.SaveProjectValue(AppHost.State.Keywords, AppHost.State.Title))
