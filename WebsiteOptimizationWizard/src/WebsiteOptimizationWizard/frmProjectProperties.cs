@@ -25,7 +25,7 @@ namespace WebsiteOptimizationWizard
 
 		private LabelX labelX3;
 
-		private LabelX labelX4;
+		private LabelX labelLastUpdated;
 
 		private ButtonX btnSelect;
 
@@ -41,7 +41,7 @@ namespace WebsiteOptimizationWizard
             // The boxes show title and keywords despite their names.
             boxDatabase.Text = AppHost.State.Title;
             boxProjectName.Text = AppHost.State.Keywords;
-            labelX4.Text = AppHost.State.LastUpdated.ToString();
+            labelLastUpdated.Text = AppHost.State.LastUpdated.ToString();
         }
 
         private void btnSelect_Click(object sender, EventArgs e)
@@ -102,7 +102,7 @@ namespace WebsiteOptimizationWizard
 			labelX2 = new DevComponents.DotNetBar.LabelX();
 			boxProjectName = new DevComponents.DotNetBar.Controls.TextBoxX();
 			labelX3 = new DevComponents.DotNetBar.LabelX();
-			labelX4 = new DevComponents.DotNetBar.LabelX();
+			labelLastUpdated = new DevComponents.DotNetBar.LabelX();
 			btnSelect = new DevComponents.DotNetBar.ButtonX();
 			btnPrevious = new DevComponents.DotNetBar.ButtonX();
 			base.SuspendLayout();
@@ -132,9 +132,9 @@ namespace WebsiteOptimizationWizard
 			labelX3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
 			resources.ApplyResources(labelX3, "ʹͷ");
 			labelX3.Name = "ʹͷ";
-			labelX4.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			resources.ApplyResources(labelX4, "ʹͼ");
-			labelX4.Name = "ʹͼ";
+			labelLastUpdated.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			resources.ApplyResources(labelLastUpdated, "ʹͼ");
+			labelLastUpdated.Name = "ʹͼ";
 			btnSelect.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			btnSelect.ColorTable = DevComponents.DotNetBar.eButtonColor.BlueWithBackground;
 			btnSelect.DialogResult = System.Windows.Forms.DialogResult.OK;
@@ -158,7 +158,7 @@ namespace WebsiteOptimizationWizard
 			Control[] controlArray = new Control[8];
 			controlArray[0] = btnPrevious;
 			controlArray[1] = btnSelect;
-			controlArray[2] = labelX4;
+			controlArray[2] = labelLastUpdated;
 			controlArray[3] = labelX3;
 			controlArray[4] = boxProjectName;
 			controlArray[5] = labelX2;
