@@ -7,8 +7,8 @@ namespace WebsiteOptimizationWizard
 {
     public class frmProjektNew : DevComponents.DotNetBar.OfficeForm
     {
-        List<string> localSettings = new List<string>();
-        bool localIsValid;
+        List<string> projectNames = new List<string>();
+        bool nameExists;
 
         public bool bCreateResult;
 
@@ -31,7 +31,7 @@ namespace WebsiteOptimizationWizard
         private void FormLoaded(object sender, EventArgs e)
         {
             // Names are read once on load, so the existence check compares against this snapshot.
-            localSettings = ProjectDatabase.GetProjectNames();
+            projectNames = ProjectDatabase.GetProjectNames();
         }
 
 
@@ -42,17 +42,17 @@ namespace WebsiteOptimizationWizard
             // Shop.MODB" becomes "shop".
             this.databaseName = this.databaseName.Replace(".modb", "");
             labelDescription.Text = String.Format(Properties.Resources.LocalizedText090 + " ('{0}')", this.databaseName);
-            if (ProjectDatabase.ContainsWithSuffix(localSettings, this.databaseName, ""))
+            if (ProjectDatabase.ContainsWithSuffix(projectNames, this.databaseName, ""))
             {
                 labelWarning.Visible = true;
                 // A true value marks an existing project name, which drives the overwrite prompt
                 // in btnNew_click.
-                localIsValid = true;
+                nameExists = true;
             }
             else
             {
                 labelWarning.Visible = false;
-                localIsValid = false;
+                nameExists = false;
             }
             // The raw text length is checked, not the derived name, so "  a" still enables OK.
             buttnOk.Enabled = textboxName.Text.Length > 2;
@@ -63,9 +63,9 @@ namespace WebsiteOptimizationWizard
         /// </summary>
         private void btnNew_click(object sender, EventArgs e)
         {
-            // localIsValid is true when the name already exists, so only then is confirmation
-            // asked before the project is overwritten.
-            if (localIsValid)
+            // Only when the name already exists is confirmation asked before the project is
+            // overwritten.
+            if (nameExists)
             {
                 if (MessageBoxEx.Show(String.Format(Properties.Resources.LocalizedText198, this.databaseName + ".modb"), Properties.Resources.LocalizedText211, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
