@@ -187,7 +187,7 @@ namespace WebsiteOptimizationWizard
             this.MinimizeBox = false;
             this.Name = "frmProjektNew";
             this.ShowInTaskbar = false;
-            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.BtnCancel_Click);
+            this.HelpButtonClicked += new System.ComponentModel.CancelEventHandler(this.frmProjektNew_HelpButtonClicked);
             this.Load += new System.EventHandler(this.FormLoaded);
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -196,7 +196,7 @@ namespace WebsiteOptimizationWizard
         /// <summary>
         /// Help button pressed => show help page
         /// </summary>
-        private void BtnCancel_Click(object sender, System.ComponentModel.CancelEventArgs e)
+        private void frmProjektNew_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Cancelling the event suppresses the form's built-in help cursor mode and shows the
             // help page instead.
