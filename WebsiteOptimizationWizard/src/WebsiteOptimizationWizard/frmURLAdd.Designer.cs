@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Alternet.Editor;
-using g = global::AppHost;
 
 namespace WebsiteOptimizationWizard
 {
@@ -94,7 +93,7 @@ namespace WebsiteOptimizationWizard
                 if (frmSelectCategory.ShowDialog() == DialogResult.OK)
                 {
                     _ChosenCategory = frmSelectCategory._returnID;
-                    textBoxX3.Text = g.PageNamesById[_ChosenCategory];
+                    textBoxX3.Text = AppHost.PageNamesById[_ChosenCategory];
                 }
             }
         }
@@ -113,7 +112,7 @@ namespace WebsiteOptimizationWizard
         private void FrmURLAddHelpButtonClicked(object sender, CancelEventArgs e)
         {
             e.Cancel = true;
-            g.ShowBrowser(2040);
+            AppHost.ShowBrowser(2040);
         }
 
         /// <summary>

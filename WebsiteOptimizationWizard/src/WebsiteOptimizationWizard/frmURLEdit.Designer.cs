@@ -5,7 +5,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Alternet.Editor;
-using g = global::AppHost;
 
 namespace WebsiteOptimizationWizard
 {
@@ -57,7 +56,7 @@ namespace WebsiteOptimizationWizard
             }
             else
             {
-                textBoxX3.Text = g.PageNamesById[Convert.ToInt32(_inRow.Cells[6].Value)];
+                textBoxX3.Text = AppHost.PageNamesById[Convert.ToInt32(_inRow.Cells[6].Value)];
             }              
         }
 
@@ -99,7 +98,7 @@ namespace WebsiteOptimizationWizard
             {
                 _inRow.Cells[1].Value = textBoxX1.Text.Trim();
                 _inRow.Cells[2].Value = textBoxX2.Text.Trim();
-                _inRow.Cells[3].Value = g.PageNamesById[catID];            
+                _inRow.Cells[3].Value = AppHost.PageNamesById[catID];            
                 _inRow.Tag = 0;
                 base.DialogResult = DialogResult.OK;
                 return;
@@ -117,7 +116,7 @@ namespace WebsiteOptimizationWizard
                 if (frmSelectCategory.ShowDialog() == DialogResult.OK)
                 {
                     catID = frmSelectCategory._returnID;
-                    textBoxX3.Text = g.PageNamesById[catID];
+                    textBoxX3.Text = AppHost.PageNamesById[catID];
                     buttonX1.Enabled = IsOkButtonEnabled();
                 }
             }
@@ -137,7 +136,7 @@ namespace WebsiteOptimizationWizard
         private void FrmURLEditHelpButtonClicked(object sender, CancelEventArgs e)
         {
             e.Cancel = true;
-            g.ShowBrowser(2060);
+            AppHost.ShowBrowser(2060);
         }
         #endregion
 
