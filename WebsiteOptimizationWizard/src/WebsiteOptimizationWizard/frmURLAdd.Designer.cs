@@ -61,24 +61,24 @@ namespace WebsiteOptimizationWizard
         /// </summary>
         private void AddURL(object sender, EventArgs e)
         {                     
-            List<string> arrayList = textBoxX2.Lines.ToList<string>();
-            for (int i = arrayList.Count - 1; i >= 0; i--)
+            List<string> urls = textBoxX2.Lines.ToList<string>();
+            for (int i = urls.Count - 1; i >= 0; i--)
             {
-                if (arrayList[i] == "")
+                if (urls[i] == "")
                 {
-                    arrayList.RemoveAt(i);
+                    urls.RemoveAt(i);
                 }
             }  
             
             if (URLID == -1)
             {
-                ProjectDatabase.ImportUrls(arrayList, _ChosenCategory, checkBoxX2.Checked);                    
+                ProjectDatabase.ImportUrls(urls, _ChosenCategory, checkBoxX2.Checked);                    
             }
             else
             {
                 if (URLID != -1)
                 {
-                    ProjectDatabase.ImportUrlsWithSource(arrayList, URLID, Keyword);
+                    ProjectDatabase.ImportUrlsWithSource(urls, URLID, Keyword);
                 }
             }
         }
