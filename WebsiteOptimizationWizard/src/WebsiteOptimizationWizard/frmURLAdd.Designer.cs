@@ -99,9 +99,9 @@ namespace WebsiteOptimizationWizard
         }
 
         /// <summary>
-        /// Text the box x to text changed.
+        /// The URL list changed.
         /// </summary>
-        private void TextBoxX1TextChanged(object sender, EventArgs e)
+        private void TextBoxX2TextChanged(object sender, EventArgs e)
         {
             buttonX1.Enabled = (textBoxX2.Text != "" && (textBoxX3.Text != "" || URLID != -1));
         }
@@ -116,9 +116,9 @@ namespace WebsiteOptimizationWizard
         }
 
         /// <summary>
-        /// Text the area text changed.
+        /// The category text changed.
         /// </summary>
-        private void TextArea_TextChanged(object sender, EventArgs e)
+        private void TextBoxX3TextChanged(object sender, EventArgs e)
         {
             buttonX1.Enabled = (textBoxX2.Text != "" && (textBoxX3.Text != "" || URLID != -1));
         }        
@@ -212,7 +212,7 @@ namespace WebsiteOptimizationWizard
             this.textBoxX3.Name = StringDecoder.Decode(8146);
             this.textBoxX3.PreventEnterBeep = true;
             this.textBoxX3.ReadOnly = true;
-            this.textBoxX3.TextChanged += new EventHandler(this.TextArea_TextChanged);
+            this.textBoxX3.TextChanged += new EventHandler(this.TextBoxX3TextChanged);
             // 
             // textBoxX2
             // 
@@ -222,7 +222,7 @@ namespace WebsiteOptimizationWizard
             resources.ApplyResources(this.textBoxX2, StringDecoder.Decode(6779));
             this.textBoxX2.Gutter.Options = Alternet.Editor.GutterOptions.PaintLineNumbers;
             this.textBoxX2.Name = StringDecoder.Decode(6779);
-            this.textBoxX2.TextChanged += new EventHandler(this.TextBoxX1TextChanged);
+            this.textBoxX2.TextChanged += new EventHandler(this.TextBoxX2TextChanged);
             // 
             // frmURLAdd
             // 
