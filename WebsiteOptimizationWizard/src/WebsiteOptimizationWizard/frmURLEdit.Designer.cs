@@ -44,7 +44,7 @@ namespace WebsiteOptimizationWizard
         /// <summary>
         /// Form on load.
         /// </summary>
-        private void Form1_Load(object sender, EventArgs e)
+        private void FrmURLEditLoad(object sender, EventArgs e)
         {
             textBoxX1.Text = _inRow.Cells[1].Value.ToString();
             textBoxX2.Text = _inRow.Cells[2].Value.ToString();
@@ -277,7 +277,7 @@ namespace WebsiteOptimizationWizard
             this.Name = StringDecoder.Decode(6721);
             this.ShowInTaskbar = false;
             this.HelpButtonClicked += new CancelEventHandler(this.FrmURLEditHelpButtonClicked);
-            this.Load += new EventHandler(this.Form1_Load);
+            this.Load += new EventHandler(this.FrmURLEditLoad);
             this.ResumeLayout(false);
         }
         #endregion
