@@ -93,8 +93,8 @@ namespace WebsiteOptimizationWizard
         /// </summary>
         private void ButtonX1Click(object sender, EventArgs e)
         {         
-            bool flag = HistoryDatabase.InsertHistoryRecord(Convert.ToInt32(_inRow.Cells[0].Value), textBoxX1.Text.Trim(), textBoxX2.Text.Trim(), catID);
-            if (flag)
+            bool inserted = HistoryDatabase.InsertHistoryRecord(Convert.ToInt32(_inRow.Cells[0].Value), textBoxX1.Text.Trim(), textBoxX2.Text.Trim(), catID);
+            if (inserted)
             {
                 _inRow.Cells[1].Value = textBoxX1.Text.Trim();
                 _inRow.Cells[2].Value = textBoxX2.Text.Trim();
