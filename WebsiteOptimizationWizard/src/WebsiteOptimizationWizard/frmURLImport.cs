@@ -50,7 +50,7 @@ namespace WebsiteOptimizationWizard
 
         private void BtnOk_Click(object sender, EventArgs e)
         {
-            ProjectDatabase.ImportUrls(File.ReadAllLines(textFile.Text).Select(l => l.Trim()).Where(l => l != "").ToList(), _ChosenCategory, false);
+            ProjectDatabase.ImportUrls(File.ReadAllLines(textFile.Text).Select(line => line.Trim()).Where(line => line != "").ToList(), _ChosenCategory, false);
         }
 
         private void InitializeComponent()
