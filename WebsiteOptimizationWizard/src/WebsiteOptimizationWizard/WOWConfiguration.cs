@@ -100,11 +100,11 @@ namespace WebsiteOptimizationWizard
         /// File.CreateText overwrites an existing file. If Serialize throws, the writer is not
         /// closed and the file handle stays open until the object is finalized.
         /// </summary>
-        public static void Serialize(string file, WOWConfiguration c)
+        public static void Serialize(string file, WOWConfiguration configuration)
         {
-            XmlSerializer xs = new XmlSerializer(c.GetType());
+            XmlSerializer serializer = new XmlSerializer(configuration.GetType());
             StreamWriter writer = File.CreateText(file);
-            xs.Serialize(writer, c);
+            serializer.Serialize(writer, configuration);
             writer.Flush();
             writer.Close();
         }
@@ -114,12 +114,12 @@ namespace WebsiteOptimizationWizard
         /// </summary>
         public static WOWConfiguration Deserialize(string file)
         {
-            XmlSerializer xs = new XmlSerializer(typeof(WOWConfiguration));
+            XmlSerializer serializer = new XmlSerializer(typeof(WOWConfiguration));
             using (StreamReader reader = File.OpenText(file))
             {
-                WOWConfiguration c = (WOWConfiguration)xs.Deserialize(reader);
+                WOWConfiguration configuration = (WOWConfiguration)serializer.Deserialize(reader);
                 reader.Close();
-                return c;
+                return configuration;
             }
         }
     }
