@@ -35,17 +35,14 @@ namespace WebsiteOptimizationWizard
 
         private void frmOptions_Load(object sender, EventArgs e)
         {
-            int maxConnections = AppHost.Configuration.MaxConnections;
-            bool enableLogging = AppHost.Configuration.EnableLogging;
-            bool openLinksExternal = AppHost.Configuration.OpenLinksExternal;
-            this.chkWebRequestsInExternalBrowser.Checked = openLinksExternal;
+            this.chkWebRequestsInExternalBrowser.Checked = AppHost.Configuration.OpenLinksExternal;
             this.tbGoogleApiCustEngineId.Text = AppHost.Configuration.GoogleCustomSearchEngineID;
             this.tbGoogleApiSecret.Text = AppHost.Configuration.GoogleCustomSearchAPIKey;
             // Both duplicate inputs are limited to 10..80 in the designer, so a stored value
             // outside that range may be rejected or clamped by the control on load.
             this.iiScanningMaxLevelDuplicate.Value = AppHost.Configuration.MinLevelDuplicateContent;
-            this.iiScanningMaxConnections.Value = maxConnections;
-            this.chkLogActivities.Checked = enableLogging;
+            this.iiScanningMaxConnections.Value = AppHost.Configuration.MaxConnections;
+            this.chkLogActivities.Checked = AppHost.Configuration.EnableLogging;
             this.iiScanningMaxLevelCriticalDuplicate.Value = AppHost.Configuration.CriticalLevelDuplicateContent;
         }
 
@@ -54,17 +51,14 @@ namespace WebsiteOptimizationWizard
         /// </summary>
         private void btnOk_Click(object sender, EventArgs e)
         {
-            int maxConnections = this.iiScanningMaxConnections.Value;
-            bool enableLogging = this.chkLogActivities.Checked;
-            bool openLinksExternal = this.chkWebRequestsInExternalBrowser.Checked;
             AppHost.Configuration.GoogleCustomSearchEngineID = this.tbGoogleApiCustEngineId.Text;
             AppHost.Configuration.GoogleCustomSearchAPIKey = this.tbGoogleApiSecret.Text;
             // The inputs that are named MaxLevel feed the Min and Critical configuration values;
             // keep this mapping paired with the load code.
             AppHost.Configuration.MinLevelDuplicateContent = this.iiScanningMaxLevelDuplicate.Value;
-            AppHost.Configuration.MaxConnections = maxConnections;
-            AppHost.Configuration.EnableLogging = enableLogging;
-            AppHost.Configuration.OpenLinksExternal = openLinksExternal;
+            AppHost.Configuration.MaxConnections = this.iiScanningMaxConnections.Value;
+            AppHost.Configuration.EnableLogging = this.chkLogActivities.Checked;
+            AppHost.Configuration.OpenLinksExternal = this.chkWebRequestsInExternalBrowser.Checked;
             AppHost.Configuration.CriticalLevelDuplicateContent = this.iiScanningMaxLevelCriticalDuplicate.Value;
             // Saved to the configuration file that AppHost.Initialize reads at the next start.
             WOWConfiguration.Serialize(AppHost.DataFolder + @"\config.ini", AppHost.Configuration);
