@@ -39,17 +39,17 @@ namespace WebsiteOptimizationWizard
 
 		private void FrmProjectDelete_Load(object sender, EventArgs e)
 		{
-			var rows = ((DevComponents.DotNetBar.SuperGrid.GridContainer)supergridDelete.PrimaryGrid).Rows;
+			var rows = supergridDelete.PrimaryGrid.Rows;
 			// Clearing first keeps rows from doubling if Load runs more than once.
 			rows.Clear();
 			for (int i = 0; i <= projectList.Count - 1; i++)
 			{
-				var gridRow = new DevComponents.DotNetBar.SuperGrid.GridRow(projectList[i].ToString());
-				((DevComponents.DotNetBar.SuperGrid.GridContainer)supergridDelete.PrimaryGrid).Rows.Add(gridRow);
+				var gridRow = new DevComponents.DotNetBar.SuperGrid.GridRow(projectList[i]);
+				supergridDelete.PrimaryGrid.Rows.Add(gridRow);
 			}
 		}
 
-		private void Supergrid1_RowClick(object sender, DevComponents.DotNetBar.SuperGrid.GridRowClickEventArgs e)
+		private void ProjectGrid_RowClick(object sender, DevComponents.DotNetBar.SuperGrid.GridRowClickEventArgs e)
 		{
 			DevComponents.DotNetBar.SuperGrid.GridRow gridRow = e.GridRow as DevComponents.DotNetBar.SuperGrid.GridRow;
 			if (gridRow != null)
@@ -83,7 +83,7 @@ namespace WebsiteOptimizationWizard
 				catch (Exception ex)
 				{
 					// A failed delete is reported, and the dialog still closes below.
-					MessageBoxEx.Show(ex.Message.ToString(), Resources.LocalizedText073, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					MessageBoxEx.Show(ex.Message, Resources.LocalizedText073, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 
 				Close();
@@ -149,7 +149,7 @@ namespace WebsiteOptimizationWizard
 			supergridDelete.PrimaryGrid.InitialSelection = DevComponents.DotNetBar.SuperGrid.RelativeSelection.None;
 			supergridDelete.PrimaryGrid.SelectionGranularity = DevComponents.DotNetBar.SuperGrid.SelectionGranularity.Row;
 			supergridDelete.PrimaryGrid.ShowRowHeaders = false;
-			supergridDelete.RowClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowClickEventArgs>(Supergrid1_RowClick);
+			supergridDelete.RowClick += new System.EventHandler<DevComponents.DotNetBar.SuperGrid.GridRowClickEventArgs>(ProjectGrid_RowClick);
 			supergridTextColumn1.AutoSizeMode = DevComponents.DotNetBar.SuperGrid.ColumnAutoSizeMode.Fill;
 			resources.ApplyResources(supergridTextColumn1, "ά\u0378ή\u0378Ϊ\u0378Ϋ");
 			supergridTextColumn1.Name = "ά\u0378ή\u0378Ϋ";

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Alternet.Editor;
-using g = global::AppHost;
 
 namespace WebsiteOptimizationWizard
 {
@@ -62,24 +61,24 @@ namespace WebsiteOptimizationWizard
         /// </summary>
         private void AddURL(object sender, EventArgs e)
         {                     
-            List<string> arrayList = textBoxX2.Lines.ToList<string>();
-            for (int i = arrayList.Count - 1; i >= 0; i--)
+            List<string> urls = textBoxX2.Lines.ToList<string>();
+            for (int i = urls.Count - 1; i >= 0; i--)
             {
-                if (arrayList[i] == "")
+                if (urls[i] == "")
                 {
-                    arrayList.RemoveAt(i);
+                    urls.RemoveAt(i);
                 }
             }  
             
             if (URLID == -1)
             {
-                ProjectDatabase.ImportUrls(arrayList, _ChosenCategory, checkBoxX2.Checked);                    
+                ProjectDatabase.ImportUrls(urls, _ChosenCategory, checkBoxX2.Checked);                    
             }
             else
             {
                 if (URLID != -1)
                 {
-                    ProjectDatabase.ImportUrlsWithSource(arrayList, URLID, Keyword);
+                    ProjectDatabase.ImportUrlsWithSource(urls, URLID, Keyword);
                 }
             }
         }
@@ -94,15 +93,15 @@ namespace WebsiteOptimizationWizard
                 if (frmSelectCategory.ShowDialog() == DialogResult.OK)
                 {
                     _ChosenCategory = frmSelectCategory._returnID;
-                    textBoxX3.Text = g.PageNamesById[_ChosenCategory];
+                    textBoxX3.Text = AppHost.PageNamesById[_ChosenCategory];
                 }
             }
         }
 
         /// <summary>
-        /// Text the box x to text changed.
+        /// The URL list changed.
         /// </summary>
-        private void TextBoxX1TextChanged(object sender, EventArgs e)
+        private void TextBoxX2TextChanged(object sender, EventArgs e)
         {
             buttonX1.Enabled = (textBoxX2.Text != "" && (textBoxX3.Text != "" || URLID != -1));
         }
@@ -113,13 +112,13 @@ namespace WebsiteOptimizationWizard
         private void FrmURLAddHelpButtonClicked(object sender, CancelEventArgs e)
         {
             e.Cancel = true;
-            g.ShowBrowser(2040);
+            AppHost.ShowBrowser(2040);
         }
 
         /// <summary>
-        /// Text the area text changed.
+        /// The category text changed.
         /// </summary>
-        private void TextArea_TextChanged(object sender, EventArgs e)
+        private void TextBoxX3TextChanged(object sender, EventArgs e)
         {
             buttonX1.Enabled = (textBoxX2.Text != "" && (textBoxX3.Text != "" || URLID != -1));
         }        
@@ -213,7 +212,7 @@ namespace WebsiteOptimizationWizard
             this.textBoxX3.Name = StringDecoder.Decode(8146);
             this.textBoxX3.PreventEnterBeep = true;
             this.textBoxX3.ReadOnly = true;
-            this.textBoxX3.TextChanged += new EventHandler(this.TextArea_TextChanged);
+            this.textBoxX3.TextChanged += new EventHandler(this.TextBoxX3TextChanged);
             // 
             // textBoxX2
             // 
@@ -223,7 +222,7 @@ namespace WebsiteOptimizationWizard
             resources.ApplyResources(this.textBoxX2, StringDecoder.Decode(6779));
             this.textBoxX2.Gutter.Options = Alternet.Editor.GutterOptions.PaintLineNumbers;
             this.textBoxX2.Name = StringDecoder.Decode(6779);
-            this.textBoxX2.TextChanged += new EventHandler(this.TextBoxX1TextChanged);
+            this.textBoxX2.TextChanged += new EventHandler(this.TextBoxX2TextChanged);
             // 
             // frmURLAdd
             // 
