@@ -126,8 +126,8 @@ public class ProjectJobs
         frmMain main = Ui.Opened("Props");
         using (TestHost.WhenShown<frmProjectProperties>(f =>
         {
-            Ui.F<TextBox>(f, "boxDatabase").Text = "www.props.example";
-            Ui.F<TextBox>(f, "boxProjectName").Text = "seo, speed";
+            Ui.F<TextBox>(f, "boxTitle").Text = "www.props.example";
+            Ui.F<TextBox>(f, "boxKeywords").Text = "seo, speed";
             Ui.F<Button>(f, "btnSelect").PerformClick();
         }))
             Ui.Do(main, "ButtonProjectProperties_Click");
@@ -137,8 +137,8 @@ public class ProjectJobs
         string domain = null, keywords = null;
         using (TestHost.WhenShown<frmProjectProperties>(f =>
         {
-            domain = Ui.F<TextBox>(f, "boxDatabase").Text;
-            keywords = Ui.F<TextBox>(f, "boxProjectName").Text;
+            domain = Ui.F<TextBox>(f, "boxTitle").Text;
+            keywords = Ui.F<TextBox>(f, "boxKeywords").Text;
             Ui.F<Button>(f, "btnPrevious").PerformClick();
         }))
             Ui.Do(main, "ButtonProjectProperties_Click");

@@ -17,11 +17,11 @@ namespace WebsiteOptimizationWizard
 
 		private LabelX labelX1;
 
-		private TextBoxX boxDatabase;
+		private TextBoxX boxTitle;
 
 		private LabelX labelX2;
 
-		private TextBoxX boxProjectName;
+		private TextBoxX boxKeywords;
 
 		private LabelX labelX3;
 
@@ -39,8 +39,8 @@ namespace WebsiteOptimizationWizard
         private void FrmProjectProperties_Load(object sender, EventArgs e)
         {
             // The boxes show title and keywords despite their names.
-            boxDatabase.Text = AppHost.State.Title;
-            boxProjectName.Text = AppHost.State.Keywords;
+            boxTitle.Text = AppHost.State.Title;
+            boxKeywords.Text = AppHost.State.Keywords;
             labelLastUpdated.Text = AppHost.State.LastUpdated.ToString();
         }
 
@@ -48,8 +48,8 @@ namespace WebsiteOptimizationWizard
         {
             // Both values are trimmed and written to the shared state before saving, so they stay
             // changed even if the save fails.
-            AppHost.State.Title = boxDatabase.Text.Trim();
-            AppHost.State.Keywords = boxProjectName.Text.Trim();
+            AppHost.State.Title = boxTitle.Text.Trim();
+            AppHost.State.Keywords = boxKeywords.Text.Trim();
 
             if (!ProjectDatabase.SaveProjectValue(AppHost.State.Keywords, AppHost.State.Title))
             {
@@ -63,14 +63,14 @@ namespace WebsiteOptimizationWizard
         private bool CheckTextBox()
         {
             // An empty title, or one of spaces only, disables saving.
-            if (boxDatabase.Text.Trim() == "")
+            if (boxTitle.Text.Trim() == "")
             {
                 return false;
             }
             return true;
         }
 
-        private void BoxDatabase_TextChanged(object sender, EventArgs e)
+        private void BoxTitle_TextChanged(object sender, EventArgs e)
         {
             btnSelect.Enabled = CheckTextBox();
         }
@@ -98,9 +98,9 @@ namespace WebsiteOptimizationWizard
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmProjectProperties));
 			labelX1 = new DevComponents.DotNetBar.LabelX();
-			boxDatabase = new DevComponents.DotNetBar.Controls.TextBoxX();
+			boxTitle = new DevComponents.DotNetBar.Controls.TextBoxX();
 			labelX2 = new DevComponents.DotNetBar.LabelX();
-			boxProjectName = new DevComponents.DotNetBar.Controls.TextBoxX();
+			boxKeywords = new DevComponents.DotNetBar.Controls.TextBoxX();
 			labelX3 = new DevComponents.DotNetBar.LabelX();
 			labelLastUpdated = new DevComponents.DotNetBar.LabelX();
 			btnSelect = new DevComponents.DotNetBar.ButtonX();
@@ -109,26 +109,26 @@ namespace WebsiteOptimizationWizard
 			labelX1.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
 			resources.ApplyResources(labelX1, "\u0379·");
 			labelX1.Name = "\u0379·";
-			boxDatabase.BackColor = System.Drawing.Color.White;
-			boxDatabase.Border.Class = "TextBoxBorder";
-			boxDatabase.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			boxDatabase.DisabledBackColor = System.Drawing.Color.White;
-			boxDatabase.ForeColor = System.Drawing.Color.Black;
-			resources.ApplyResources(boxDatabase, "·ί");
-			boxDatabase.Name = "·ί";
-			boxDatabase.PreventEnterBeep = true;
-			boxDatabase.TextChanged += new System.EventHandler(BoxDatabase_TextChanged);
+			boxTitle.BackColor = System.Drawing.Color.White;
+			boxTitle.Border.Class = "TextBoxBorder";
+			boxTitle.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			boxTitle.DisabledBackColor = System.Drawing.Color.White;
+			boxTitle.ForeColor = System.Drawing.Color.Black;
+			resources.ApplyResources(boxTitle, "·ί");
+			boxTitle.Name = "·ί";
+			boxTitle.PreventEnterBeep = true;
+			boxTitle.TextChanged += new System.EventHandler(BoxTitle_TextChanged);
 			labelX2.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
 			resources.ApplyResources(labelX2, "·ή");
 			labelX2.Name = "·ή";
-			boxProjectName.BackColor = System.Drawing.Color.White;
-			boxProjectName.Border.Class = "TextBoxBorder";
-			boxProjectName.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
-			boxProjectName.DisabledBackColor = System.Drawing.Color.White;
-			boxProjectName.ForeColor = System.Drawing.Color.Black;
-			resources.ApplyResources(boxProjectName, "·ϋ");
-			boxProjectName.Name = "·ϋ";
-			boxProjectName.PreventEnterBeep = true;
+			boxKeywords.BackColor = System.Drawing.Color.White;
+			boxKeywords.Border.Class = "TextBoxBorder";
+			boxKeywords.Border.CornerType = DevComponents.DotNetBar.eCornerType.Square;
+			boxKeywords.DisabledBackColor = System.Drawing.Color.White;
+			boxKeywords.ForeColor = System.Drawing.Color.Black;
+			resources.ApplyResources(boxKeywords, "·ϋ");
+			boxKeywords.Name = "·ϋ";
+			boxKeywords.PreventEnterBeep = true;
 			labelX3.BackgroundStyle.CornerType = DevComponents.DotNetBar.eCornerType.Square;
 			resources.ApplyResources(labelX3, "ʹͷ");
 			labelX3.Name = "ʹͷ";
@@ -160,9 +160,9 @@ namespace WebsiteOptimizationWizard
 			controlArray[1] = btnSelect;
 			controlArray[2] = labelLastUpdated;
 			controlArray[3] = labelX3;
-			controlArray[4] = boxProjectName;
+			controlArray[4] = boxKeywords;
 			controlArray[5] = labelX2;
-			controlArray[6] = boxDatabase;
+			controlArray[6] = boxTitle;
 			controlArray[7] = labelX1;
 			controls.AddRange(controlArray);
 			this.DoubleBuffered = true;
